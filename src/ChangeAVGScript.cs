@@ -1,0 +1,25 @@
+using Naninovel;
+using UnityEngine.SceneManagement;
+using UnityEngine;
+
+[CommandAlias("changeAVGScript")]
+public class ChangeAVGScript : Command
+{
+    [ParameterAlias("")]
+    public StringParameter ScriptName;
+
+    public override async UniTask ExecuteAsync(AsyncToken asyncToken = default)
+    {
+        // An empty name logs an error and the command finishes without changing anything.
+        if(string.IsNullOrWhiteSpace(ScriptName))
+        {
+            Debug.LogError("Script name is not provided for the `changeAVGScript` command.");
+            return;
+        }
+
+        // Use GameManager's ChangeScriptWithAsync method for proper script loading
+        var loadSceneAsync = GameManager.Instance.ChangeScriptWithAsync(ScriptName);
+        // The script runs on until the returned load operation reports isDone.
+        await UniTask.WaitUntil(() => loadSceneAsync.isDone);
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using Rewired;
+using Unity.VisualScripting;
+
+/// <summary>
+/// Holds three public dash values only; no behaviour is defined here.
+/// </summary>
+public class DashBurstBehaviour : MonoBehaviour
+{
+    public float BoostPower;
+    public float MaxDashTime;
+    public float DashingTime;
+}

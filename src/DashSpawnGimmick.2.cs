@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// An empty component, still listed by name among the AotStubs methods.
+/// </summary>
+public class DashSpawnGimmick : MonoBehaviour
+{
+}

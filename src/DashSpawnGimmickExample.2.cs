@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Icon sets this component's editor icon from the given path; the class body is empty.
+/// </summary>
+[Icon("Example/DashSpawnExample")]
+public class DashSpawnGimmickExample : MonoBehaviour
+{
+}

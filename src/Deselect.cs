@@ -1,0 +1,23 @@
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public class Deselect : Selectable, IPointerClickHandler
+{
+    /// <summary>
+    /// A second click on the selected object clears selection; EventSystem.current must exist or
+    /// this throws.
+    /// </summary>
+    public void OnPointerClick(PointerEventData eventData)
+    {
+        if (EventSystem.current.currentSelectedGameObject == gameObject)
+        {
+            UnityEngine.Debug.Log("Deselecting " + gameObject.name);
+            EventSystem.current.SetSelectedGameObject(null); // Deselect
+        }
+        else
+        {
+            UnityEngine.Debug.Log("Selecting " + gameObject.name);
+            EventSystem.current.SetSelectedGameObject(gameObject); // Select normally
+        }
+    }
+}

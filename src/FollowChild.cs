@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class FollowChild : MonoBehaviour
+{
+    [SerializeField]
+    private Transform childToFollow;
+
+    [SerializeField]
+    private Vector3 offset;
+
+    [SerializeField]
+    private bool followPosition = true;
+
+    [SerializeField]
+    private bool followRotation = true;
+
+    /// <summary>
+    /// Runs in LateUpdate, so it picks up the child's pose after the child has moved during Update.
+    /// </summary>
+    private void LateUpdate()
+    {
+        if (childToFollow == null) return;
+
+        if (followPosition)
+        {
+            // The offset is in world space and is not rotated with the child.
+            transform.position = childToFollow.position + offset;
+        }
+
+        if (followRotation)
+        {
+            transform.rotation = childToFollow.rotation;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class HealthPassive : PassiveItem
+{
+    protected BaseStats baseStats;
+
+    protected override void ApplyPassiveModifier()
+    {
+        baseStats = BaseStats.instance;
+
+        if (baseStats != null)
+        {
+            // Not divided by 100, so a multiplier of 10 adds 10 to CurrentHealthBonus.
+            baseStats.CurrentHealthBonus += passiveItemData.Multiplier;
+            Debug.Log("Current Might Total = " + baseStats.CurrentHealthBonus);
+
+        }
+        else
+        {
+            Debug.LogError("SpinachPassiveItem: BaseStats instance is null.");
+            return;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Has empty Start and Update.
+/// </summary>
+public class ShadowBehaviour : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.Playables;
+
+/// <summary>
+/// Pauses and resumes a director; on pause it saves this object's position, and on resume puts it
+/// back.
+/// </summary>
+public class TimelineControl : MonoBehaviour
+{
+    public PlayableDirector director;
+    private Vector2 savedPosition;
+
+    public void TogglePlayPause()
+    {
+        if (director.state == PlayState.Playing)
+        {
+            director.Pause();
+        }
+        else
+        {
+            director.Play();
+        }
+    }
+
+    public void PauseTimeline()
+    {
+        // Only x and y are saved, so on restore z becomes 0.
+        savedPosition = transform.position;
+        director.Pause();
+    }
+
+    public void ResumeTimeline()
+    {
+        director.Play();
+        transform.position = savedPosition;
+    }
+}
