@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using Naninovel;
 using Naninovel.UI;
 using UnityEngine.InputSystem;
-using RuntimeResetManager;
+using static RuntimeResetManager;
 
 /// <summary>
 /// Persistent scene controller. Every public scene change funnels into a coroutine that first winds

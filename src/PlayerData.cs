@@ -37,25 +37,25 @@ public class CheatEntry
 [Serializable]
 public class PlayerData
 {
-    [SerializeField]
+    [field: SerializeField]
     public List<string> Story { get; set; }
-    [SerializeField]
+    [field: SerializeField]
     public List<string> Progress { get; set; }
-    [SerializeField]
+    [field: SerializeField]
     public List<string> Character { get; set; }
-    [SerializeField]
+    [field: SerializeField]
     public int Currency { get; set; }
-    [SerializeField]
+    [field: SerializeField]
     public List<ShopItem> Shop { get; set; }
-    [SerializeField]
+    [field: SerializeField]
     public List<string> Score { get; set; }
-    [SerializeField]
+    [field: SerializeField]
     public List<CharacterRankEntry> CharacterRank { get; set; }
-    [SerializeField]
+    [field: SerializeField]
     public List<SettingEntry> Setting { get; set; }
-    [SerializeField]
+    [field: SerializeField]
     public List<string> FulfilledCriteria { get; set; }
-    [SerializeField]
+    [field: SerializeField]
     public List<CheatEntry> Cheat { get; set; }
 
     // Constructor to initialize lists

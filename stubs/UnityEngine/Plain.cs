@@ -1,0 +1,99 @@
+// This project's own plain stand-ins (not Unity's code) for what only a device, a display or the
+// editor would act on: Screen, Cursor, QualitySettings, SystemInfo and Gizmos keep the values set on
+// them and return them; nothing is drawn.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum FullScreenMode { ExclusiveFullScreen = 0, FullScreenWindow = 1, MaximizedWindow = 2, Windowed = 3 }
+    public enum CursorLockMode { None = 0, Locked = 1, Confined = 2 }
+    public enum CursorMode { Auto = 0, ForceSoftware = 1 }
+    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
+
+    public partial struct RefreshRate
+    {
+        public uint numerator, denominator;
+        public double value => denominator == 0 ? 0 : (double)numerator / denominator;
+    }
+
+    public partial struct Resolution
+    {
+        public int width { get; set; }
+        public int height { get; set; }
+        public int refreshRate { get; set; }
+        public RefreshRate refreshRateRatio { get; set; }
+        public override string ToString() => $"{width} x {height} @ {refreshRate}Hz";
+    }
+
+    public static partial class Screen
+    {
+        static Resolution current = new Resolution { width = 1920, height = 1080, refreshRate = 60, refreshRateRatio = new RefreshRate { numerator = 60, denominator = 1 } };
+        static FullScreenMode mode = FullScreenMode.FullScreenWindow;
+
+        public static int width => current.width;
+        public static int height => current.height;
+        public static float dpi => 96f;
+        public static Resolution currentResolution => current;
+        /// <summary>The display's modes; the one display here offers the resolution it has.</summary>
+        public static Resolution[] resolutions => new[] { current };
+        public static bool fullScreen { get => mode != FullScreenMode.Windowed; set => mode = value ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed; }
+        public static FullScreenMode fullScreenMode { get => mode; set => mode = value; }
+        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
+        public static int sleepTimeout { get; set; }
+        public static Rect safeArea => new Rect(0, 0, width, height);
+        public static void SetResolution(int width, int height, bool fullscreen) => SetResolution(width, height, fullscreen ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed);
+        public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate) => SetResolution(width, height, fullscreen);
+        public static void SetResolution(int width, int height, FullScreenMode fullscreenMode)
+        {
+            current.width = width; current.height = height; mode = fullscreenMode;
+        }
+        public static void SetResolution(int width, int height, FullScreenMode fullscreenMode, RefreshRate preferredRefreshRate) => SetResolution(width, height, fullscreenMode);
+    }
+
+    public static partial class Cursor
+    {
+        public static bool visible { get; set; } = true;
+        public static CursorLockMode lockState { get; set; }
+        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) { }
+    }
+
+    public static partial class QualitySettings
+    {
+        static readonly List<string> levels = new List<string> { "Low", "Medium", "High" };
+        static int level = 2;
+        public static string[] names => levels.ToArray();
+        public static int vSyncCount { get; set; } = 1;
+        public static int antiAliasing { get; set; }
+        public static int GetQualityLevel() => level;
+        public static void SetQualityLevel(int index) => SetQualityLevel(index, true);
+        public static void SetQualityLevel(int index, bool applyExpensiveChanges) => level = Mathf.Clamp(index, 0, levels.Count - 1);
+    }
+
+    public static partial class SystemInfo
+    {
+        public static bool usesReversedZBuffer => false;
+        public static string deviceModel => "stand-in";
+        public static string deviceName => Environment.MachineName;
+        public static string deviceUniqueIdentifier => Environment.MachineName;
+        public static string operatingSystem => Environment.OSVersion.ToString();
+        public static int systemMemorySize => 0;
+        public static int graphicsMemorySize => 0;
+        public static string graphicsDeviceName => "none";
+        public static int processorCount => Environment.ProcessorCount;
+    }
+
+    public static partial class Gizmos
+    {
+        public static Color color { get; set; } = Color.white;
+        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
+        public static void DrawLine(Vector3 from, Vector3 to) { }
+        public static void DrawRay(Vector3 from, Vector3 direction) { }
+        public static void DrawRay(Ray r) { }
+        public static void DrawSphere(Vector3 center, float radius) { }
+        public static void DrawWireSphere(Vector3 center, float radius) { }
+        public static void DrawCube(Vector3 center, Vector3 size) { }
+        public static void DrawWireCube(Vector3 center, Vector3 size) { }
+        public static void DrawIcon(Vector3 center, string name, bool allowScaling = true) { }
+    }
+}
