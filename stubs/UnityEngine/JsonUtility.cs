@@ -58,7 +58,7 @@ namespace UnityEngine
         {
             ContractResolver = new FieldsOnly(),
             Formatting = pretty ? Formatting.Indented : Formatting.None,
-            ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
+            ReferenceLoopHandling = ReferenceLoopHandling.Serialize,
             ObjectCreationHandling = ObjectCreationHandling.Replace,
         };
 
