@@ -1,0 +1,77 @@
+using System.Linq;
+using System.Reflection;
+using Rewired;
+using Rewired.Integration.UnityUI;
+using UnityEngine;
+using Xunit;
+
+public class InputTests
+{
+    // Sets a serialized field as the inspector would.
+    static void Set(object target, string field, object value) =>
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+
+    static void BootWithRewired(System.Action scene)
+    {
+        Host.Boot(() => { Host.Add<InputManager>("Rewired Input Manager"); scene(); });
+        InputHost.DefineRewiredPlayers("Player0");
+    }
+
+    [Fact]
+    public void RewiredInputMonitor_logs_a_held_button_once_when_pressed_and_once_when_released()
+    {
+        BootWithRewired(() => Set(Host.Add<RewiredInputMonitor>("Monitor"), "updateInterval", 0f));
+        EngineHost.Step();
+        InputHost.SetRewiredButton("Submit", true);
+        EngineHost.Step(5);
+        InputHost.SetRewiredButton("Submit", false);
+        EngineHost.Step(5);
+
+        Assert.Single(Host.Log, "[RewiredInputMonitor] [BUTTON PRESSED] Submit");
+        Assert.Single(Host.Log, "[RewiredInputMonitor] [BUTTON RELEASED] Submit");
+    }
+
+    [Fact]
+    public void Effects4_PlayEffect_spawns_its_effects_once_per_press_of_space()
+    {
+        Host.Boot(() =>
+        {
+            var effect = EngineHost.MarkPrefab(new GameObject("Spark"));
+            var player = Host.Add<Effects4_PlayEffect>("Effects");
+            Set(player, "m_Effects", new[] { effect });
+            Set(player, "m_SpawnLocations", new[] { new Vector3(2, 3, 0) });
+        });
+        InputHost.SetKey(KeyCode.Space, true);
+        EngineHost.Step(3);
+        InputHost.SetKey(KeyCode.Space, false);
+        EngineHost.Step();
+        InputHost.SetKey(KeyCode.Space, true);
+        EngineHost.Step();
+
+        var spawned = Object.FindObjectsOfType<GameObject>().Where(g => g.name == "Spark(Clone)").ToArray();
+        Assert.Equal(2, spawned.Length);
+        Assert.All(spawned, g => Assert.Equal(new Vector3(2, 3, 0), g.transform.position));
+    }
+
+    [Fact]
+    public void RewiredInputManagerFinder_assigns_the_input_manager_once_Rewired_is_ready()
+    {
+        RewiredStandaloneInputModule module = null;
+        RewiredInputManagerFinder finder = null;
+        Host.Boot(() =>
+        {
+            module = Host.Add<RewiredStandaloneInputModule>("EventSystem");
+            finder = Host.Add<RewiredInputManagerFinder>("Finder");
+        });
+        EngineHost.Step(60);
+        Assert.False(finder.HasFoundInputManager);
+        Assert.True(finder.IsSearching);
+
+        var manager = Host.Add<InputManager>("Rewired Input Manager");
+        EngineHost.Step(60);
+
+        Assert.True(finder.HasFoundInputManager);
+        Assert.False(finder.IsSearching);
+        Assert.Same(manager, module.RewiredInputManager);
+    }
+}
