@@ -11,11 +11,13 @@ public class InputTests
     static void Set(object target, string field, object value) =>
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 
-    static void BootWithRewired(System.Action scene)
+    // A scene with the Rewired Input Manager (and its one player) before the objects that read it.
+    static void BootWithRewired(System.Action scene) => Host.Boot(() =>
     {
-        Host.Boot(() => { Host.Add<InputManager>("Rewired Input Manager"); scene(); });
+        Host.Add<InputManager>("Rewired Input Manager");
         InputHost.DefineRewiredPlayers("Player0");
-    }
+        scene();
+    });
 
     [Fact]
     public void RewiredInputMonitor_logs_a_held_button_once_when_pressed_and_once_when_released()
