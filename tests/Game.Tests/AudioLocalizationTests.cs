@@ -1,0 +1,111 @@
+using UnityEngine;
+using UnityEngine.Audio;
+using UnityEngine.Localization;
+using UnityEngine.Localization.Components;
+using UnityEngine.Localization.Settings;
+using Xunit;
+
+public class AudioLocalizationTests
+{
+    /// <summary>A first start: no saved settings; the scene registers the locales and the "UI" table.</summary>
+    static void BootWithLocales(System.Action scene, params string[] codes)
+    {
+        SettingsSaver.DeleteSharedSettingsFile();
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.Save();
+        StartWithLocales(scene, codes);
+    }
+
+    static void StartWithLocales(System.Action scene, params string[] codes)
+    {
+        Host.Boot(() =>
+        {
+            foreach (var code in codes)
+            {
+                LocalizationHost.AddLocale(code, code + " language");
+                LocalizationHost.SetEntry(code, "UI", "title", "title in " + code);
+            }
+            scene?.Invoke();
+        });
+    }
+
+    [Fact]
+    public void LocalizationManager_SetLanguage_selects_the_locale_saves_it_and_the_localized_text_follows()
+    {
+        string shown = null;
+        LocalizeStringEventChanger changer = null;
+        BootWithLocales(() =>
+        {
+            var label = Host.Add<LocalizeStringEvent>("Title");
+            label.OnUpdateString.AddListener(s => shown = s);
+            changer = label.gameObject.AddComponent<LocalizeStringEventChanger>();
+            Host.Add<LocalizationManager>("Localization");
+        }, "en", "ja");
+        changer.ChangeStringReference("UI", "title");
+        Assert.Equal("title in en", shown);
+
+        LocalizationManager.Instance.SetLanguage("ja");
+
+        Assert.Equal("ja", LocalizationSettings.SelectedLocale.Identifier.Code);
+        Assert.Equal("ja", LocalizationManager.Instance.GetCurrentLanguage());
+        Assert.Equal("title in ja", shown);
+        Assert.Equal("ja", SettingsSaver.LoadLanguage());
+    }
+
+    [Fact]
+    public void The_saved_language_is_selected_again_on_the_next_start()
+    {
+        BootWithLocales(() => Host.Add<LocalizationManager>("Localization"), "en", "ja");
+        LocalizationManager.Instance.SetLanguage("ja");
+
+        StartWithLocales(() => Host.Add<LocalizationManager>("Localization"), "en", "ja");
+
+        Assert.Equal("ja", LocalizationSettings.SelectedLocale.Identifier.Code);
+    }
+
+    [Fact]
+    public void A_short_code_selects_its_regional_locale_and_an_unknown_code_falls_back_without_saving()
+    {
+        BootWithLocales(() => Host.Add<LocalizationManager>("Localization"), "en", "zh-Hans");
+        var manager = LocalizationManager.Instance;
+
+        manager.SetLanguage("zh");
+        Assert.Equal("zh-Hans", LocalizationSettings.SelectedLocale.Identifier.Code);
+        Assert.Equal("zh", SettingsSaver.LoadLanguage());
+
+        manager.SetLanguage("fr");
+        Assert.Equal("en", LocalizationSettings.SelectedLocale.Identifier.Code);
+        Assert.Equal("zh", SettingsSaver.LoadLanguage());
+    }
+
+    [Fact]
+    public void AudioDuckingManager_ducks_the_music_while_a_voice_clip_plays_and_restores_it_after_the_clip()
+    {
+        var mixer = AudioHost.CreateMixer("Main", ("MusicVolume", 0f));
+        var music = AudioHost.CreateGroup("Music");
+        var voice = AudioHost.CreateGroup("Voice");
+        AudioSource voiceSource = null;
+        Host.Boot(() =>
+        {
+            var ducking = Host.Add<AudioDuckingManager>("Ducking");
+            ducking.audioMixer = mixer;
+            ducking.voiceGroup = voice;
+            ducking.duckingGroups = new[] { new DuckingGroup { audioGroup = music, duckVolume = -30f } };
+            ducking.fadeTime = 0.25f;
+            voiceSource = Host.Add<AudioSource>("Voice");
+            voiceSource.outputAudioMixerGroup = voice;
+        });
+        EngineHost.Step();
+
+        voiceSource.clip = AudioHost.CreateClip("line", 1f);
+        voiceSource.Play();
+        EngineHost.Step(30);
+        Assert.True(mixer.GetFloat("MusicVolume", out float ducked));
+        Assert.Equal(-30f, ducked);
+
+        EngineHost.Step(60);
+        Assert.False(voiceSource.isPlaying);
+        mixer.GetFloat("MusicVolume", out float restored);
+        Assert.Equal(0f, restored);
+    }
+}
