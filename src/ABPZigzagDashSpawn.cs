@@ -781,7 +781,7 @@ public class ABPZigzagDashSpawn : AdvancedBossPattern
                 bool defaultFacing = faceDirectionChecker.GetDefaultFacingDirection();
                 
                 bool isFlipped;
-                if (flipMethod == FlipMethod.SpriteFlip)
+                if (flipMethod == FlipMethod.SpriteRendererFlipX)
                 {
                     // Read sprite flipX directly
                     isFlipped = sr.flipX;

@@ -5,7 +5,7 @@ using Unity.VisualScripting;
 /// <summary>
 /// Holds three public dash values only; no behaviour is defined here.
 /// </summary>
-public class DashBurstBehaviour : MonoBehaviour
+public partial class DashBurstBehaviour
 {
     public float BoostPower;
     public float MaxDashTime;

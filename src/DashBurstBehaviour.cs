@@ -1,10 +1,9 @@
-using Weapon.Logic;
 using UnityEngine;
 
 /// <summary>
 /// A melee behaviour that plays its sound once when it spawns and scales damage by facing.
 /// </summary>
-public class DashBurstBehaviour : MeleeWeaponBehaviour
+public partial class DashBurstBehaviour : MeleeWeaponBehaviour
 {
     protected override void Start()
     {

@@ -4,6 +4,6 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// An empty component, still listed by name among the AotStubs methods.
 /// </summary>
-public class DashSpawnGimmick : MonoBehaviour
+public partial class DashSpawnGimmick : MonoBehaviour
 {
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Gimmick that spawns a prefab at the end of each player dash/dodge
 /// </summary>
-public class DashSpawnGimmick : MonoBehaviour
+public partial class DashSpawnGimmick : MonoBehaviour
 {
     [Header("Spawn Settings")]
     [Tooltip("The prefab to spawn at the end of each dash")]

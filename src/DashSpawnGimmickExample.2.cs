@@ -4,6 +4,6 @@ using UnityEngine;
 /// Icon sets this component's editor icon from the given path; the class body is empty.
 /// </summary>
 [Icon("Example/DashSpawnExample")]
-public class DashSpawnGimmickExample : MonoBehaviour
+public partial class DashSpawnGimmickExample : MonoBehaviour
 {
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Example script showing how to add DashSpawnGimmick to a player
 /// </summary>
-public class DashSpawnGimmickExample : MonoBehaviour
+public partial class DashSpawnGimmickExample : MonoBehaviour
 {
     [Header("Gimmick Settings")]
     [Tooltip("Enable/disable the dash spawn gimmick")]

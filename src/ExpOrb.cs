@@ -1,6 +1,5 @@
 using UnityEngine;
 using AudioEnums;
-using LevelingEnums;
 
 /// <summary>
 /// Moves toward the Formation-tagged object only while combat is Active, and grants expValue when

@@ -4,6 +4,6 @@ using UnityEngine;
 /// Icon picks the editor icon for this component; the class is empty.
 /// </summary>
 [Icon("Example/HealingGimmickExample")]
-public class HealingGimmickExample : MonoBehaviour
+public partial class HealingGimmickExample : MonoBehaviour
 {
 }

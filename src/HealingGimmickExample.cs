@@ -4,7 +4,7 @@ using UnityEngine;
 /// Example script showing how to set up the Healing Gimmick.
 /// This demonstrates the basic setup for the healing prioritization gimmick.
 /// </summary>
-public class HealingGimmickExample : MonoBehaviour
+public partial class HealingGimmickExample : MonoBehaviour
 {
     [Header("Gimmick Settings")]
     [Tooltip("Enable/disable the healing gimmick")]

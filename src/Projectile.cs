@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using Interacting;
 
 public class Projectile : MonoBehaviour
 {

@@ -1,10 +1,5 @@
-using Rogue.Skill.Pools;
 using System.Collections.Generic;
 using UnityEngine;
-using Weapon;
-using Weapon.Logic;
-using Rogue.Skill;
-using Rogue.Skill.UI;
 
 /// <summary>
 /// Builds three level-up choice boxes each time this object is enabled and destroys them when it is

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using static BuffBase;
 
 /// <summary>
 /// Runs in a randomly chosen wall-free direction for moveDuration while lobbing bombs that land

@@ -4,7 +4,6 @@ using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
 using UnityEngine.Rendering;
-using static UnityEngine.LightAnchor;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
 

@@ -11,7 +11,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// StaticFunctionInvoker type, which a visual graph reaches only through reflection.
     /// </summary>
     [Preserve]
-    public class AotStubs
+    public partial class AotStubs
     {
         /// <summary>
         /// Each stub carries Preserve as well, so the members its body references are kept along

@@ -10,7 +10,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// removing them, since nothing shown here calls them.
     /// </summary>
     [Preserve]
-    public class AotStubs
+    public partial class AotStubs
     {
         /// <summary>
         /// Truth test used when a graph treats a component as a bool. The implicit bool operator is

@@ -13,7 +13,7 @@ namespace Unity.VisualScripting.Generated.Aot
 	/// references and generic instantiations they exist to create.
 	/// </summary>
 	[Preserve]
-	public class AotStubs
+	public partial class AotStubs
 	{
 		/// <summary>
 		/// Named after the component but bound to UnityEngine.Object. The truth test and both

@@ -11,7 +11,7 @@ namespace Unity.VisualScripting.Generated.Aot {
   /// no code here calls.
   /// </summary>
   [Preserve]
-  public class AotStubs {
+  public partial class AotStubs {
     /// <summary>
     /// Inequality for this component as a graph sees it. The operator is declared on
     /// UnityEngine.Object rather than on the component, so the stub is named after the component

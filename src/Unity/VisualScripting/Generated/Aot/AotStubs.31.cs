@@ -12,7 +12,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// removing the class, since the class has no static callers.
     /// </summary>
     [Preserve]
-    public class AotStubs
+    public partial class AotStubs
     {
         /// <summary>
         /// Inequality for the input event system is declared on UnityEngine.Object and inherited,

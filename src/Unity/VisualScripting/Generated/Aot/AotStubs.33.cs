@@ -9,7 +9,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// removing them, since nothing references them directly.
     /// </summary>
     [Preserve]
-    public class AotStubs
+    public partial class AotStubs
     {
         /// <summary>
         /// Keeps the bool conversion and the one-argument invoker instantiation alive under the

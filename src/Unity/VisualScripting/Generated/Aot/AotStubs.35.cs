@@ -3,7 +3,6 @@ using UnityEngine.ResourceManagement;
 using UnityEngine.SceneManagement;
 using UnityEngine.Tilemaps;
 using UnityEngine.UI;
-using UnityEngine.UIElements;
 using System;
 using System.Reflection;
 using Unity.VisualScripting;

@@ -9,7 +9,7 @@ namespace Unity.VisualScripting.Generated.Aot {
     /// StaticFunctionInvoker closed generic types that visual scripts call at run time.
     /// </summary>
     [Preserve]
-    public class AotStubs {
+    public partial class AotStubs {
         /// <summary>
         /// The stub is named after a component, but its locals are typed as UnityEngine.Object. The
         /// ==, != and bool operators are declared on that base type, so every component stub in

@@ -5,7 +5,7 @@ namespace Unity.VisualScripting.Generated.Aot {
   /// calls these methods. Each method also carries its own Preserve attribute.
   /// </summary>
   [UnityEngine.Scripting.Preserve]
-  public class AotStubs {
+  public partial class AotStubs {
     /// <summary>
     /// The body only has to reference the operator and the invoker instantiation so that an
     /// ahead-of-time build compiles them. The result and the null operands do not matter. Do not

@@ -9,7 +9,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// run time. The stubs name each operator and invoker instantiation up front so they exist in
     /// the build.
     /// </summary>
-    [Preserve] public class AotStubs {
+    [Preserve] public partial class AotStubs {
         /// <summary>
         /// Each piece of this shape serves the ahead-of-time compiler, not a result. The operator
         /// expression makes the build reference UnityEngine.Object's own operator. Constructing

@@ -1,26 +1,15 @@
 namespace Unity.VisualScripting.Generated.Aot {
     using UnityEngine.Scripting;
     using UnityEngine.Localization.Components;
-    using DorroVio;
-    using UnityEngine.Localization.StringTable.Metadata;
-    using UnityEngine.UI.Extensions.RadialSlider;
-    using UnityEngine.UI.Extensions.Examples;
     using UnityEngine.Localization;
     using UnityEngine.ResourceManagement;
-    using VinarkGames.Tiles;
-    using DropOutlines;
     using System.Runtime.CompilerServices;
     using System.Net.Http.Headers;
     using System;
-    using UnityEngine.UI.Extensions;
     using System.Buffers;
-    using UnityEngine.InputSystem.OnScreen;
     using System.Runtime.InteropServices;
-    using UnityEngine.Localization.Metadata;
     using System.Reflection.Emit;
     using System.Net.Http;
-    using RedRunner.Root;
-    using UnityEngine.UI.Extensions.ColorValueSlider;
 
     public partial class AotStubs {
         /// <summary>

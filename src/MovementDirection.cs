@@ -1,0 +1,4 @@
+/// <summary>
+/// The way ABPSimpleMovement moves the boss.
+/// </summary>
+public enum MovementDirection { TowardsPlayer, AwayFromPlayer, Random }
