@@ -34,13 +34,7 @@ namespace UnityEngine.EventSystems
 
     public partial class BaseEventData
     {
-        protected readonly EventSystem m_EventSystem;
-        public BaseEventData(EventSystem eventSystem) { m_EventSystem = eventSystem; }
-        public GameObject selectedObject
-        {
-            get => m_EventSystem?.currentSelectedGameObject;
-            set => m_EventSystem?.SetSelectedGameObject(value, this);
-        }
+        public BaseEventData(EventSystem eventSystem) { }
     }
 
     public partial class PointerEventData : BaseEventData
@@ -62,9 +56,6 @@ namespace UnityEngine.EventSystems
 
         public static EventFunction<IPointerClickHandler> pointerClickHandler => (h, d) => h.OnPointerClick(Pointer(d));
         public static EventFunction<IPointerEnterHandler> pointerEnterHandler => (h, d) => h.OnPointerEnter(Pointer(d));
-        public static EventFunction<IPointerExitHandler> pointerExitHandler => (h, d) => h.OnPointerExit(Pointer(d));
-        public static EventFunction<IPointerDownHandler> pointerDownHandler => (h, d) => h.OnPointerDown(Pointer(d));
-        public static EventFunction<IPointerUpHandler> pointerUpHandler => (h, d) => h.OnPointerUp(Pointer(d));
         public static EventFunction<ISelectHandler> selectHandler => (h, d) => h.OnSelect(d);
         public static EventFunction<IDeselectHandler> deselectHandler => (h, d) => h.OnDeselect(d);
         public static EventFunction<ISubmitHandler> submitHandler => (h, d) => h.OnSubmit(d);
@@ -130,7 +121,7 @@ namespace UnityEngine.EventSystems
             raycastResults.Clear();
             var hits = FindObjectsOfType<Graphic>().Where(g => g.raycastTarget && g.GetComponentInParent<GraphicRaycaster>() != null
                 && RectTransformUtility.RectangleContainsScreenPoint(g.rectTransform, eventData.position, null));
-            foreach (var g in hits.OrderByDescending(g => g.GetComponentInParent<Canvas>()?.sortingOrder ?? 0).ThenByDescending(DrawOrder))
+            foreach (var g in hits.OrderByDescending(g => g.GetComponentInParent<Canvas>()?.sortingOrder ?? 0).ThenByDescending(DrawOrder, StringComparer.Ordinal))
                 raycastResults.Add(new RaycastResult { gameObject = g.gameObject });
         }
 
