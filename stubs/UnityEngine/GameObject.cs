@@ -219,7 +219,7 @@ namespace UnityEngine
             get => isEnabled;
             set { if (isEnabled == value) return; isEnabled = value; EngineHost.SyncComponent(this); }
         }
-        public bool isActiveAndEnabled => isEnabled && gameObject != null && gameObject.activeInHierarchy && !destroyed;
+        public bool isActiveAndEnabled => isEnabled && gameObject != null && gameObject.activeInHierarchy && !destroyed && (!(this is MonoBehaviour mb) || mb.enabledCalled);
     }
 
     public partial class MonoBehaviour : Behaviour
