@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
+using UniTask = Cysharp.Threading.Tasks.UniTask;
 using Cysharp.Threading.Tasks.Triggers;
 using UnityEngine;
 using UnityEngine.Localization.Settings;

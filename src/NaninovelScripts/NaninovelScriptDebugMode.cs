@@ -2,6 +2,7 @@ using UnityEngine;
 using Naninovel;
 using System;
 using Cysharp.Threading.Tasks;
+using UniTask = Cysharp.Threading.Tasks.UniTask;
 
 namespace NaninovelScripts
 {

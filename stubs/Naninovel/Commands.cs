@@ -58,20 +58,21 @@ namespace Naninovel
         /// <summary>Whether the parameter was given a value.</summary>
         public static bool Assigned(ICommandParameter parameter) => parameter != null && parameter.HasValue;
 
-        /// <summary>The command type with this alias (or class name), among the loaded assemblies.</summary>
+        static Type[] commandTypes;
+        static int assembliesSeen;
+
+        /// <summary>The command type with this alias (else this class name), among the loaded assemblies.</summary>
         internal static Type Find(string alias)
         {
-            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+            var assemblies = AppDomain.CurrentDomain.GetAssemblies();
+            if (assemblies.Length != assembliesSeen) commandTypes = null;
+            assembliesSeen = assemblies.Length;
+            commandTypes ??= assemblies.SelectMany(a =>
             {
-                Type[] types;
-                try { types = assembly.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-                foreach (var t in types)
-                    if (!t.IsAbstract && typeof(Command).IsAssignableFrom(t) &&
-                        (string.Equals(t.GetCustomAttribute<CommandAliasAttribute>()?.Alias, alias, StringComparison.OrdinalIgnoreCase) ||
-                         string.Equals(t.Name, alias, StringComparison.OrdinalIgnoreCase)))
-                        return t;
-            }
-            return null;
+                try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); }
+            }).Where(t => !t.IsAbstract && typeof(Command).IsAssignableFrom(t)).ToArray();
+            return commandTypes.FirstOrDefault(t => string.Equals(t.GetCustomAttribute<CommandAliasAttribute>()?.Alias, alias, StringComparison.OrdinalIgnoreCase))
+                ?? commandTypes.FirstOrDefault(t => string.Equals(t.Name, alias, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>Builds the command of one script line: `@alias [nameless] [name:value ...]`.</summary>
