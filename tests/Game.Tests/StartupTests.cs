@@ -27,4 +27,21 @@ public class StartupTests
         EngineHost.Reset();
         Assert.Contains("=== Manager Reset Summary ===", Host.Log);
     }
+
+    [Fact]
+    public void GameManager_stays_one_instance_across_a_scene_change_and_a_second_copy_destroys_itself()
+    {
+        Host.Boot(() => Host.Add<GameManager>("GameManager"), "Title");
+        var first = GameManager.Instance;
+        var titleObject = new GameObject("Title menu");
+        EngineHost.SetSceneContent("Battle", () => Host.Add<GameManager>("GameManager in Battle"));
+
+        first.SafeChangeScene("Battle");
+        EngineHost.Step(30);
+
+        Assert.Equal("Battle", SceneManager.GetActiveScene().name);
+        Assert.True(titleObject == null);
+        Assert.Same(first, GameManager.Instance);
+        Assert.Single(Object.FindObjectsOfType<GameManager>());
+    }
 }
