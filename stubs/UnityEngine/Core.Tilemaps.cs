@@ -1,0 +1,10 @@
+// This project's own stand-in (not Unity's code): the members of the core's BoundsInt that the
+// tilemap callers use. See README.
+namespace UnityEngine
+{
+    public partial struct BoundsInt
+    {
+        public int x { get => position.x; set => position = new Vector3Int(value, position.y, position.z); }
+        public int y { get => position.y; set => position = new Vector3Int(position.x, value, position.z); }
+    }
+}
