@@ -1,0 +1,156 @@
+// Job 9 (enemies) and the 2D physics rules it rests on: camera view, wall queries with layers and
+// scale, trigger messages from moving bodies.
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Events;
+using Xunit;
+
+public class PhysicsTests
+{
+    static void Set(object target, string field, object value)
+    {
+        for (var t = target.GetType(); t != null; t = t.BaseType)
+        {
+            var f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null) { f.SetValue(target, value); return; }
+        }
+        throw new System.MissingFieldException(target.GetType().Name, field);
+    }
+
+    static GameObject Box(string name, Vector3 position, Vector2 size, int layer = 0)
+    {
+        var go = new GameObject(name) { layer = layer };
+        go.transform.position = position;
+        go.AddComponent<BoxCollider2D>().size = size;
+        return go;
+    }
+
+    [Fact]
+    public void EnemyScreenCleaner_destroys_the_enemies_inside_the_main_cameras_view()
+    {
+        GameObject inView = null, outside = null;
+        EnemyScreenCleaner cleaner = null;
+        Host.Boot(() =>
+        {
+            var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+            cam.transform.position = new Vector3(0f, 0f, -10f);
+            var camera = cam.AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.orthographicSize = 5f;
+            // 1920 x 1080: the view is 5 units high each way and 8.9 wide.
+            inView = new GameObject("Near") { tag = "GroundEnemy" };
+            inView.transform.position = new Vector3(8.5f, 4f, 0f);
+            outside = new GameObject("Far") { tag = "GroundEnemy" };
+            outside.transform.position = new Vector3(9.5f, 0f, 0f);
+            cleaner = Host.Add<EnemyScreenCleaner>("Cleaner");
+        });
+        cleaner.ClearEnemiesInView();
+        EngineHost.Step(30);
+        Assert.True(inView == null);
+        Assert.False(outside == null);
+    }
+
+    [Fact]
+    public void WallAvoidanceBehavior_steers_away_from_walls_on_its_layers_only()
+    {
+        WallAvoidanceBehavior avoid = null;
+        Host.Boot(() =>
+        {
+            EngineHost.DefineLayer(8, "Wall");
+            Box("Wall", new Vector3(0.6f, 0f, 0f), new Vector2(0.2f, 4f), 8);
+            Box("Scenery", new Vector3(-0.6f, 0f, 0f), new Vector2(0.2f, 4f));
+            avoid = new GameObject("Enemy") { tag = "GroundEnemy" }.AddComponent<WallAvoidanceBehavior>();
+            Set(avoid, "wallLayers", (LayerMask)LayerMask.GetMask("Wall"));
+        });
+        EngineHost.Step(2);
+        Assert.True(avoid.IsNearWall);
+        Assert.True(avoid.AvoidanceDirection.x < -1f);
+        Assert.True(Mathf.Abs(avoid.AvoidanceDirection.y) < 1e-3f);
+    }
+
+    [Fact]
+    public void WallAvoidanceBehavior_moves_an_enemy_out_of_a_scaled_wall_to_the_first_free_point()
+    {
+        WallAvoidanceBehavior avoid = null;
+        Host.Boot(() =>
+        {
+            EngineHost.DefineLayer(8, "Wall");
+            // A unit box scaled by 3 covers -1.5..1.5.
+            Box("Wall", Vector3.zero, Vector2.one, 8).transform.localScale = new Vector3(3f, 3f, 1f);
+            avoid = new GameObject("Enemy") { tag = "GroundEnemy" }.AddComponent<WallAvoidanceBehavior>();
+            avoid.transform.position = new Vector3(0.2f, 0f, 0f);
+            Set(avoid, "wallLayers", (LayerMask)LayerMask.GetMask("Wall"));
+        });
+        EngineHost.Step(40);
+        Assert.Equal(1.7f, avoid.transform.position.x, 3);
+        Assert.Equal(0f, avoid.transform.position.y, 3);
+    }
+
+    // A trigger zone whose enter and exit events count the walker's visits.
+    static (int[] counts, GameObject walker) Zone(bool walkerBody)
+    {
+        var counts = new int[2];
+        GameObject walker = null;
+        Host.Boot(() =>
+        {
+            walker = new GameObject("Walker");
+            walker.transform.position = new Vector3(-3f, 0f, 0f);
+            walker.AddComponent<CircleCollider2D>().radius = 0.5f;
+            if (walkerBody)
+            {
+                var body = walker.AddComponent<Rigidbody2D>();
+                body.bodyType = RigidbodyType2D.Kinematic;
+                body.velocity = new Vector2(5f, 0f);
+            }
+            var zone = Box("Zone", Vector3.zero, new Vector2(2f, 2f));
+            zone.GetComponent<BoxCollider2D>().isTrigger = true;
+            var trigger = zone.AddComponent<LocationEventTrigger>();
+            ObjectEvent Counter(int i)
+            {
+                var e = new ObjectEvent { targetObject = walker, events = new UnityEvent() };
+                e.events.AddListener(() => counts[i]++);
+                return e;
+            }
+            Set(trigger, "objectEvents", new List<ObjectEvent> { Counter(0) });
+            Set(trigger, "exitObjectEvents", new List<ObjectEvent> { Counter(1) });
+        });
+        return (counts, walker);
+    }
+
+    [Fact]
+    public void A_body_moved_by_its_velocity_enters_and_leaves_a_trigger_zone_once_each()
+    {
+        var (counts, walker) = Zone(walkerBody: true);
+        EngineHost.Step(30);
+        Assert.Equal(new[] { 1, 0 }, counts);
+        EngineHost.Step(60);
+        Assert.True(walker.transform.position.x > 1.5f);
+        Assert.Equal(new[] { 1, 1 }, counts);
+    }
+
+    [Fact]
+    public void A_trigger_needs_a_body_that_is_not_static_on_one_side()
+    {
+        var (counts, walker) = Zone(walkerBody: false);
+        walker.transform.position = Vector3.zero;
+        EngineHost.Step(3);
+        var body = walker.AddComponent<Rigidbody2D>();
+        body.bodyType = RigidbodyType2D.Static;
+        EngineHost.Step(3);
+        Assert.Equal(0, counts[0]);
+        body.bodyType = RigidbodyType2D.Kinematic;
+        EngineHost.Step(3);
+        Assert.Equal(1, counts[0]);
+    }
+
+    [Fact]
+    public void Disabling_a_collider_inside_a_trigger_sends_the_exit()
+    {
+        var (counts, walker) = Zone(walkerBody: true);
+        EngineHost.Step(40);
+        Assert.Equal(new[] { 1, 0 }, counts);
+        walker.GetComponent<Collider2D>().enabled = false;
+        Assert.Equal(new[] { 1, 1 }, counts);
+    }
+}
