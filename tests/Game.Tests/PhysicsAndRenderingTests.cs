@@ -1,12 +1,13 @@
-// Job 9 (enemies) and the 2D physics rules it rests on: camera view, wall queries with layers and
-// scale, trigger messages from moving bodies.
+// Job 9 (enemies) and the rules of the engine parts it rests on: camera view, wall queries with
+// layers and scale, trigger messages from moving bodies, tilemap bounds, animator state time.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.Tilemaps;
 using Xunit;
 
-public class PhysicsTests
+public class PhysicsAndRenderingTests
 {
     static void Set(object target, string field, object value)
     {
@@ -152,5 +153,56 @@ public class PhysicsTests
         Assert.Equal(new[] { 1, 0 }, counts);
         walker.GetComponent<Collider2D>().enabled = false;
         Assert.Equal(new[] { 1, 1 }, counts);
+    }
+
+    [Fact]
+    public void CameraMovement_keeps_the_view_inside_the_tiles_BaseMapGenerator_laid()
+    {
+        CameraMovement follow = null;
+        Transform player = null;
+        Host.Boot(() =>
+        {
+            var grid = new GameObject("Grid").AddComponent<Grid>();
+            grid.transform.position = new Vector3(-20f, -10f, 0f);
+            var map = new GameObject("Ground");
+            map.transform.SetParent(grid.transform, false);
+            var generator = Host.Add<BaseMapGenerator>("Generator");
+            generator.tilemapObject = map;
+            generator.baseTile = ScriptableObject.CreateInstance<Tile>();
+            generator.mapSize = new Vector2Int(40, 20);
+            generator.GenerateTilemap();
+            player = new GameObject("Player").transform;
+            player.position = new Vector3(100f, 3f, 0f);
+            var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+            var camera = cam.AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.orthographicSize = 5f;
+            follow = cam.AddComponent<CameraMovement>();
+            follow.target = player;
+            follow.tilemaps = new[] { map.GetComponent<Tilemap>() };
+        });
+        EngineHost.Step(3);
+        // Tiles cover -20..20 by -10..10; the view is 16/9 * 5 = 8.89 units wide each way.
+        Assert.Equal(20f - 5f * 16f / 9f, follow.transform.position.x, 3);
+        Assert.Equal(3f, follow.transform.position.y, 3);
+    }
+
+    [Fact]
+    public void Live2DAnimationLoopController_holds_the_state_time_between_its_loop_points()
+    {
+        Animator animator = null;
+        Host.Boot(() =>
+        {
+            var go = new GameObject("Model");
+            animator = go.AddComponent<Animator>();
+            animator.runtimeAnimatorController = EngineHost.AnimatorController("Model", null, EngineHost.Clip("Idle", 6f));
+            var loop = go.AddComponent<Live2DAnimationLoopController>();
+            Set(loop, "loopSettings", new List<Live2DAnimationLoopController.AnimationLoopSettings>
+                { new Live2DAnimationLoopController.AnimationLoopSettings { animationStateName = "Idle", loopStartTime = "00:01:500", loopEndTime = "00:03:000" } });
+        });
+        EngineHost.Step(300);
+        var state = animator.GetCurrentAnimatorStateInfo(0);
+        Assert.True(state.IsName("Idle"));
+        Assert.InRange(state.normalizedTime * state.length, 1.5f, 3.1f);
     }
 }
