@@ -17,14 +17,14 @@ namespace UnityEngine
         static float Cell(float v, float step) => step == 0f ? 0f : Mathf.Floor(v / step);
         public Vector3 CellToLocalInterpolated(Vector3 cellPosition) => Vector3.Scale(cellPosition, cellSize + cellGap);
         public Vector3 CellToLocal(Vector3Int cellPosition) => CellToLocalInterpolated(cellPosition);
-        public Vector3Int LocalToCell(Vector3 localPosition)
+        Vector3Int LocalToCell(Vector3 localPosition)
         {
             var step = cellSize + cellGap;
             return new Vector3Int((int)Cell(localPosition.x, step.x), (int)Cell(localPosition.y, step.y), (int)Cell(localPosition.z, step.z));
         }
         public Vector3 CellToWorld(Vector3Int cellPosition) => transform.TransformPoint(CellToLocal(cellPosition));
         public Vector3Int WorldToCell(Vector3 worldPosition) => LocalToCell(transform.InverseTransformPoint(worldPosition));
-        public Vector3 GetCellCenterLocal(Vector3Int position) => CellToLocalInterpolated(position + new Vector3(0.5f, 0.5f, 0f));
+        Vector3 GetCellCenterLocal(Vector3Int position) => CellToLocalInterpolated(position + new Vector3(0.5f, 0.5f, 0f));
         public Vector3 GetCellCenterWorld(Vector3Int position) => transform.TransformPoint(GetCellCenterLocal(position));
         public Bounds GetBoundsLocal(Vector3Int cellPosition) => new Bounds(GetCellCenterLocal(cellPosition), cellSize);
     }
@@ -58,7 +58,6 @@ namespace UnityEngine.Tilemaps
 
         internal IEnumerable<Vector3Int> Cells() => tiles.Keys.ToArray();
         public TileBase GetTile(Vector3Int position) => tiles.TryGetValue(position, out var t) ? t : null;
-        public T GetTile<T>(Vector3Int position) where T : TileBase => GetTile(position) as T;
         public bool HasTile(Vector3Int position) => GetTile(position) != null;
         public void SetTile(Vector3Int position, TileBase tile)
         {
@@ -85,9 +84,5 @@ namespace UnityEngine.Tilemaps
     public partial class TilemapRenderer : Renderer { }
     public abstract partial class TileBase : ScriptableObject { }
 
-    public partial class Tile : TileBase
-    {
-        public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
-    }
+    public partial class Tile : TileBase { }
 }

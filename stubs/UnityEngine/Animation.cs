@@ -14,10 +14,7 @@ namespace UnityEngine
     {
         public string name { get; set; }
         public AnimatorControllerParameterType type { get; set; }
-        public float defaultFloat { get; set; }
-        public int defaultInt { get; set; }
-        public bool defaultBool { get; set; }
-        public int nameHash => Animator.StringToHash(name);
+        internal int nameHash => Animator.StringToHash(name);
     }
 
     public partial class AnimationClip : Object
@@ -36,10 +33,9 @@ namespace UnityEngine
     public partial struct AnimatorStateInfo
     {
         internal float time;
-        public int shortNameHash { get; internal set; }
+        internal int shortNameHash;
         public int fullPathHash { get; internal set; }
         public float length { get; internal set; }
-        public float speed { get; internal set; }
         public float normalizedTime => length > 0f ? time / length : 0f;
         public bool IsName(string name) => Animator.StringToHash(name) == shortNameHash || Animator.StringToHash(name) == fullPathHash;
     }
@@ -62,7 +58,6 @@ namespace UnityEngine
         static readonly List<Animator> all = new List<Animator>();
         RuntimeAnimatorController controller;
         [NonSerialized] readonly Dictionary<int, object> values = new Dictionary<int, object>();
-        [NonSerialized] readonly Dictionary<int, float> layerWeights = new Dictionary<int, float>();
         [NonSerialized] AnimationClip state;
         [NonSerialized] float stateTime;
         [NonSerialized] bool wasLive;
@@ -93,8 +88,7 @@ namespace UnityEngine
         }
 
         public RuntimeAnimatorController runtimeAnimatorController { get => controller; set { controller = value; Rebind(); } }
-        public AnimatorControllerParameter[] parameters => controller == null ? new AnimatorControllerParameter[0] : controller.parameters.Select(p => new AnimatorControllerParameter
-            { name = p.name, type = p.type, defaultFloat = p.defaultFloat, defaultInt = p.defaultInt, defaultBool = p.defaultBool }).ToArray();
+        public AnimatorControllerParameter[] parameters => controller == null ? new AnimatorControllerParameter[0] : controller.parameters.Select(p => new AnimatorControllerParameter { name = p.name, type = p.type }).ToArray();
         public int parameterCount => controller?.parameters.Length ?? 0;
         public AnimatorControllerParameter GetParameter(int index) => parameters[index];
 
@@ -144,24 +138,19 @@ namespace UnityEngine
             if (next != state || !float.IsNegativeInfinity(normalizedTime)) stateTime = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime * next.length;
             state = next;
         }
-        /// <summary>The blend is not modelled: the state changes at once.</summary>
-        public void CrossFade(string stateName, float normalizedTransitionDuration, int layer = -1, float normalizedTimeOffset = float.NegativeInfinity)
-            => Play(stateName, layer, normalizedTimeOffset);
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => state == null ? new AnimatorStateInfo() : new AnimatorStateInfo
-            { time = stateTime, length = state.length, speed = speed, shortNameHash = StringToHash(state.name), fullPathHash = StringToHash("Base Layer." + state.name) };
+            { time = stateTime, length = state.length, shortNameHash = StringToHash(state.name), fullPathHash = StringToHash("Base Layer." + state.name) };
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) => state == null ? new AnimatorClipInfo[0] : new[] { new AnimatorClipInfo { clip = state, weight = 1f } };
-        public void SetLayerWeight(int layerIndex, float weight) => layerWeights[layerIndex] = weight;
-        public float GetLayerWeight(int layerIndex) => layerWeights.TryGetValue(layerIndex, out var w) ? w : layerIndex == 0 ? 1f : 0f;
+        /// <summary>Only the base layer is modelled; other layers' weights have nothing to blend.</summary>
+        public void SetLayerWeight(int layerIndex, float weight) { }
 
         /// <summary>Advances the time spent in the current state.</summary>
         public void Update(float deltaTime) => stateTime += deltaTime * speed;
-        /// <summary>Back to the controller's defaults: parameter defaults, the first state, no time spent.</summary>
+        /// <summary>Back to the start: parameters cleared, the first state, no time spent.</summary>
         public void Rebind()
         {
             values.Clear();
-            foreach (var p in controller?.parameters ?? new AnimatorControllerParameter[0])
-                values[p.nameHash] = p.type == AnimatorControllerParameterType.Float ? p.defaultFloat : p.type == AnimatorControllerParameterType.Int ? p.defaultInt : (object)p.defaultBool;
             state = controller?.states.FirstOrDefault();
             stateTime = 0f;
         }

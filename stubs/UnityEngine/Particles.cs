@@ -103,8 +103,7 @@ namespace UnityEngine
         [NonSerialized] uint seeds;
 
         public bool isPlaying => playing && (main.loop || Time.time - playStart < main.duration);
-        public bool isStopped => !isPlaying;
-        public int particleCount => Alive().Count();
+        int particleCount => Alive().Count();
         IEnumerable<Particle> Alive() => particles.Where(p => Time.time - p.emitTime < p.startLifetime)
             .Select(p => { p.remainingLifetime = p.startLifetime - (Time.time - p.emitTime); return p; });
 

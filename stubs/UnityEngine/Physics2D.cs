@@ -60,16 +60,7 @@ namespace UnityEngine
         }
         public int OverlapCollider(ContactFilter2D contactFilter, Collider2D[] results)
         {
-            int n = 0;
-            foreach (var c in Physics2D.Overlapping(Parts(), contactFilter.Accepts).Where(c => c != this))
-                if (n < results.Length) results[n++] = c;
-            return n;
-        }
-        public int OverlapCollider(ContactFilter2D contactFilter, List<Collider2D> results)
-        {
-            results.Clear();
-            results.AddRange(Physics2D.Overlapping(Parts(), contactFilter.Accepts).Where(c => c != this));
-            return results.Count;
+            return Physics2D.Fill(Physics2D.Overlapping(Parts(), contactFilter.Accepts).Where(c => c != this), results);
         }
         /// <summary>Sweeps this collider's shape along the direction and reports what it would hit, nearest first.</summary>
         public int Cast(Vector2 direction, ContactFilter2D contactFilter, RaycastHit2D[] results, float distance = float.PositiveInfinity)
@@ -91,11 +82,10 @@ namespace UnityEngine
     public partial class BoxCollider2D : Collider2D
     {
         public Vector2 size { get; set; } = Vector2.one;
-        public float edgeRadius { get; set; }
         internal override Physics2D.Part[] Parts()
         {
             var h = size * 0.5f;
-            return new[] { new Physics2D.Part(WorldRadius(edgeRadius), true, World(new Vector2(-h.x, -h.y)), World(new Vector2(h.x, -h.y)), World(new Vector2(h.x, h.y)), World(new Vector2(-h.x, h.y))) };
+            return new[] { new Physics2D.Part(0f, true, World(new Vector2(-h.x, -h.y)), World(new Vector2(h.x, -h.y)), World(new Vector2(h.x, h.y)), World(new Vector2(-h.x, h.y))) };
         }
     }
 
@@ -121,8 +111,7 @@ namespace UnityEngine
     public partial class EdgeCollider2D : Collider2D
     {
         public Vector2[] points { get; set; } = { new Vector2(-0.5f, 0f), new Vector2(0.5f, 0f) };
-        public float edgeRadius { get; set; }
-        internal override Physics2D.Part[] Parts() => new[] { new Physics2D.Part(WorldRadius(edgeRadius), false, points.Select(World).ToArray()) };
+        internal override Physics2D.Part[] Parts() => new[] { new Physics2D.Part(0f, false, points.Select(World).ToArray()) };
     }
 
     public partial class TilemapCollider2D : Collider2D
@@ -154,7 +143,6 @@ namespace UnityEngine
     public partial class Rigidbody2D : Component
     {
         public Vector2 velocity { get; set; }
-        public float angularVelocity { get; set; }
         public float mass { get; set; } = 1f;
         public float drag { get; set; }
         public float angularDrag { get; set; } = 0.05f;
@@ -196,7 +184,6 @@ namespace UnityEngine
             if (bodyType == RigidbodyType2D.Dynamic)
             {
                 velocity = (velocity + (Physics2D.gravity * gravityScale + force / mass) * dt) / (1f + drag * dt);
-                angularVelocity /= 1f + angularDrag * dt;
             }
             force = Vector2.zero;
             var from = position;
@@ -205,7 +192,6 @@ namespace UnityEngine
             if ((constraints & RigidbodyConstraints2D.FreezePositionX) != 0) to.x = from.x;
             if ((constraints & RigidbodyConstraints2D.FreezePositionY) != 0) to.y = from.y;
             if (to.x != from.x || to.y != from.y) position = to;
-            if (!freezeRotation && angularVelocity != 0f) rotation += angularVelocity * dt;
         }
     }
 
@@ -215,35 +201,22 @@ namespace UnityEngine
         public Vector2 point { get; set; }
         public Vector2 normal { get; set; }
         public float distance { get; set; }
-        public float fraction { get; set; }
-        public Transform transform => collider != null ? collider.transform : null;
-        public Rigidbody2D rigidbody => collider != null ? collider.attachedRigidbody : null;
         public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
 
     public partial struct ContactPoint2D
     {
         public Vector2 point { get; set; }
-        public Vector2 normal { get; set; }
-        public float separation { get; set; }
         public Collider2D collider { get; set; }
-        public Collider2D otherCollider { get; set; }
-        public Rigidbody2D rigidbody => collider != null ? collider.attachedRigidbody : null;
     }
 
     /// <summary>What OnCollision*2D receives: the other side of the contact.</summary>
     public partial class Collision2D
     {
         public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
-        public Vector2 relativeVelocity { get; internal set; }
         public ContactPoint2D[] contacts { get; internal set; } = Array.Empty<ContactPoint2D>();
-        public Rigidbody2D rigidbody => collider.attachedRigidbody;
-        public Rigidbody2D otherRigidbody => otherCollider.attachedRigidbody;
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public int contactCount => contacts.Length;
-        public ContactPoint2D GetContact(int index) => contacts[index];
     }
 
     public partial struct ContactFilter2D
@@ -251,15 +224,14 @@ namespace UnityEngine
         public bool useTriggers, useLayerMask;
         public LayerMask layerMask;
         public ContactFilter2D NoFilter() { useTriggers = true; useLayerMask = false; layerMask = Physics2D.AllLayers; return this; }
-        public void SetLayerMask(LayerMask mask) { layerMask = mask; useLayerMask = true; }
         internal bool Accepts(Collider2D c) => (useTriggers || !c.isTrigger) && (!useLayerMask || (layerMask & (1 << c.gameObject.layer)) != 0);
     }
 
     public static partial class Physics2D
     {
-        public const int DefaultRaycastLayers = ~(1 << 2), AllLayers = -1, IgnoreRaycastLayer = 1 << 2;
-        public static Vector2 gravity { get; set; } = new Vector2(0f, -9.81f);
-        public static bool queriesHitTriggers { get; set; } = true;
+        // Queries hit every layer but Ignore Raycast unless given a mask, and hit triggers.
+        internal const int DefaultRaycastLayers = ~(1 << 2), AllLayers = -1;
+        internal static readonly Vector2 gravity = new Vector2(0f, -9.81f);
         internal const float Touch = 1e-5f;
 
         internal static readonly List<Collider2D> colliders = new List<Collider2D>();
@@ -275,7 +247,6 @@ namespace UnityEngine
             EngineHost.Resetting += () =>
             {
                 colliders.Clear(); bodies.Clear(); ignoredLayers.Clear(); ignoredPairs.Clear(); contacts.Clear();
-                gravity = new Vector2(0f, -9.81f); queriesHitTriggers = true;
             };
         }
 
@@ -284,16 +255,9 @@ namespace UnityEngine
         public static Collider2D OverlapPoint(Vector2 point, int layerMask = DefaultRaycastLayers) => OverlapPointAll(point, layerMask).FirstOrDefault();
         public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask = DefaultRaycastLayers) => Overlapping(new[] { Point(point) }, Filter(layerMask)).ToArray();
         public static int OverlapPoint(Vector2 point, ContactFilter2D contactFilter, Collider2D[] results) => Fill(Overlapping(new[] { Point(point) }, contactFilter.Accepts), results);
-        public static int OverlapPoint(Vector2 point, ContactFilter2D contactFilter, List<Collider2D> results)
-        {
-            results.Clear();
-            results.AddRange(Overlapping(new[] { Point(point) }, contactFilter.Accepts));
-            return results.Count;
-        }
         public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask = DefaultRaycastLayers) => OverlapCircleAll(point, radius, layerMask).FirstOrDefault();
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask = DefaultRaycastLayers)
             => Overlapping(new[] { new Part(radius, false, point) }, Filter(layerMask)).ToArray();
-        public static Collider2D OverlapBox(Vector2 point, Vector2 size, float angle, int layerMask = DefaultRaycastLayers) => OverlapBoxAll(point, size, angle, layerMask).FirstOrDefault();
         public static Collider2D[] OverlapBoxAll(Vector2 point, Vector2 size, float angle, int layerMask = DefaultRaycastLayers)
         {
             var rot = Quaternion.Euler(0f, 0f, angle);
@@ -304,8 +268,6 @@ namespace UnityEngine
 
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
             => Sweep(new[] { Point(origin) }, direction, distance, c => true, Filter(layerMask)).FirstOrDefault();
-        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-            => Sweep(new[] { Point(origin) }, direction, distance, c => true, Filter(layerMask)).ToArray();
         public static RaycastHit2D Linecast(Vector2 start, Vector2 end, int layerMask = DefaultRaycastLayers) => Raycast(start, end - start, (end - start).magnitude, layerMask);
         public static RaycastHit2D CircleCast(Vector2 origin, float radius, Vector2 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
             => Sweep(new[] { new Part(radius, false, origin) }, direction, distance, c => true, Filter(layerMask)).FirstOrDefault();
@@ -317,7 +279,6 @@ namespace UnityEngine
             ignoredPairs.Add(key);
             EndContact(key);
         }
-        public static bool GetIgnoreCollision(Collider2D collider1, Collider2D collider2) => ignoredPairs.Contains(Key(collider1, collider2));
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
         {
             var key = (Math.Min(layer1, layer2), Math.Max(layer1, layer2));
@@ -328,8 +289,8 @@ namespace UnityEngine
         }
         public static bool GetIgnoreLayerCollision(int layer1, int layer2) => ignoredLayers.Contains((Math.Min(layer1, layer2), Math.Max(layer1, layer2)));
 
-        static Func<Collider2D, bool> Filter(int layerMask) => c => (layerMask & (1 << c.gameObject.layer)) != 0 && (queriesHitTriggers || !c.isTrigger);
-        static int Fill(IEnumerable<Collider2D> found, Collider2D[] results)
+        static Func<Collider2D, bool> Filter(int layerMask) => c => (layerMask & (1 << c.gameObject.layer)) != 0;
+        internal static int Fill(IEnumerable<Collider2D> found, Collider2D[] results)
         {
             int n = 0;
             foreach (var c in found) if (n < results.Length) results[n++] = c;
@@ -368,7 +329,7 @@ namespace UnityEngine
                     if (d <= 1e-4f)
                     {
                         if (d <= 0f && t == 0f) normal = -dir;
-                        hits.Add(new RaycastHit2D { collider = c, distance = t, fraction = float.IsInfinity(distance) ? 0f : t / distance, normal = normal, point = onShape });
+                        hits.Add(new RaycastHit2D { collider = c, distance = t, normal = normal, point = onShape });
                         break;
                     }
                     if (dir == Vector2.zero) break;
@@ -398,11 +359,11 @@ namespace UnityEngine
 
         internal static IEnumerable<Collider2D> Touching(Collider2D c) => contacts.Keys.Where(k => k.a == c || k.b == c).Select(k => k.a == c ? k.b : k.a).ToArray();
 
+        /// <summary>Where the other collider touches this one: the nearest point of its shape.</summary>
         internal static ContactPoint2D Contact(Collider2D self, Collider2D other)
         {
-            float d = Distance(other.Parts(), self.Parts(), out var point, out var normal);
-            normal = d <= 0f ? ((Vector2)(self.bounds.center - other.bounds.center)).normalized : -normal;
-            return new ContactPoint2D { point = point, normal = normal, separation = d, collider = other, otherCollider = self };
+            Distance(other.Parts(), self.Parts(), out var point, out _);
+            return new ContactPoint2D { point = point, collider = other };
         }
 
         static void FixedStep()
@@ -420,6 +381,7 @@ namespace UnityEngine
                 if (!now.TryGetValue(pair.Key, out bool t) || t != pair.Value) EndContact(pair.Key);
             foreach (var pair in now)
             {
+                if (!Live(pair.Key.a) || !Live(pair.Key.b)) continue; // a message before this one turned a side off
                 bool stay = contacts.ContainsKey(pair.Key);
                 contacts[pair.Key] = pair.Value;
                 Notify(pair.Key.a, pair.Key.b, pair.Value, stay ? "Stay" : "Enter");
@@ -444,11 +406,7 @@ namespace UnityEngine
             foreach (var (self, other) in new[] { (a, b), (b, a) })
             {
                 if (self.gameObject == null) continue;
-                object arg = trigger ? other : new Collision2D
-                {
-                    collider = other, otherCollider = self, contacts = new[] { Contact(self, other) },
-                    relativeVelocity = (other.attachedRigidbody?.velocity ?? Vector2.zero) - (self.attachedRigidbody?.velocity ?? Vector2.zero),
-                };
+                object arg = trigger ? other : new Collision2D { collider = other, contacts = new[] { Contact(self, other) } };
                 string name = (trigger ? "OnTrigger" : "OnCollision") + phase + "2D";
                 EngineHost.SendMessage(self.gameObject, name, arg, false);
                 var body = self.attachedRigidbody;
@@ -465,7 +423,7 @@ namespace UnityEngine
             public readonly float r;
             public readonly bool closed;
             public Part(float r, bool closed, params Vector2[] pts) { this.pts = pts; this.r = r; this.closed = closed && pts.Length > 2; }
-            public Part Moved(Vector2 by) { var d = by; return new Part(r, closed, pts.Select(p => p + d).ToArray()); }
+            public Part Moved(Vector2 by) => new Part(r, closed, pts.Select(p => p + by).ToArray());
             public IEnumerable<(Vector2, Vector2)> Edges()
             {
                 if (pts.Length == 1) yield return (pts[0], pts[0]);

@@ -15,12 +15,19 @@ namespace UnityEngine
     public static partial class RenderSettings
     {
         public static bool fog { get; set; }
-        public static FogMode fogMode { get; set; } = FogMode.ExponentialSquared;
-        public static Color fogColor { get; set; } = new Color(0.5f, 0.5f, 0.5f, 1f);
-        public static float fogDensity { get; set; } = 0.01f;
+        public static FogMode fogMode { get; set; }
+        public static Color fogColor { get; set; }
+        public static float fogDensity { get; set; }
         public static float fogStartDistance { get; set; }
-        public static float fogEndDistance { get; set; } = 300f;
-        public static float ambientIntensity { get; set; } = 1f;
+        public static float fogEndDistance { get; set; }
+        public static float ambientIntensity { get; set; }
+        static RenderSettings() => Reset();
+        // A new scene's settings.
+        internal static void Reset()
+        {
+            fog = false; fogMode = FogMode.ExponentialSquared; fogColor = new Color(0.5f, 0.5f, 0.5f, 1f);
+            fogDensity = 0.01f; fogStartDistance = 0f; fogEndDistance = 300f; ambientIntensity = 1f;
+        }
     }
 
     public partial class LightAnchor : Behaviour { }
@@ -61,6 +68,16 @@ namespace UnityEngine
         }
     }
 
+    public static partial class EngineHost
+    {
+        /// <summary>A sprite as imported art gives it: a texture of the size in pixels, the pivot at its centre.</summary>
+        public static Sprite CreateSprite(string name, int width, int height, float pixelsPerUnit = 100f) => new Sprite
+        {
+            name = name, texture = new Texture2D(width, height), rect = new Rect(0f, 0f, width, height),
+            pivot = new Vector2(width, height) * 0.5f, pixelsPerUnit = pixelsPerUnit,
+        };
+    }
+
     public partial class Sprite : Object
     {
         internal Rect rect;
@@ -99,7 +116,7 @@ namespace UnityEngine
             return id;
         }
         [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Install() => EngineHost.Resetting += found.Clear;
+        internal static void Install() => EngineHost.Resetting += () => { found.Clear(); SortingLayer.names.RemoveRange(1, SortingLayer.names.Count - 1); RenderSettings.Reset(); };
     }
 
     public partial class Material : Object
@@ -116,24 +133,19 @@ namespace UnityEngine
             keywords = new HashSet<string>(source.keywords);
         }
 
-        public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
+        public Color color { get => Get<Color>(Shader.PropertyToID("_Color")); set => SetColor("_Color", value); }
         public Texture mainTexture { get => Get<Texture>(Shader.PropertyToID("_MainTex")); set => values[Shader.PropertyToID("_MainTex")] = value; }
         T Get<T>(int id) => values.TryGetValue(id, out var v) && v is T t ? t : default;
         public void SetFloat(string name, float value) => SetFloat(Shader.PropertyToID(name), value);
         public void SetFloat(int nameID, float value) => values[nameID] = value;
-        public float GetFloat(string name) => Get<float>(Shader.PropertyToID(name));
         public void SetInt(string name, int value) => SetFloat(name, value);
         public void SetInt(int nameID, int value) => SetFloat(nameID, value);
         public void SetColor(string name, Color value) => SetColor(Shader.PropertyToID(name), value);
         public void SetColor(int nameID, Color value) => values[nameID] = value;
-        public Color GetColor(string name) => Get<Color>(Shader.PropertyToID(name));
         public void SetVector(string name, Vector4 value) => SetVector(Shader.PropertyToID(name), value);
         public void SetVector(int nameID, Vector4 value) => values[nameID] = value;
-        public void SetTexture(string name, Texture value) => SetTexture(Shader.PropertyToID(name), value);
-        public void SetTexture(int nameID, Texture value) => values[nameID] = value;
         public void EnableKeyword(string keyword) => keywords.Add(keyword);
         public void DisableKeyword(string keyword) => keywords.Remove(keyword);
-        public bool IsKeywordEnabled(string keyword) => keywords.Contains(keyword);
     }
 
     public partial class Texture2D : Texture
@@ -162,7 +174,7 @@ namespace UnityEngine
 
     public static partial class SortingLayer
     {
-        static readonly List<string> names = new List<string> { "Default" };
+        internal static readonly List<string> names = new List<string> { "Default" };
         /// <summary>"Default" is 0; any other layer name gets its own id.</summary>
         public static int NameToID(string name)
         {
@@ -230,10 +242,7 @@ namespace UnityEngine
 
     public partial class MeshRenderer : Renderer { }
 
-    public partial class SpriteMask : Renderer
-    {
-        public Sprite sprite { get; set; }
-    }
+    public partial class SpriteMask : Renderer { }
 
     public partial class LineRenderer : Renderer
     {
@@ -247,8 +256,6 @@ namespace UnityEngine
         public Gradient colorGradient { get; set; } = new Gradient();
         public int positionCount { get => positions.Length; set => Array.Resize(ref positions, Math.Max(0, value)); }
         public void SetPosition(int index, Vector3 position) => positions[index] = position;
-        public Vector3 GetPosition(int index) => positions[index];
-        public void SetPositions(Vector3[] positions) { positionCount = positions.Length; positions.CopyTo(this.positions, 0); }
     }
 
     public partial class Camera : Behaviour
@@ -266,7 +273,6 @@ namespace UnityEngine
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public RenderTexture targetTexture { get; set; }
         public DepthTextureMode depthTextureMode { get; set; }
-        public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
         float? fixedAspect;
 
         /// <summary>The first enabled camera tagged MainCamera.</summary>
@@ -274,18 +280,16 @@ namespace UnityEngine
         /// <summary>The camera rendering now: none, as nothing is rendered.</summary>
         public static Camera current => null;
 
-        public Rect pixelRect => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height);
-        public int pixelWidth => (int)pixelRect.width;
-        public int pixelHeight => (int)pixelRect.height;
+        // The camera draws to the whole screen.
+        Rect pixelRect => new Rect(0f, 0f, Screen.width, Screen.height);
         /// <summary>Width over height of the camera's part of the screen, until set.</summary>
         public float aspect { get => fixedAspect ?? (pixelRect.height > 0f ? pixelRect.width / pixelRect.height : 1f); set => fixedAspect = value; }
-        public void ResetAspect() => fixedAspect = null;
 
         public void CopyFrom(Camera other)
         {
             orthographic = other.orthographic; orthographicSize = other.orthographicSize; fieldOfView = other.fieldOfView;
             nearClipPlane = other.nearClipPlane; farClipPlane = other.farClipPlane; depth = other.depth; cullingMask = other.cullingMask;
-            clearFlags = other.clearFlags; backgroundColor = other.backgroundColor; targetTexture = other.targetTexture; rect = other.rect;
+            clearFlags = other.clearFlags; backgroundColor = other.backgroundColor; targetTexture = other.targetTexture;
             depthTextureMode = other.depthTextureMode; fixedAspect = other.fixedAspect;
             transform.SetPositionAndRotation(other.transform.position, other.transform.rotation);
         }
@@ -319,7 +323,6 @@ namespace UnityEngine
             var origin = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
             return new Ray(origin, orthographic ? transform.forward : origin - transform.position);
         }
-        public Ray ScreenPointToRay(Vector3 position) => ViewportPointToRay(ScreenToViewport(position));
         /// <summary>The corners (bottom-left, top-left, top-right, bottom-right) of a viewport rectangle at a distance, in camera space.</summary>
         public void CalculateFrustumCorners(Rect viewport, float z, MonoOrStereoscopicEye eye, Vector3[] outCorners)
         {
