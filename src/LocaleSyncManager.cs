@@ -3,6 +3,7 @@ using Cysharp.Threading.Tasks;
 using UniTask = Cysharp.Threading.Tasks.UniTask;
 using Cysharp.Threading.Tasks.Triggers;
 using UnityEngine;
+using UnityEngine.Localization;
 using UnityEngine.Localization.Settings;
 using UnityEngine.SceneManagement;
 using Naninovel;

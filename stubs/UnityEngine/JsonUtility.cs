@@ -24,6 +24,16 @@ namespace UnityEngine
                             && !typeof(Delegate).IsAssignableFrom(f.FieldType)));
                 return fields;
             }
+            protected override JsonContract CreateContract(Type objectType)
+            {
+                var contract = base.CreateContract(objectType);
+                if (typeof(ISerializationCallbackReceiver).IsAssignableFrom(objectType))
+                {
+                    contract.OnSerializingCallbacks.Add((o, _) => ((ISerializationCallbackReceiver)o).OnBeforeSerialize());
+                    contract.OnDeserializedCallbacks.Add((o, _) => ((ISerializationCallbackReceiver)o).OnAfterDeserialize());
+                }
+                return contract;
+            }
             protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
             {
                 var p = base.CreateProperty(member, memberSerialization);
@@ -80,5 +90,15 @@ namespace UnityEngine
             if (string.IsNullOrEmpty(json) || objectToOverwrite == null) return;
             JsonConvert.PopulateObject(json, objectToOverwrite, Settings(false));
         }
+    }
+}
+
+namespace UnityEngine
+{
+    /// <summary>Called before a value is written and after it is read (JsonUtility calls it).</summary>
+    public interface ISerializationCallbackReceiver
+    {
+        void OnBeforeSerialize();
+        void OnAfterDeserialize();
     }
 }
