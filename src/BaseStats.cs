@@ -321,7 +321,7 @@ public class BaseStats : MonoBehaviour
                 return currentHealPower.ToString("F1");
             case TempStatsBoostManager.StatType.HealSpeed:
                 return currentHealSpeed.ToString("F1");
-            case TempStatsBoostManager.StatType.Cooldown:
+            case TempStatsBoostManager.StatType.CooldownSpeed:
                 return Mathf.RoundToInt(currentCooldownSpeed * 100f).ToString() + "%";
             case TempStatsBoostManager.StatType.YieldBonus:
                 return (currentYieldBonus * 100f).ToString() + "%";
@@ -331,13 +331,13 @@ public class BaseStats : MonoBehaviour
                 return currentCritDamage.ToString();
             case TempStatsBoostManager.StatType.FrontBack:
                 return (currentFrontBack * 100f).ToString() + "%";
-            case TempStatsBoostManager.StatType.EffectDuration:
+            case TempStatsBoostManager.StatType.Duration:
                 return Mathf.RoundToInt(currentDuration * 100f).ToString() + "%";
             case TempStatsBoostManager.StatType.AttackSize:
                 return Mathf.RoundToInt(currentAttackSize * 100f).ToString() + "%";
             case TempStatsBoostManager.StatType.DamageMitigation:
                 return Mathf.RoundToInt(currentDamageMitigation * 100f).ToString() + "%";
-            case TempStatsBoostManager.StatType.Health:
+            case TempStatsBoostManager.StatType.HealthBonus:
                 return Mathf.RoundToInt((currentHealthBonus - 1f) * 100f).ToString() + "%";
             case TempStatsBoostManager.StatType.HealBonus:
                 return Mathf.RoundToInt(10f + currentHealBonus).ToString() + "%";
@@ -388,7 +388,7 @@ public class BaseStats : MonoBehaviour
                 // Example: HealPower 1.0 with modifier 20 gives "+20.0 (1.2)".
                 return $"+{modifier:F1} (<color={StatModifierOrangeHex}>{total + modifier / 100f:F1}</color>)";
             }
-            case TempStatsBoostManager.StatType.Cooldown:
+            case TempStatsBoostManager.StatType.CooldownSpeed:
             {
                 float pct = currentCooldownSpeed * 100f;
                 return $"+{rounded}% (<color={StatModifierOrangeHex}>{(int)(pct + modifier)}%</color>)";
@@ -415,7 +415,7 @@ public class BaseStats : MonoBehaviour
                 float pct = currentFrontBack * 100f;
                 return $"+{rounded}% (<color={StatModifierOrangeHex}>{(int)(pct + modifier)}%</color>)";
             }
-            case TempStatsBoostManager.StatType.EffectDuration:
+            case TempStatsBoostManager.StatType.Duration:
             {
                 float pct = currentDuration * 100f;
                 return $"+{rounded}% (<color={StatModifierOrangeHex}>{(int)(pct + modifier)}%</color>)";
@@ -430,7 +430,7 @@ public class BaseStats : MonoBehaviour
                 float pct = currentDamageMitigation * 100f;
                 return $"+{rounded}% (<color={StatModifierOrangeHex}>{(int)(pct + modifier)}%</color>)";
             }
-            case TempStatsBoostManager.StatType.Health:
+            case TempStatsBoostManager.StatType.HealthBonus:
             {
                 float pct = (currentHealthBonus - 1f) * 100f;
                 // A modifier strictly between -1 and 1 is read as a fraction and scaled to
@@ -472,15 +472,15 @@ public class BaseStats : MonoBehaviour
             case TempStatsBoostManager.StatType.ProjectileSpeed: return currentProjectileSpeed + modifier;
             case TempStatsBoostManager.StatType.HealPower: return currentHealPower + modifier / 100f;
             case TempStatsBoostManager.StatType.HealSpeed: return currentHealSpeed + modifier / 100f;
-            case TempStatsBoostManager.StatType.Cooldown: return (currentCooldownSpeed * 100f) + modifier;
+            case TempStatsBoostManager.StatType.CooldownSpeed: return (currentCooldownSpeed * 100f) + modifier;
             case TempStatsBoostManager.StatType.YieldBonus: return (currentYieldBonus * 100f) + modifier;
             case TempStatsBoostManager.StatType.CritChance: return (currentCritChance * 100f) + modifier;
             case TempStatsBoostManager.StatType.CritDamage: return currentCritDamage + modifier / 100f;
             case TempStatsBoostManager.StatType.FrontBack: return (currentFrontBack * 100f) + modifier;
-            case TempStatsBoostManager.StatType.EffectDuration: return (currentDuration * 100f) + modifier;
+            case TempStatsBoostManager.StatType.Duration: return (currentDuration * 100f) + modifier;
             case TempStatsBoostManager.StatType.AttackSize: return (currentAttackSize * 100f) + modifier;
             case TempStatsBoostManager.StatType.DamageMitigation: return (currentDamageMitigation * 100f) + modifier;
-            case TempStatsBoostManager.StatType.Health:
+            case TempStatsBoostManager.StatType.HealthBonus:
                 float modifierPctH = modifier > -1f && modifier < 1f ? modifier * 100f : modifier;
                 return (currentHealthBonus - 1f) * 100f + modifierPctH;
             case TempStatsBoostManager.StatType.HealBonus:
@@ -504,16 +504,16 @@ public class BaseStats : MonoBehaviour
             case TempStatsBoostManager.StatType.ProjectileSpeed:
             case TempStatsBoostManager.StatType.HealPower:
             case TempStatsBoostManager.StatType.HealSpeed:
-            case TempStatsBoostManager.StatType.Cooldown:
+            case TempStatsBoostManager.StatType.CooldownSpeed:
             case TempStatsBoostManager.StatType.YieldBonus:
             case TempStatsBoostManager.StatType.CritChance:
             case TempStatsBoostManager.StatType.DamageMitigation:
             case TempStatsBoostManager.StatType.FrontBack:
-            case TempStatsBoostManager.StatType.EffectDuration:
+            case TempStatsBoostManager.StatType.Duration:
             case TempStatsBoostManager.StatType.AttackSize:
             case TempStatsBoostManager.StatType.HealBonus:
             case TempStatsBoostManager.StatType.Evasion:
-            case TempStatsBoostManager.StatType.Health:
+            case TempStatsBoostManager.StatType.HealthBonus:
                 return $"{Mathf.RoundToInt(value)}%";
             default:
                 return value.ToString("F1");

@@ -62,7 +62,7 @@ public class BossFightTimerAchievement : MonoBehaviour
             return;
 
         // Only count time while combat is in its normal state
-        if (CombatManager.instance != null && CombatManager.instance.currentState == CombatState.Normal)
+        if (CombatManager.instance != null && CombatManager.instance.currentState == CombatManager.GameState.Gameplay)
         {
             elapsedTime += Time.deltaTime;
         }

@@ -11,7 +11,7 @@ public class BouncingKnifeBehaviour : ProjectileWeaponBehaviour
         base.Start();
         if (weaponSound != null)
         {
-            SoundManager.Instance.PlaySound(weaponSound, AudioEnums.SoundCategory.SFX, volume: 0.8f, isPooled: true);
+            SoundManager.Instance.PlaySound(weaponSound, AudioEnums.SoundCategory.SFX, volume: 0.8f);
         }
     }
 
@@ -31,7 +31,7 @@ public class BouncingKnifeBehaviour : ProjectileWeaponBehaviour
         // The hit sound plays for any new collider, not only enemies.
         if (onHitSound != null)
         {
-            SoundManager.Instance.PlaySound(onHitSound, AudioEnums.SoundCategory.SFX, isPooled: true);
+            SoundManager.Instance.PlaySound(onHitSound, AudioEnums.SoundCategory.SFX);
         }
 
         if (col.CompareTag("AirEnemy") || col.CompareTag("GroundEnemy"))

@@ -107,8 +107,8 @@ public class CombatAchievementMonitor : MonoBehaviour
             return false;
 
         CombatManager.GameState state = CombatManager.instance.currentState;
-        // Only the Start and RogueChoice states count as combat; any other state is ignored.
-        return state == CombatManager.GameState.Start || state == CombatManager.GameState.RogueChoice;
+        // Only the Gameplay and RogueChoice states count as combat; any other state is ignored.
+        return state == CombatManager.GameState.Gameplay || state == CombatManager.GameState.RogueChoice;
     }
 
     private static void TryUnlock(string achievementApiName)

@@ -87,7 +87,7 @@ public class DartHammerBehaviour : MeleeWeaponBehaviour
         // Optional: Play a hit sound if assigned
         if (onHitSound != null)
         {
-            SoundManager.Instance.PlaySound(onHitSound, AudioEnums.SoundCategory.SFX, 1f, randomPitch:true);
+            SoundManager.Instance.PlaySound(onHitSound, AudioEnums.SoundCategory.SFX, 1f);
         }
 
         // Destroy the hammer after hitting the target

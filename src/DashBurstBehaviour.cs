@@ -10,7 +10,7 @@ public partial class DashBurstBehaviour : MeleeWeaponBehaviour
         base.Start();
         if (weaponSound != null)
         {
-            SoundManager.Instance.PlaySound(weaponSound, whichCategory: AudioEnums.SoundCategory.SFX, 0.7f, true, false, 0, false);
+            SoundManager.Instance.PlaySound(weaponSound, category: AudioEnums.SoundCategory.SFX, 0.7f, true, false, 0, false);
         }
     }
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using AudioEnums;
 
 /// <summary>
-/// Moves toward the Formation-tagged object only while combat is Active, and grants expValue when
+/// Moves toward the Formation-tagged object only while combat is in Gameplay, and grants expValue when
 /// touched by a Player-tagged collider.
 /// </summary>
 public class ExpOrb : MonoBehaviour
@@ -41,7 +41,7 @@ public class ExpOrb : MonoBehaviour
             return;
         }
 
-       if (CombatManager.instance.currentState == CombatManager.CombatState.Active)
+       if (CombatManager.instance.currentState == CombatManager.GameState.Gameplay)
         {
             if (formationTransform != null)
             {
@@ -138,7 +138,7 @@ public class ExpOrb : MonoBehaviour
     void OnTriggerEnter2D(Collider2D col)
     {
         // Check if combat is active and the collider is our player
-        if (CombatManager.instance.currentState == CombatManager.CombatState.Active && col.CompareTag("Player"))
+        if (CombatManager.instance.currentState == CombatManager.GameState.Gameplay && col.CompareTag("Player"))
         {
             Collect(col.gameObject);
         }

@@ -303,11 +303,11 @@ public class FanProjectileSpawner : MonoBehaviour
     /// <summary>
     /// Updates fan configuration at runtime
     /// </summary>
-    public void SetFanConfiguration(int count, float spread, float timeBetween)
+    public void SetFanConfiguration(int projectileCount, float fanArc, float delay)
     {
-        projectileCount = count;
-        spreadAngle = spread;
-        timeBetweenProjectiles = timeBetween;
+        this.projectileCount = projectileCount;
+        spreadAngle = fanArc;
+        timeBetweenProjectiles = delay;
     }
     
     /// <summary>

@@ -147,8 +147,8 @@ public class FanProjectileSpawnerExample : MonoBehaviour
         // Continuous mode stays on after this example until StopSpawning is called, so later
         // single bursts run alongside it.
         fanSpawner.SetContinuousSpawning(
-            enabled: true,            // Auto-spawn periodically
-            interval: 1.5f           // Every 1.5 seconds
+            continuous: true,         // Auto-spawn periodically
+            burstInterval: 1.5f      // Every 1.5 seconds
         );
         // At a 1.5 second interval, 10 seconds allows about 6 to 7 waves.
         fanSpawner.SetLifetime(10f);  // Run for 10 seconds

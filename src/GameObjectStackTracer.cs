@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 
 /// <summary>
 /// Advanced GameObject movement tracer that captures stack traces when position changes occur.

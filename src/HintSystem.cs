@@ -172,7 +172,7 @@ public class HintSystem : MonoBehaviour
         // Play audio if available
         if (message.voiceClip != null)
         {
-            SoundManager.Instance.PlaySound(message.voiceClip);
+            SoundManager.Instance.PlaySound(message.voiceClip, AudioEnums.SoundCategory.Voice);
         }
 
         // Fade-in animation

@@ -10,7 +10,7 @@ public class ImpactBehaviour : MeleeWeaponBehaviour
         base.Start();
         if (onHitSound != null)
         {
-            SoundManager.Instance.PlaySound(onHitSound, AudioEnums.SoundCategory.SFX, 0.8f, randomPitch:true);
+            SoundManager.Instance.PlaySound(onHitSound, AudioEnums.SoundCategory.SFX, 0.8f);
         }
     }
 

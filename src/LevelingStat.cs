@@ -199,7 +199,7 @@ public class LevelingStat : MonoBehaviour
             // Play level up sound effect
             if (levelUpSound != null)
             {
-                SoundManager.Instance.PlaySound(levelUpSound);
+                SoundManager.Instance.PlaySound(levelUpSound, AudioEnums.SoundCategory.SFX);
             }
 
             // Create and play level up VFX (use real-time wait since game is paused)

@@ -92,7 +92,7 @@ public class MissileAttack : MonoBehaviour
 
         // Outside the playing state the missile is frozen, and its lifetime doesn't count down
         // either.
-        if (CombatManager.instance.currentState != CombatState.PLAYING)
+        if (CombatManager.instance.currentState != CombatManager.GameState.Gameplay)
         {
             return;
         }
@@ -264,7 +264,7 @@ public class MissileAttack : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (CombatManager.instance == null || CombatManager.instance.currentState != CombatState.PLAYING)
+        if (CombatManager.instance == null || CombatManager.instance.currentState != CombatManager.GameState.Gameplay)
             return;
 
         // Check if we hit something that should cause damage or destruction

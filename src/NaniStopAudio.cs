@@ -57,12 +57,12 @@ public class NaniStopAudio : Command
                 // Stop all audio categories
                 if (useFade)
                 {
-                    audioController.StopAllCategories(fadeOut: true, fadeTime: fadeDuration);
+                    audioController.StopAllCategories(includeFadeOut: true, fadeDuration: fadeDuration);
                     Debug.Log($"[NaniStopAudio] Fading out all audio categories over {fadeDuration} seconds");
                 }
                 else
                 {
-                    audioController.StopAllCategories(fadeOut: false);
+                    audioController.StopAllCategories(includeFadeOut: false);
                     Debug.Log("[NaniStopAudio] Stopped all audio categories immediately");
                 }
             }
@@ -93,12 +93,12 @@ public class NaniStopAudio : Command
                 {
                     if (useFade)
                     {
-                        audioController.StopAllExcept(exceptCategories, fadeOut: true, fadeTime: fadeDuration);
+                        audioController.StopAllExcept(exceptCategories, includeFadeOut: true, fadeDuration: fadeDuration);
                         Debug.Log($"[NaniStopAudio] Fading out all audio except {string.Join(", ", exceptCategories)} over {fadeDuration} seconds");
                     }
                     else
                     {
-                        audioController.StopAllExcept(exceptCategories, fadeOut: false);
+                        audioController.StopAllExcept(exceptCategories, includeFadeOut: false);
                         Debug.Log($"[NaniStopAudio] Stopped all audio except {string.Join(", ", exceptCategories)} immediately");
                     }
                 }
@@ -115,12 +115,12 @@ public class NaniStopAudio : Command
                 {
                     if (useFade)
                     {
-                        audioController.StopCategory(soundCategory.Value, fadeOut: true, fadeTime: fadeDuration);
+                        audioController.StopCategory(soundCategory.Value, includeFadeOut: true, fadeDuration: fadeDuration);
                         Debug.Log($"[NaniStopAudio] Fading out {soundCategory.Value} over {fadeDuration} seconds");
                     }
                     else
                     {
-                        audioController.StopCategory(soundCategory.Value, fadeOut: false);
+                        audioController.StopCategory(soundCategory.Value, includeFadeOut: false);
                         Debug.Log($"[NaniStopAudio] Stopped {soundCategory.Value} immediately");
                     }
                 }

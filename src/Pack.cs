@@ -125,7 +125,7 @@ public class Pack : EnemyMovement
         }
 
         // Outside combat the pack holds still but keeps its velocity, so it resumes smoothly.
-        if (CombatManager.instance != null && CombatManager.instance.currentState != CombatState.InCombat)
+        if (CombatManager.instance != null && CombatManager.instance.currentState != CombatManager.GameState.Gameplay)
         {
             EnsureZ();
             return;

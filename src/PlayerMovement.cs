@@ -130,9 +130,9 @@ public class PlayerMovement : MonoBehaviour
     void Update()
     {
 
-        // Outside the Idle state, input is cleared so FixedUpdate does not reuse a stale
+        // Outside the Gameplay state, input is cleared so FixedUpdate does not reuse a stale
         // direction.
-        if (CombatManager.instance == null || CombatManager.instance.currentState != CombatManager.FormationState.Idle)
+        if (CombatManager.instance == null || CombatManager.instance.currentState != CombatManager.GameState.Gameplay)
         {
             cachedMoveDir = Vector2.zero;
             moveDir = Vector2.zero;
@@ -196,7 +196,7 @@ public class PlayerMovement : MonoBehaviour
     {
 
 
-        if (CombatManager.instance == null || CombatManager.instance.currentState != CombatManager.FormationState.Idle)
+        if (CombatManager.instance == null || CombatManager.instance.currentState != CombatManager.GameState.Gameplay)
         {
             if (rb != null)
             {
@@ -299,7 +299,7 @@ public class PlayerMovement : MonoBehaviour
 
     void TryDash()
     {
-        if (CombatManager.instance == null || CombatManager.instance.currentState != CombatManager.FormationState.Idle)
+        if (CombatManager.instance == null || CombatManager.instance.currentState != CombatManager.GameState.Gameplay)
         {
             return;
         }

@@ -72,7 +72,7 @@ public class PositionRotator : MonoBehaviour
     {
         // Check if Combat Manager exists and combat is active
         if (CombatManager.instance != null && 
-            CombatManager.instance.currentState == CombatManager.COMBAT_STATE.ACTIVE)
+            CombatManager.instance.currentState == CombatManager.GameState.Gameplay)
         {
             if (!isCooldown)
             {

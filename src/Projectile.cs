@@ -1,4 +1,5 @@
 using UnityEngine;
+using Interacting;
 
 public class Projectile : MonoBehaviour
 {

@@ -41,7 +41,7 @@ public class SafeModeSceneRedirector : MonoBehaviour
         
         bool settingsSaverState = SettingsSaver.LoadSafeMode();
         Debug.Log($"[SafeModeSceneRedirector] SettingsSaver.LoadSafeMode() returns: {settingsSaverState}");
-        bool standaloneFallback = SettingsSaver.LoadSafeModeWithFallback(defaultValue: true);
+        bool standaloneFallback = SettingsSaver.LoadSafeModeWithFallback(fallbackValue: true);
         Debug.Log($"[SafeModeSceneRedirector] SettingsSaver.LoadSafeModeWithFallback(true) returns: {standaloneFallback}");
 
         // Check if SafeModeManager exists

@@ -512,7 +512,7 @@ public class SettingsUI : MonoBehaviour
 
         if (VisibilitySettingsManager.Instance != null)
         {
-            VisibilitySettingsManager.Instance.SetVisibilityMode(newMode, apply: true);
+            VisibilitySettingsManager.Instance.SetVisibilityMode(newMode, instant: true);
         }
         else
         {

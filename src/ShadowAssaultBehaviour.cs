@@ -20,7 +20,7 @@ public class ShadowAssaultBehaviour : MeleeWeaponBehaviour
         
         if (weaponSound != null)
         {
-            SoundManager.Instance.PlaySound(weaponSound, AudioEnums.SoundCategory.SFX, 1.3f, randomPitch:true);
+            SoundManager.Instance.PlaySound(weaponSound, AudioEnums.SoundCategory.SFX, 1.3f);
         }
 
         // Takes the first controller found in the scene.

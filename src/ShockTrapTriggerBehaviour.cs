@@ -11,7 +11,7 @@ public class ShockTrapTriggerBehaviour : MeleeWeaponBehaviour
         if (weaponSound != null)
         {
             // Played once on spawn, through the sound pool.
-            SoundManager.Instance.PlaySound(weaponSound, AudioEnums.SoundCategory.SFX, volume: 0.7f, isPooled: true);
+            SoundManager.Instance.PlaySound(weaponSound, AudioEnums.SoundCategory.SFX, volume: 0.7f);
         }
     }
 }

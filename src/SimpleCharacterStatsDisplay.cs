@@ -27,6 +27,19 @@ public partial class SimpleCharacterStatsDisplay : MonoBehaviour
     void Awake()
     {
         GatherChildTexts();
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
+    /// <summary>
+    /// Shows the character's three ranks, each after its localized label.
+    /// </summary>
+    void Refresh()
+    {
+        _cachedRanks = GetCharacterRanks(characterID);
+        for (int i = 0; i < _statTexts.Length && i < RankLabelKeys.Length; i++)
+        {
+            SetRankText(_statTexts[i], RankLabelKeys[i], _cachedRanks[i]);
+        }
     }
 
     /// <summary>

@@ -66,7 +66,7 @@ public class SpawnCharacter : MonoBehaviour
             formationSpawnManager.AddCharacterInAvailableSpawner(characterPrefab);
             
             // Also handle character stats
-            UnitStatsSO characterStatsSO = characterPrefab.GetComponent<UnitsStats>().characterData;
+            CharacterScriptableObject characterStatsSO = characterPrefab.GetComponent<UnitsStats>().characterData;
         }
         else
         {

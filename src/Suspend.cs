@@ -2,6 +2,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Collections.Generic;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 using UnityEngine.Events;
 using UnityEngine.UI;
 

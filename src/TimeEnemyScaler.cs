@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Time-based enemy scaler, kept as a single instance per scene. Every timeInterval seconds of
-/// Playing state it appends one multiplier per stat, and newly scaled enemies read the latest
+/// Gameplay state it appends one multiplier per stat, and newly scaled enemies read the latest
 /// entry.
 /// </summary>
 public class TimeEnemyScaler : MonoBehaviour, IEnemyScaler
@@ -57,9 +57,9 @@ public class TimeEnemyScaler : MonoBehaviour, IEnemyScaler
         if (elapsedTime >= maxScalingTime) return;
 
         // Only process time scaling if we're in the combat scene
-        if (CombatManager.instance != null && CombatManager.instance.currentState == CombatManager.GameState.Playing)
+        if (CombatManager.instance != null && CombatManager.instance.currentState == CombatManager.GameState.Gameplay)
         {
-            // Time only accumulates while combat is in the Playing state, so pauses and other
+            // Time only accumulates while combat is in the Gameplay state, so pauses and other
             // states do not raise difficulty.
             elapsedTime += Time.deltaTime;
 

@@ -186,7 +186,7 @@ public class Timer : MonoBehaviour
         }
         
         // Only run the timer during the player's move
-        if (combatManager.currentState != CombatState.PlayerMove)
+        if (combatManager.currentState != CombatManager.GameState.Gameplay)
         {
             // Time stops whenever the state is not PlayerMove, so enemy turns and other phases
             // never use up the player's clock.

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;

@@ -52,7 +52,7 @@ public class UnitLBAchievementTrigger : MonoBehaviour
     }
 
     /// <summary>
-    /// True when LB is activated during combat (Battle or RogueChoice) and not after game over.
+    /// True when LB is activated during combat (Gameplay or RogueChoice) and not after game over.
     /// </summary>
     private static bool IsDuringCombat()
     {
@@ -61,7 +61,7 @@ public class UnitLBAchievementTrigger : MonoBehaviour
         if (CombatManager.instance.isGameOver)
             return false;
         var state = CombatManager.instance.currentState;
-        // Only Battle and RogueChoice count, and only while the game is not over.
-        return state == CombatManager.GameState.Battle || state == CombatManager.GameState.RogueChoice;
+        // Only Gameplay and RogueChoice count, and only while the game is not over.
+        return state == CombatManager.GameState.Gameplay || state == CombatManager.GameState.RogueChoice;
     }
 }

@@ -410,6 +410,29 @@ public partial class UnitsStats : MonoBehaviour
         ApplyDamageImmediate(dmg);
     }
 
+    // Lands one hit now: a downed unit or one in its i-frames takes none; a hit starts the i-frames.
+    public void ApplyDamageImmediate(float dmg)
+    {
+        if (isKilled || isInvincible)
+        {
+            return;
+        }
+        CurrentHealth -= dmg;
+        OnTakeDamage?.Invoke(dmg);
+        if (damageSound != null && SoundManager.Instance != null)
+        {
+            SoundManager.Instance.PlaySound(damageSound, AudioEnums.SoundCategory.SFX);
+        }
+        StartCoroutine(DamageFlash());
+        invincibilityTimer = invincibilityDuration;
+        isInvincible = true;
+        if (CurrentHealth <= 0f)
+        {
+            CurrentHealth = 0f;
+            Kill();
+        }
+    }
+
     protected virtual IEnumerator DamageFlash()
     {
         if (sr == null)

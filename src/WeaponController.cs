@@ -117,7 +117,7 @@ public class WeaponController : MonoBehaviour
         }
 
         // Only run while the combat is in game
-        if (CombatManager.instance != null && CombatManager.instance.currentState != CombatState.InGame)
+        if (CombatManager.instance != null && CombatManager.instance.currentState != CombatManager.GameState.Gameplay)
         {
             return;
         }

@@ -95,7 +95,7 @@ public class WolfBehaviour : MeleeWeaponBehaviour
         
         if (weaponSound != null)
         {
-            SoundManager.Instance.PlaySound(weaponSound, AudioEnums.SoundCategory.SFX, loop: false);
+            SoundManager.Instance.PlaySound(weaponSound, AudioEnums.SoundCategory.SFX, isLooping: false);
         }
     }
 

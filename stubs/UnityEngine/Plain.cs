@@ -83,6 +83,12 @@ namespace UnityEngine
         public static int processorCount => Environment.ProcessorCount;
     }
 
+    /// <summary>Plain: there is no rendered frame to capture, so no file is written.</summary>
+    public static partial class ScreenCapture
+    {
+        public static void CaptureScreenshot(string filename) { }
+    }
+
     public static partial class Gizmos
     {
         public static Color color { get; set; } = Color.white;
