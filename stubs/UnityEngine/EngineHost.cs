@@ -81,6 +81,9 @@ namespace UnityEngine
             Resources.Register(path, asset);
         }
 
+        /// <summary>The display modes Screen.resolutions lists (reset to the one default mode on each new start).</summary>
+        public static void SetDisplayModes(params Resolution[] modes) => Screen.SetModes(modes);
+
         /// <summary>The scenes in the build settings, in build order.</summary>
         public static void SetBuildScenes(params string[] names) => SceneManager.SetBuildScenes(names);
 
@@ -147,6 +150,7 @@ namespace UnityEngine
             Resources.Clear();
             LayerMask.ResetNames();
             PlayerPrefs.Unload();
+            Screen.ResetDisplay();
             Resetting?.Invoke();
         }
 

@@ -30,13 +30,14 @@ namespace UnityEngine
     {
         static Resolution current = new Resolution { width = 1920, height = 1080, refreshRate = 60, refreshRateRatio = new RefreshRate { numerator = 60, denominator = 1 } };
         static FullScreenMode mode = FullScreenMode.FullScreenWindow;
+        static Resolution[] modes;
 
         public static int width => current.width;
         public static int height => current.height;
         public static float dpi => 96f;
         public static Resolution currentResolution => current;
-        /// <summary>The display's modes; the one display here offers the resolution it has.</summary>
-        public static Resolution[] resolutions => new[] { current };
+        /// <summary>The display's modes: those the host set (EngineHost.SetDisplayModes), else the resolution it has.</summary>
+        public static Resolution[] resolutions => modes != null ? (Resolution[])modes.Clone() : new[] { current };
         public static bool fullScreen { get => mode != FullScreenMode.Windowed; set => mode = value ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed; }
         public static FullScreenMode fullScreenMode { get => mode; set => mode = value; }
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
@@ -49,6 +50,16 @@ namespace UnityEngine
             current.width = width; current.height = height; mode = fullscreenMode;
         }
         public static void SetResolution(int width, int height, FullScreenMode fullscreenMode, RefreshRate preferredRefreshRate) => SetResolution(width, height, fullscreenMode);
+
+        internal static void SetModes(Resolution[] displayModes) => modes = displayModes;
+
+        /// <summary>A new start opens at 1920x1080 full screen on a display with that one mode, until the host sets others.</summary>
+        internal static void ResetDisplay()
+        {
+            current = new Resolution { width = 1920, height = 1080, refreshRate = 60, refreshRateRatio = new RefreshRate { numerator = 60, denominator = 1 } };
+            mode = FullScreenMode.FullScreenWindow;
+            modes = null;
+        }
     }
 
     public static partial class Cursor

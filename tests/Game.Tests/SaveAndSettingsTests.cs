@@ -46,9 +46,9 @@ public class SaveAndSettingsTests
     [Fact]
     public void FirstRunSceneSelector_picks_the_setup_scene_until_setup_completes_and_the_main_scene_on_the_next_start()
     {
-        PlayerPrefs.DeleteKey("HasSetup");
         FirstRunSceneSelector selector = null;
         Host.Boot(() => selector = Host.Add<FirstRunSceneSelector>("Boot"), "Boot");
+        PlayerPrefs.DeleteKey("HasSetup");
         SetupCompletionHandler setup = null;
         EngineHost.SetSceneContent("SetupScene", () => setup = Host.Add<SetupCompletionHandler>("Setup"));
 
@@ -80,5 +80,141 @@ public class SaveAndSettingsTests
 
         Click(exit);
         Assert.True(EngineHost.QuitRequested);
+    }
+
+    static System.Reflection.FieldInfo Field(object target, string name) =>
+        target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+    static void SetField(object target, string name, object value) => Field(target, name).SetValue(target, value);
+    static T Get<T>(object target, string name) => (T)Field(target, name).GetValue(target);
+
+    [Fact]
+    public void Characters_shop_items_and_ranks_come_back_on_the_next_start_and_the_title_screen_sees_the_save_until_it_is_deleted()
+    {
+        Host.Boot();
+        SaveSystem.DeletePlayerData();
+        var holder = Host.Add<PlayerDataHolder>("PlayerData");
+        holder.InitializeNewGame();
+        holder.AddCharacter("C");
+        holder.UpdateShopItem("ShopMight", 3);
+        holder.UpdateCharacterRank("A", 2, 1);
+        holder.UpdateCharacterRank("A", 3, 1);
+        holder.FinalizeRankUpdates();
+        holder.AddStoryProgress("Opening");
+        holder.SetRestorePoint("Inn");
+
+        TitleScreenManager title = null;
+        Text continueLabel = null;
+        GameObject loadButton = null, existingSavePopup = null;
+        void TitleScene()
+        {
+            Host.Add<GameManager>("GameManager");
+            Host.Add<FadeManager>("FadeManager");
+            Host.Add<PlayerDataHolder>("PlayerData");
+            Host.Add<RestorePointManager>("RestorePointManager");
+            var continueButton = Host.Add<Button>("Continue");
+            continueLabel = new GameObject("Label").AddComponent<Text>();
+            continueLabel.transform.SetParent(continueButton.transform);
+            continueButton.gameObject.AddComponent<ContinueGameButton>();
+            loadButton = new GameObject("Load");
+            existingSavePopup = new GameObject("ExistingSave");
+            existingSavePopup.SetActive(false);
+            title = Host.Add<TitleScreenManager>("Title");
+            SetField(title, "loadGameButton", loadButton.AddComponent<Button>());
+            SetField(title, "existingSaveUI", existingSavePopup);
+            SetField(title, "gameManagerSwitch", title.gameObject.AddComponent<GameManagerSwitch>());
+        }
+
+        EngineHost.Reset();
+        Host.Boot(TitleScene, "Title");
+        EngineHost.Step();
+        holder = PlayerDataHolder.Instance;
+        Assert.Equal(new[] { "O", "A", "T", "C" }, holder.GetCharacters());
+        Assert.Equal(3, holder.GetShopItem("ShopMight"));
+        Assert.Equal(new[] { 0, 5, 0 }, holder.GetCharacterRanks().Find(r => r.Key == "A").Values);
+        Assert.Equal("Continue Game (Inn)", continueLabel.text);
+        Assert.True(loadButton.activeSelf);
+        title.CheckExistingSave();
+        Assert.True(existingSavePopup.activeSelf);
+
+        holder.DeletePlayerData();
+        EngineHost.Reset();
+        Host.Boot(TitleScene, "Title");
+        EngineHost.Step();
+        Assert.Equal("New Game", continueLabel.text);
+        Assert.False(loadButton.activeSelf);
+        title.CheckExistingSave();
+        Assert.False(existingSavePopup.activeSelf);
+        Assert.Equal(new[] { "O", "A", "T" }, PlayerDataHolder.Instance.GetCharacters());
+        EngineHost.Step(120);
+        Assert.Equal("AVG", SceneManager.GetActiveScene().name);
+        Assert.Equal("PrologueAV", GameManager.Instance.ScriptNameToLoad);
+    }
+
+    [Fact]
+    public void Settings_changed_in_the_menu_are_applied_at_once_and_again_on_the_next_start_of_a_build_that_shares_the_settings_file()
+    {
+        Host.Boot();
+        SaveSystem.DeletePlayerData();
+        var mixer = (UnityEngine.Audio.AudioMixer)null;
+        SettingsUI menu = null;
+        CanvasGroup hud = null;
+        void SettingsScene()
+        {
+            EngineHost.SetDisplayModes(new Resolution { width = 1920, height = 1080, refreshRate = 60 },
+                new Resolution { width = 1280, height = 800, refreshRate = 60 }, new Resolution { width = 1280, height = 720, refreshRate = 60 });
+            Naninovel.NaninovelHost.Initialize();
+            Host.Add<EventSystem>("EventSystem");
+            Host.Add<SafeModeManager>("SafeModeManager");
+            Host.Add<VisibilitySettingsManager>("VisibilitySettingsManager");
+            mixer = AudioHost.CreateMixer("Mixer", ("Master Volume", 0f), ("BGM Volume", 0f), ("SFX Volume", 0f), ("Voice Volume", 0f));
+            SetField(Host.Add<AudioSettingsBootstrapper>("AudioSettings"), "audioMixer", mixer);
+            var sync = Host.Add<AudioSettingsSync>("AudioSettingsSync");
+            hud = Host.Add<CanvasGroup>("Hud");
+            hud.gameObject.AddComponent<CanvasGroupAlphaController>();
+            menu = Host.Add<SettingsUI>("Settings");
+            SetField(menu, "resolutionDropdown", Host.Add<TMPro.TMP_Dropdown>("Resolution"));
+            foreach (var name in new[] { "fullscreenToggle", "safeModeToggle", "visibilityOffToggle", "visibilityBossOnlyToggle", "visibilityAlwaysOnToggle" })
+                SetField(menu, name, Host.Add<Toggle>(name));
+            foreach (var name in new[] { "masterVolumeSlider", "bgmVolumeSlider", "sfxVolumeSlider", "voiceVolumeSlider" })
+                SetField(menu, name, Host.Add<Slider>(name));
+            Get<Slider>(menu, "bgmVolumeSlider").onValueChanged.AddListener(sync.SetBgmVolume);
+            SetField(menu, "audioMixer", mixer);
+        }
+        float bgmDecibels = 20f * Mathf.Log10(0.5f * 0.8f);
+
+        Host.Boot(SettingsScene, "Title");
+        EngineHost.Step();
+        Get<TMPro.TMP_Dropdown>(menu, "resolutionDropdown").value = 1;
+        Click(Get<Toggle>(menu, "fullscreenToggle"));
+        Get<Slider>(menu, "bgmVolumeSlider").value = 0.5f;
+        Click(Get<Toggle>(menu, "safeModeToggle"));
+        Click(Get<Toggle>(menu, "visibilityAlwaysOnToggle"));
+        Assert.Equal((1280, 720, false), (Screen.width, Screen.height, Screen.fullScreen));
+        Assert.True(mixer.GetFloat("BGM Volume", out float db) && Mathf.Approximately(bgmDecibels, db));
+        Assert.True(SafeModeManager.Instance.IsSafeMode);
+        Assert.Equal(0.5f, hud.alpha);
+        EngineHost.Reset();
+
+        var storePath = System.Environment.GetEnvironmentVariable(Application.PersistentDataPathVariable);
+        var otherStore = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(storePath)), "OtherStore", "Game");
+        System.Environment.SetEnvironmentVariable(Application.PersistentDataPathVariable, otherStore);
+        try
+        {
+            typeof(ResolutionInitializer).GetField("s_initialDisplayApplied", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, false);
+            Host.Boot(() => { SettingsScene(); Host.Add<ResolutionInitializer>("Display"); }, "Title");
+            Assert.Equal((1280, 720, false), (Screen.width, Screen.height, Screen.fullScreen));
+            EngineHost.Step(2);
+            Assert.True(mixer.GetFloat("BGM Volume", out db) && Mathf.Approximately(bgmDecibels, db));
+            Assert.Equal(0.5f, Naninovel.Engine.GetService<Naninovel.IAudioManager>().BgmVolume);
+            Assert.True(SafeModeManager.Instance.IsSafeMode);
+            Assert.True(Get<Toggle>(menu, "safeModeToggle").isOn);
+            Assert.True(Get<Toggle>(menu, "visibilityAlwaysOnToggle").isOn);
+            Assert.Equal(0.5f, hud.alpha);
+        }
+        finally
+        {
+            EngineHost.Reset();
+            System.Environment.SetEnvironmentVariable(Application.PersistentDataPathVariable, storePath);
+        }
     }
 }
