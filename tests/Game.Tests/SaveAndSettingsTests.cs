@@ -11,6 +11,10 @@ public class SaveAndSettingsTests
 {
     static void Click(Component target) =>
         ExecuteEvents.Execute(target.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+    static System.Reflection.FieldInfo Field(object target, string name) =>
+        target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+    static void SetField(object target, string name, object value) => Field(target, name).SetValue(target, value);
+    static T Get<T>(object target, string name) => (T)Field(target, name).GetValue(target);
 
     [Fact]
     public void A_load_with_fade_goes_through_the_loading_scene_to_the_target_and_keeps_the_persistent_managers()
@@ -41,6 +45,65 @@ public class SaveAndSettingsTests
         Assert.Same(gameManager, GameManager.Instance);
         Assert.Same(loading, LoadingScreenManager.Instance);
         Assert.Single(Object.FindObjectsOfType<FadeManager>());
+    }
+
+    [Fact]
+    public void A_cutscene_overlay_switches_the_battle_scene_off_and_switching_back_turns_it_on_and_resumes_combat()
+    {
+        SceneSwitch cutsceneTrigger = null;
+        GameObject battleProp = null;
+        Host.Boot(() =>
+        {
+            Host.Add<SceneController>("SceneController");
+            Host.Add<CombatManager>("CombatManager");
+            battleProp = new GameObject("Enemies");
+            cutsceneTrigger = Host.Add<SceneSwitch>("CutsceneTrigger");
+            SetField(cutsceneTrigger, "overlaySceneName", "Cutscene");
+            SetField(cutsceneTrigger, "mainGameSceneName", "Battle");
+        }, "Battle");
+        EngineHost.Step();
+
+        cutsceneTrigger.StartCutscene();
+        EngineHost.Step();
+        Assert.True(SceneManager.GetSceneByName("Cutscene").isLoaded);
+        Assert.False(battleProp.activeSelf);
+        Assert.False(CombatManager.instance.gameObject.activeSelf);
+
+        cutsceneTrigger.SwitchBackToGame();
+        Assert.False(SceneManager.GetSceneByName("Cutscene").isLoaded);
+        Assert.True(battleProp.activeSelf);
+        Assert.Equal(CombatManager.GameState.Paused, CombatManager.instance.currentState);
+        EngineHost.Step(70);
+        Assert.Equal(CombatManager.GameState.Gameplay, CombatManager.instance.currentState);
+    }
+
+    [Fact]
+    public void TransitionManager_plays_a_matching_story_script_once_and_returns_to_the_menu_on_later_visits()
+    {
+        Host.Boot();
+        SaveSystem.DeletePlayerData();
+        void ResultScene()
+        {
+            Host.Add<GameManager>("GameManager");
+            Host.Add<PlayerDataHolder>("PlayerData");
+            var twoOfThreeBosses = ScriptableObject.CreateInstance<ProgressEventCriteriaSO>();
+            twoOfThreeBosses.scriptName = "Chapter2";
+            twoOfThreeBosses.criteria.AddRange(new[] { "BossA", "BossB", "BossC" });
+            twoOfThreeBosses.criteriaNumber = 2;
+            Host.Add<TransitionManager>("Transition").eventCriteriaList.Add(twoOfThreeBosses);
+        }
+        Host.Boot(ResultScene, "Result");
+        PlayerDataHolder.Instance.InitializeNewGame();
+        PlayerDataHolder.Instance.AddProgress("BossA");
+        PlayerDataHolder.Instance.AddProgress("BossC");
+        EngineHost.Step(90);
+        Assert.Equal("AVG", SceneManager.GetActiveScene().name);
+        Assert.Equal("Chapter2", GameManager.Instance.ScriptNameToLoad);
+
+        EngineHost.Reset();
+        Host.Boot(ResultScene, "Result");
+        EngineHost.Step(90);
+        Assert.Equal("Inn", SceneManager.GetActiveScene().name);
     }
 
     [Fact]
@@ -81,11 +144,6 @@ public class SaveAndSettingsTests
         Click(exit);
         Assert.True(EngineHost.QuitRequested);
     }
-
-    static System.Reflection.FieldInfo Field(object target, string name) =>
-        target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-    static void SetField(object target, string name, object value) => Field(target, name).SetValue(target, value);
-    static T Get<T>(object target, string name) => (T)Field(target, name).GetValue(target);
 
     [Fact]
     public void Characters_shop_items_and_ranks_come_back_on_the_next_start_and_the_title_screen_sees_the_save_until_it_is_deleted()
@@ -195,11 +253,13 @@ public class SaveAndSettingsTests
         Assert.Equal(0.5f, hud.alpha);
         EngineHost.Reset();
 
+        // The next start is the same game installed from another store: its own PlayerPrefs, the shared settings file.
         var storePath = System.Environment.GetEnvironmentVariable(Application.PersistentDataPathVariable);
         var otherStore = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(storePath)), "OtherStore", "Game");
         System.Environment.SetEnvironmentVariable(Application.PersistentDataPathVariable, otherStore);
         try
         {
+            // A new process starts with ResolutionInitializer's once-per-session flag cleared.
             typeof(ResolutionInitializer).GetField("s_initialDisplayApplied", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, false);
             Host.Boot(() => { SettingsScene(); Host.Add<ResolutionInitializer>("Display"); }, "Title");
             Assert.Equal((1280, 720, false), (Screen.width, Screen.height, Screen.fullScreen));
