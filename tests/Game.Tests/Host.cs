@@ -12,7 +12,9 @@ static class Host
     public static readonly Assembly Game = typeof(RuntimeResetManager).Assembly;
     public static readonly List<string> Log = new List<string>();
 
-    static Host()
+    // Runs when the test assembly loads, before any test touches the game's save paths.
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void Setup()
     {
         var root = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
         Environment.SetEnvironmentVariable(Application.PersistentDataPathVariable, Path.Combine(root, "Company", "Product"));
