@@ -68,8 +68,7 @@ public class MenuCentralAnimator : MonoBehaviour
 
     public void PlayAllIn()
     {
-        // Starts the out sequence, not the in sequence.
-        StartCoroutine(PlayAllOutSequence());
+        StartCoroutine(PlayAllInSequence());
     }
 
     public void PlayAllOut()

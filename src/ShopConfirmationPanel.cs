@@ -24,6 +24,12 @@ public class ShopConfirmationPanel : MonoBehaviour
     private bool canAfford;
     private ShopUpgrade.UpgradeLevel currentLevelData;
 
+    private void Awake()
+    {
+        SetupButtons();
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
     private void SetupButtons()
     {
         cancelButton.onClick.AddListener(() => Hide());
