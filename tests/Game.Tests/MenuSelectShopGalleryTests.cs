@@ -149,4 +149,163 @@ public class MenuSelectShopGalleryTests
         Assert.Equal(50, PlayerDataHolder.Instance.GetCurrency());
         Assert.Equal(1.3f, BaseStats.instance.CurrentMight, 4);
     }
+
+    [Fact]
+    public void Escape_opens_the_pause_screen_with_the_party_in_its_slots_and_stops_time_until_a_second_press()
+    {
+        PauseMenu[] slots = new PauseMenu[3];
+        CombatManager combat = null;
+        Host.Boot(() =>
+        {
+            UnityEngine.Localization.LocalizationHost.AddLocale("en", "English");
+            UnityEngine.Localization.LocalizationHost.SetEntry("en", "Characters_base", "Beowulf", "Beowulf the Bold");
+            Host.Add<Rewired.InputManager>("Rewired Input Manager");
+            InputHost.DefineRewiredPlayers("Player0");
+            Host.Add<InventoryManager>("Inventory");
+            combat = AddCombatManager();
+            var controller = combat.pauseScreen.AddComponent<PauseMenuController>();
+            Set(controller, "skillGroup", Child<PauseSkillGroup>(controller, "Skills"));
+            var positions = new[] { new GameObject("Position1"), new GameObject("Position2"), new GameObject("Position3") };
+            (controller.Position1, controller.Position2, controller.Position3) = (positions[0], positions[1], positions[2]);
+            var hero = new GameObject("Hero") { tag = "Player" };
+            hero.transform.SetParent(positions[0].transform);
+            var data = ScriptableObject.CreateInstance<CharacterScriptableObject>();
+            Set(data, "internalName", "Beowulf");
+            hero.AddComponent<UnitsStats>().characterData = data;
+            for (int i = 0; i < 3; i++)
+            {
+                slots[i] = Child<PauseMenu>(controller, "Slot" + (i + 1));
+                Set(slots[i], "selectedPosition", (PositionSlot)i);
+                slots[i].UIPortrait = Child<Image>(slots[i], "Portrait");
+                slots[i].unitName = Child<TMPro.TextMeshProUGUI>(slots[i], "Name");
+                Set(controller, "slot" + (i + 1), slots[i].gameObject);
+            }
+        });
+        EngineHost.Step();
+        Assert.False(combat.pauseScreen.activeSelf);
+
+        InputHost.SetKey(KeyCode.Escape, true);
+        EngineHost.Step();
+        InputHost.SetKey(KeyCode.Escape, false);
+        float before = Time.time;
+        EngineHost.Step(30);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(before, Time.time);
+        Assert.Equal(CombatManager.GameState.PauseScreen, combat.currentState);
+        Assert.True(combat.pauseScreen.activeSelf);
+        Assert.Equal("Beowulf the Bold", slots[0].unitName.text);
+        Assert.False(slots[1].gameObject.activeSelf);
+
+        InputHost.SetRewiredButton("Pause", true);
+        EngineHost.Step(2);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(Time.time > before);
+        Assert.Equal(CombatManager.GameState.Gameplay, combat.currentState);
+        Assert.False(combat.pauseScreen.activeSelf);
+    }
+
+    [Fact]
+    public void The_title_gallery_reopens_on_its_last_page_after_a_scene_change_stays_shut_once_closed_and_is_replaced_in_safe_mode()
+    {
+        SettingsSaver.SaveSafeMode(false);
+        TitleScreenManager.ResetGalleryState();
+        TitleScreenManager title = null;
+        GameObject panel = null, alternative = null;
+        Toggle[] pages = null;
+        GameObject[] backdrops = null;
+        System.Action titleScene = () =>
+        {
+            title = Host.Add<TitleScreenManager>("Title");
+            panel = new GameObject("Gallery");
+            alternative = new GameObject("Safe mode notice");
+            alternative.SetActive(false);
+            var group = panel.AddComponent<ToggleGroup>();
+            pages = new Toggle[3];
+            backdrops = new GameObject[3];
+            for (int i = 0; i < 3; i++)
+            {
+                pages[i] = Child<Toggle>(panel.transform, "Page" + i);
+                pages[i].group = group;
+                Set(pages[i].gameObject.AddComponent<GalleryPageToggleHelper>(), "pageIndex", i);
+                backdrops[i] = new GameObject("Backdrop" + i);
+            }
+            pages[0].isOn = true;
+            panel.SetActive(false);
+            Set(title, "galleryPanel", panel);
+            Set(title, "safeModeAlternativeObject", alternative);
+            Set(title, "galleryPageToggles", pages);
+            Set(title, "galleryPageBackdrops", backdrops);
+        };
+        Host.Boot(() => { Host.Add<SafeModeManager>("Safe mode"); titleScene(); }, "Title");
+        EngineHost.SetSceneContent("Title", titleScene);
+        EngineHost.Step();
+
+        title.OpenGallery();
+        Click(pages[2]);
+        UnityEngine.SceneManagement.SceneManager.LoadScene("View");
+        EngineHost.Step();
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Title");
+        EngineHost.Step(4);
+        Assert.True(panel.activeSelf);
+        Assert.True(pages[2].isOn);
+        Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(backdrops, b => b.activeSelf));
+
+        title.CloseGallery();
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Title");
+        EngineHost.Step(4);
+        Assert.False(panel.activeSelf);
+
+        SafeModeManager.Instance.SetSafeMode(true);
+        title.OpenGallery();
+        Assert.False(panel.activeSelf);
+        Assert.True(alternative.activeSelf);
+        SettingsSaver.SaveSafeMode(false);
+    }
+
+    [Fact]
+    public void MenuCentralAnimator_staggers_its_groups_in_on_enable_plays_them_out_and_in_by_their_triggers_and_disables_the_menu_after_the_out()
+    {
+        MenuCentralAnimator menu = null;
+        CanvasGroup both = null, inOnly = null;
+        bool disabled = false;
+        Host.Boot(() =>
+        {
+            menu = Host.Add<MenuCentralAnimator>("Menu");
+            menu.gameObject.SetActive(false);
+            menu.delayBetween = 0.2f;
+            menu.onMenuDisabled = new UnityEngine.Events.UnityEvent();
+            menu.onMenuDisabled.AddListener(() => disabled = true);
+            var first = Child<SequentialFadeInGroup>(menu, "Buttons");
+            var second = Child<SequentialFadeInGroup>(menu, "Logo");
+            both = Child<CanvasGroup>(first, "Start");
+            inOnly = Child<CanvasGroup>(second, "Logo art");
+            inOnly.alpha = 0f;
+            menu.animatableItems.Add(new MenuAnimatableEntry { target = first });
+            menu.animatableItems.Add(new MenuAnimatableEntry { target = second, trigger = MenuAnimationTrigger.PlayInOnly });
+        });
+
+        menu.gameObject.SetActive(true);
+        EngineHost.Step(6);
+        Assert.InRange(both.alpha, 0.1f, 0.99f);
+        Assert.Equal(0f, inOnly.alpha);
+        EngineHost.Step(60);
+        Assert.Equal(1f, both.alpha);
+        Assert.Equal(1f, inOnly.alpha);
+
+        menu.PlayAllOut();
+        EngineHost.Step(60);
+        Assert.Equal(0f, both.alpha);
+        Assert.Equal(1f, inOnly.alpha);
+        menu.PlayAllIn();
+        EngineHost.Step(60);
+        Assert.Equal(1f, both.alpha);
+
+        menu.PlayAllOutAndDisable();
+        EngineHost.Step(6);
+        Assert.True(menu.gameObject.activeSelf);
+        EngineHost.Step(60);
+        Assert.False(menu.gameObject.activeSelf);
+        Assert.True(disabled);
+        Assert.Equal(0f, both.alpha);
+    }
 }
