@@ -308,4 +308,55 @@ public class MenuSelectShopGalleryTests
         Assert.True(disabled);
         Assert.Equal(0f, both.alpha);
     }
+
+    [Fact]
+    public void A_UIFocusHandle_takes_focus_when_its_menu_opens_keeps_navigation_inside_it_runs_its_shortcuts_after_the_delay_and_gives_focus_back_on_close()
+    {
+        Button settingsButton = null, volume = null, back = null;
+        GameObject settings = null;
+        int resets = 0;
+        Host.Boot(() =>
+        {
+            Host.Add<Rewired.InputManager>("Rewired Input Manager");
+            InputHost.DefineRewiredPlayers("Player0");
+            Host.Add<EventSystem>("EventSystem");
+            var navigator = Host.Add<RewiredUINavigator>("Navigator");
+            settingsButton = Child<Button>(navigator, "Settings button");
+            settings = new GameObject("Settings");
+            settings.transform.SetParent(navigator.transform);
+            var handle = settings.AddComponent<UIFocusHandle>();
+            volume = Child<Button>(handle, "Volume");
+            back = Child<Button>(handle, "Back");
+            var reset = Host.Add<Button>("Reset");
+            reset.onClick.AddListener(() => resets++);
+            Set(handle, "shortcutMappings", new[] { new UIFocusHandle.ShortcutMapping { actionName = "UIReset", targetButton = reset } });
+            settings.SetActive(false);
+        });
+        EngineHost.Step(3);
+        EventSystem.current.SetSelectedGameObject(settingsButton.gameObject);
+
+        settings.SetActive(true);
+        Assert.Same(volume.gameObject, EventSystem.current.currentSelectedGameObject);
+        InputHost.SetRewiredButton("UIReset", true);
+        EngineHost.Step();
+        InputHost.SetRewiredButton("UIReset", false);
+        InputHost.SetRewiredAxis("UIVertical", -1f);
+        EngineHost.Step();
+        InputHost.SetRewiredAxis("UIVertical", 0f);
+        EngineHost.Step();
+        Assert.Same(back.gameObject, EventSystem.current.currentSelectedGameObject);
+        InputHost.SetRewiredAxis("UIVertical", -1f);
+        EngineHost.Step();
+        InputHost.SetRewiredAxis("UIVertical", 0f);
+        Assert.Same(volume.gameObject, EventSystem.current.currentSelectedGameObject);
+        Assert.Equal(0, resets);
+
+        EngineHost.Step(15);
+        InputHost.SetRewiredButton("UIReset", true);
+        EngineHost.Step();
+        Assert.Equal(1, resets);
+
+        settings.SetActive(false);
+        Assert.Same(settingsButton.gameObject, EventSystem.current.currentSelectedGameObject);
+    }
 }
