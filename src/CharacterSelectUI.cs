@@ -39,6 +39,11 @@ public class CharacterSelectUI : MonoBehaviour
     {
     }
 
+    private void OnEnable()
+    {
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
     /// <summary>
     /// Unsubscribing from a static event here keeps the locale event from calling back into a
     /// disabled or destroyed panel.

@@ -35,6 +35,13 @@ public class StageButton : MonoBehaviour, ISelectHandler
     
     public bool IsStageCompleted => isStageCompleted;
 
+    private void Awake()
+    {
+        SetupButton();
+        FindStagePanel();
+        ValidateComponents();
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
 
     private void FindGameManagerSwitch()
     {
@@ -458,8 +465,6 @@ public class StageButton : MonoBehaviour, ISelectHandler
             showPanelCoroutine = null;
         }
         
-        // Unsubscribed here, but nothing in this class subscribes OnLocaleChanged, so text is not
-        // redone on language change from this code.
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged;
     }
 }

@@ -23,9 +23,15 @@ public class StagePanel : MonoBehaviour
 
     private GameManagerSwitch gameManagerSwitch;
 
+    private void Awake()
+    {
+        ValidateComponents();
+        SetupStartButton();
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
     /// <summary>
-    /// Fills only fields left empty in the Inspector by looking up fixed child paths. Nothing in
-    /// this class calls it, so the lookup runs only if something else does.
+    /// Fills only fields left empty in the Inspector by looking up fixed child paths.
     /// </summary>
     private void ValidateComponents()
     {
@@ -168,7 +174,6 @@ public class StagePanel : MonoBehaviour
 
     /// <summary>
     /// Rebuilds the text for the stage last shown so the open panel follows a language switch.
-    /// OnDestroy unsubscribes from SelectedLocaleChanged, but nothing shown subscribes.
     /// </summary>
     private void OnLocaleChanged(Locale locale)
     {

@@ -359,4 +359,109 @@ public class MenuSelectShopGalleryTests
         settings.SetActive(false);
         Assert.Same(settingsButton.gameObject, EventSystem.current.currentSelectedGameObject);
     }
+
+    static RogueCharacter Character(string id, string name)
+    {
+        var character = ScriptableObject.CreateInstance<RogueCharacter>();
+        (character.upgradeId, character.displayName) = (id, name);
+        character.FullCharacterPortrait = EngineHost.CreateSprite(name, 64, 64);
+        var data = ScriptableObject.CreateInstance<CharacterScriptableObject>();
+        Set(data, "internalName", name);
+        character.characterPrefab = EngineHost.MarkPrefab(new GameObject(name));
+        character.characterPrefab.AddComponent<UnitsStats>().characterData = data;
+        return character;
+    }
+
+    [Fact]
+    public void The_stage_and_the_character_picked_are_kept_and_the_battle_starts_with_them_while_the_stages_unavailable_character_is_hidden()
+    {
+        SaveSystem.DeletePlayerData();
+        GameObject container = null, beowulfButton = null, grendelButton = null;
+        StagePanel panel = null;
+        Button start = null, confirm = null;
+        CharacterSelectUI characterPanel = null;
+        Host.Boot(() =>
+        {
+            Host.Add<GameManager>("GameManager").gameObject.AddComponent<FadeManager>();
+            Host.Add<LoadingScreenManager>("Loading");
+            Host.Add<PlayerDataHolder>("PlayerData").InitializeNewGame();
+            Host.Add<StageManager>("StageManager");
+            Host.Add<EventSystem>("EventSystem");
+            Host.Add<GameManagerSwitch>("Switch");
+            var canvas = new GameObject("Canvas");
+            container = new GameObject("Stages");
+            container.transform.SetParent(canvas.transform);
+            panel = Child<StagePanel>(canvas.transform, "StagePanel");
+            start = Child<Button>(panel, "Start");
+            Set(panel, "startStageButton", start);
+            panel.gameObject.SetActive(false);
+            var prefab = EngineHost.MarkPrefab(new GameObject("Stage button"));
+            var frame = Child<Button>(prefab.transform, "Frame");
+            frame.gameObject.AddComponent<StageButton>();
+            Child<TMPro.TextMeshProUGUI>(frame, "NewTag");
+            var screen = Host.Add<StageSelectScreen>("Stage select");
+            (screen.buttonContainer, screen.stageButtonPrefab) = (container.transform, prefab);
+            screen.allStageCriteria = new List<StageSelectScreen.StageCriteria>();
+            foreach (var (scene, needs) in new[] { ("Forest", "Opening"), ("Cave", "Chapter9") })
+            {
+                var stage = ScriptableObject.CreateInstance<StageSelection>();
+                (stage.destinationScene, stage.unavailableCharacter) = (scene, "grendel");
+                screen.allStageCriteria.Add(new StageSelectScreen.StageCriteria { stageName = scene, stageAppearanceCriteria = new List<string> { needs }, stageSelection = stage });
+            }
+        }, "StageSelect");
+        EngineHost.SetSceneContent("CharacterSelect", () =>
+        {
+            Host.Add<EventSystem>("EventSystem");
+            Host.Add<GameManagerSwitch>("Switch");
+            characterPanel = Host.Add<CharacterSelectUI>("Character panel");
+            foreach (var field in typeof(CharacterSelectUI).GetFields())
+                if (field.FieldType == typeof(Image)) field.SetValue(characterPanel, Child<Image>(characterPanel, field.Name));
+                else if (field.FieldType == typeof(TMPro.TextMeshProUGUI)) field.SetValue(characterPanel, Child<TMPro.TextMeshProUGUI>(characterPanel, field.Name));
+            Host.Add<CharacterSelector>("CharacterSelector").characterSelectUI = characterPanel;
+            foreach (var character in new[] { Character("beowulf", "Beowulf"), Character("grendel", "Grendel") })
+            {
+                var button = Host.Add<Button>(character.displayName + " button");
+                Set(button.gameObject.AddComponent<CharacterSelectButton>(), "character", character);
+                button.onClick.AddListener(() => CharacterSelector.instance.SelectCharacter(character));
+                (beowulfButton, grendelButton) = (grendelButton, button.gameObject);
+            }
+            Host.Add<StageUnavailableCharacterHandler>("Unavailable characters");
+            confirm = Host.Add<Button>("Confirm");
+            Set(Host.Add<CharacterSelectManager>("Select"), "confirmButton", confirm);
+        });
+        EngineHost.SetSceneContent("Forest", () =>
+        {
+            var formation = Host.Add<FormationSpawnManager>("Formation");
+            formation.spawners = new Spawner1[3];
+            for (int i = 0; i < 3; i++)
+            {
+                formation.spawners[i] = Host.Add<Spawner1>("Spawner" + i);
+                formation.spawners[i].parentObject = new GameObject("Position" + (i + 1));
+            }
+            (formation.position1, formation.position2, formation.position3) = (formation.spawners[0].parentObject.transform, formation.spawners[1].parentObject.transform, formation.spawners[2].parentObject.transform);
+            var spawn = Host.Add<SpawnCharacter>("Spawn");
+            (spawn.parentObject, spawn.formationSpawnManager) = (formation.gameObject, formation);
+        });
+        PlayerDataHolder.Instance.AddProgress("Opening");
+        EngineHost.Step();
+        Assert.Equal(1, container.transform.childCount);
+
+        Click(container.GetComponentInChildren<Button>());
+        EngineHost.Step(31);
+        Assert.Equal("Forest", StageManager.Instance.GetSelectedStage());
+        Assert.True(panel.gameObject.activeSelf);
+        Click(start);
+        EngineHost.Step(120);
+        Assert.Equal("CharacterSelect", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.False(grendelButton.activeSelf);
+
+        Click(beowulfButton.GetComponent<Button>());
+        Assert.Equal("beowulf", CharacterSelector.instance.selectedCharacter.upgradeId);
+        Assert.Equal("Beowulf", characterPanel.characterPortrait.sprite.name);
+        Click(confirm);
+        EngineHost.Step(300);
+        Assert.Equal("Forest", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.NotNull(GameObject.Find("Position1").transform.Find("Beowulf").GetComponent<UnitsStats>());
+        Assert.Null(CharacterSelector.instance);
+    }
 }
