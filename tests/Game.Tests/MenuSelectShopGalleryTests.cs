@@ -1,6 +1,5 @@
 // Jobs 4 (pause, title gallery, menu animator, focus), 5 (character and stage select), 13 (shop) and
 // 14 (gallery), through the game's own classes.
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using Naninovel;
@@ -423,7 +422,7 @@ public class MenuSelectShopGalleryTests
                 var button = Host.Add<Button>(character.displayName + " button");
                 Set(button.gameObject.AddComponent<CharacterSelectButton>(), "character", character);
                 button.onClick.AddListener(() => CharacterSelector.instance.SelectCharacter(character));
-                (beowulfButton, grendelButton) = (grendelButton, button.gameObject);
+                if (character.upgradeId == "beowulf") beowulfButton = button.gameObject; else grendelButton = button.gameObject;
             }
             Host.Add<StageUnavailableCharacterHandler>("Unavailable characters");
             confirm = Host.Add<Button>("Confirm");
