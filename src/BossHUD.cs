@@ -278,11 +278,15 @@ public class BossHUD : MonoBehaviour
         }
     }
     
+    // Listen for locale changes while shown
+    void OnEnable()
+    {
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
     // Stop listening for locale changes
     void OnDisable()
     {
-        // Unsubscribes the locale handler here; bosses' displayed names follow locale changes only
-        // while that handler is subscribed.
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged;
     }
     

@@ -57,10 +57,14 @@ public class HintSystem : MonoBehaviour
         SetupUIElements();
         HideAllElements();
     }
+    private void OnEnable()
+    {
+        Suspend.OnSuspend += HandleSuspend;
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
     private void OnDisable()
     {
-        // Event subscriptions are only removed here. OnEnable is not defined, so a re-enabled
-        // instance does not resubscribe to suspend or locale changes.
         Suspend.OnSuspend -= HandleSuspend;
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged; // ✅ Unregister event
     }

@@ -91,6 +91,7 @@ namespace UnityEngine
         }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public partial class Canvas : Behaviour
     {
         public RenderMode renderMode { get; set; }

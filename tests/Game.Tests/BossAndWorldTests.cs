@@ -1,0 +1,398 @@
+// Jobs 12 (bosses), 21 (checkpoints, restore points, navigation, hints) and 22 (map and environment).
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Localization;
+using UnityEngine.Localization.Settings;
+using TMPro;
+using Naninovel;
+using UnityEngine.SceneManagement;
+using UnityEngine.Tilemaps;
+using UnityEngine.UI;
+using Xunit;
+
+public class BossAndWorldTests
+{
+    static void Set(object target, string field, object value)
+    {
+        for (var t = target.GetType(); t != null; t = t.BaseType)
+        {
+            var f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null) { f.SetValue(target, value); return; }
+        }
+        throw new System.MissingFieldException(target.GetType().Name, field);
+    }
+
+    static T Add<T>(GameObject go, params (string field, object value)[] fields) where T : Component
+    {
+        var c = go.AddComponent<T>();
+        foreach (var (field, value) in fields) Set(c, field, value);
+        return c;
+    }
+
+    static GameObject Thing(string name, float x, float y, string tag = "Untagged")
+    {
+        var go = new GameObject(name) { tag = tag };
+        go.transform.position = new Vector3(x, y, 0f);
+        return go;
+    }
+
+    // A boss as the inspector builds one: its stats read an enemy asset of the given health.
+    static EnemyStats Boss(GameObject go, float health, string name = "Boss")
+    {
+        var data = ScriptableObject.CreateInstance<EnemyScriptableObject>();
+        Set(data, "maxHealth", health);
+        Set(data, "enemyName", name);
+        var stats = go.AddComponent<EnemyStats>();
+        stats.enemyData = data;
+        stats.disableScaling = true;
+        stats.enableDespawn = false;
+        return stats;
+    }
+
+    [Fact]
+    public void AdvancedBossStateMachine_runs_its_pattern_and_BossPhaseMonitor_suspends_it_at_a_phase_change()
+    {
+        GameObject boss = null;
+        AdvancedBossStateMachine machine = null;
+        BossPhaseMonitor monitor = null;
+        var actions = 0;
+        Host.Boot(() =>
+        {
+            Thing("Player", 10f, 0f, "Player");
+            boss = Thing("Boss", 0f, 0f);
+            Boss(boss, 100f);
+            machine = Add<AdvancedBossStateMachine>(boss, ("phases", new[]
+            {
+                new AdvancedBossState { phaseName = "One", hpThreshold = 100f, phaseCooldown = 1f, availablePatterns = new[] { "Walk" } },
+                new AdvancedBossState { phaseName = "Two", hpThreshold = 50f, phaseCooldown = 1f, availablePatterns = new[] { "Walk" } },
+            }));
+            Add<ABPSimpleMovement>(boss, ("patternName", "Walk"), ("patternDuration", 1f), ("moveSpeed", 2f),
+                ("movementDirection", MovementDirection.TowardsPlayer), ("chooseCriteria", new PatternChooseCriteria()));
+            var action = new PhaseAction { phaseIndex = 1, onActionExecuted = new UnityEngine.Events.UnityEvent() };
+            action.onActionExecuted.AddListener(() => actions++);
+            monitor = Add<BossPhaseMonitor>(Thing("Monitor", 0f, 0f), ("phaseActions", new[] { action }));
+        });
+        // Ready 1 s, choosing 0.5 s, then one second of walking at 2 units a second towards the player.
+        EngineHost.Step(60 * 5 / 2 + 10);
+        Assert.Equal(BossState.Cooldown, machine.CurrentState);
+        Assert.InRange(boss.transform.position.x, 1.9f, 2.1f);
+        Assert.Equal(0f, boss.transform.position.y, 3);
+
+        boss.GetComponent<EnemyStats>().currentHealth = 40f;
+        EngineHost.Step(40);
+        Assert.Equal(1, machine.CurrentPhaseIndex);
+        Assert.Equal(BossState.Suspend, machine.CurrentState);
+        Assert.Equal(1, actions);
+        monitor.CompletePhaseTransition();
+        Assert.Equal(BossState.Ready, machine.CurrentState);
+    }
+
+    [Fact]
+    public void BossController_runs_its_initial_pattern_then_the_next_after_the_cooldown()
+    {
+        GameObject boss = null;
+        Host.Boot(() =>
+        {
+            Thing("Formation", 10f, 0f);
+            boss = Thing("Boss", 0f, 0f);
+            Boss(boss, 100f);
+            var move = Add<BossSimpleMove>(boss, ("moveDuration", 1f), ("moveSpeed", 2f));
+            Add<BossController>(boss, ("initialPatternName", "Move"), ("defaultPatternName", "Move"), ("patternSequence", new[]
+            {
+                new PatternConfig { patternName = "Move", pattern = move, cooldown = 1f,
+                    possibleNextPatterns = new[] { new PatternTransition { targetPatternName = "Move" } } },
+            }));
+        });
+        // One second walking at 2 units a second, one second of cooldown, then walking again.
+        EngineHost.Step(60 + 5);
+        Assert.InRange(boss.transform.position.x, 1.9f, 2.05f);
+        EngineHost.Step(50);
+        Assert.InRange(boss.transform.position.x, 1.9f, 2.05f);
+        EngineHost.Step(30);
+        Assert.InRange(boss.transform.position.x, 2.6f, 2.9f);
+    }
+
+    [Fact]
+    public void BossTrigger_shows_the_boss_on_BossHUD_and_BossDeathController_wins_the_stage_after_the_death()
+    {
+        GameObject bossHud = null, timer = null;
+        EnemyStats stats = null;
+        BossHUD hud = null;
+        Host.Boot(() =>
+        {
+            LocalizationHost.AddLocale("en", "English");
+            var ja = LocalizationHost.AddLocale("ja", "Japanese");
+            LocalizationHost.SetEntry("en", "NamedEnemies", "Golem", "Golem");
+            LocalizationHost.SetEntry("ja", "NamedEnemies", "Golem", "Goremu");
+            bossHud = new GameObject("BossHUD");
+            bossHud.SetActive(false);
+            hud = Add<BossHUD>(bossHud);
+            hud.bossNameText = Thing("Name", 0f, 0f).AddComponent<TextMeshProUGUI>();
+            hud.bossHealthBar = Thing("Bar", 0f, 0f).AddComponent<Image>();
+            timer = Thing("Timer", 0f, 0f);
+            var t = Add<Timer>(timer);
+            t.timerText = timer.AddComponent<TextMeshProUGUI>();
+            var manager = Host.Add<HUDManager>("HUD");
+            manager.bossHUD = bossHud;
+            manager.timer = t;
+            Host.Add<WinCondition>("WinCondition");
+
+            var boss = Thing("Golem", 0f, 0f);
+            stats = Boss(boss, 100f, "Golem");
+            boss.AddComponent<BoxCollider2D>();
+            boss.AddComponent<BossTrigger>().winCondition = true;
+            boss.AddComponent<BossDeathController>();
+        });
+        EngineHost.Step(10);
+        Assert.True(bossHud.activeSelf);
+        Assert.False(timer.activeSelf);
+        Assert.Equal("Golem", hud.bossNameText.text);
+        LocalizationSettings.SelectedLocale = LocalizationSettings.AvailableLocales.Locales[1];
+        Assert.Equal("Goremu", hud.bossNameText.text);
+
+        stats.currentHealth = 25f;
+        EngineHost.Step(120);
+        Assert.Equal(0.25f, hud.bossHealthBar.fillAmount, 2);
+
+        stats.Kill();
+        EngineHost.Step(60);
+        Assert.False(WinCondition.Instance.HasGameEnded);
+        EngineHost.Step(120);
+        Assert.True(WinCondition.Instance.HasGameEnded);
+    }
+
+    static Checkpoint Point(string name, float x, float y)
+    {
+        var cp = Thing(name, x, y).AddComponent<Checkpoint>();
+        cp.checkpointName = name;
+        return cp;
+    }
+
+    [Fact]
+    public void FixedBossRoom_starts_when_the_player_walks_in_and_finishes_when_its_boss_is_gone()
+    {
+        GameObject boss = null, minion = null, gate = null;
+        Checkpoint point = null;
+        FixedBossRoom room = null;
+        Host.Boot(() =>
+        {
+            point = Point("Exit", 30f, 0f);
+            Host.Add<CheckpointManager>("Checkpoints").checkpoints.Add(point);
+            boss = Thing("Boss", 1f, 0f, "GroundEnemy");
+            Boss(boss, 100f);
+            boss.AddComponent<BoxCollider2D>();
+            minion = Thing("Minion", 2f, 1f, "GroundEnemy");
+            gate = Thing("Gate", -3f, 0f);
+            gate.SetActive(false);
+            var zone = Thing("Room", 0f, 0f);
+            zone.AddComponent<BoxCollider2D>().size = new Vector2(4f, 4f);
+            room = zone.AddComponent<FixedBossRoom>();
+            room.existingEnemies = new List<GameObject> { boss };
+            room.objectsToToggle = new List<GameObject> { gate };
+            room.endBehavior = FixedBossRoom.EndBehavior.ResumeAllSpawners;
+            var player = Thing("Player", -6f, 0f, "Player");
+            player.AddComponent<CircleCollider2D>().radius = 0.5f;
+            var body = player.AddComponent<Rigidbody2D>();
+            body.bodyType = RigidbodyType2D.Kinematic;
+            body.velocity = new Vector2(5f, 0f);
+        });
+        EngineHost.Step(2);
+        Assert.False(boss.GetComponent<Collider2D>().enabled);
+        Assert.True(point.gameObject.activeSelf);
+
+        EngineHost.Step(60);
+        Assert.True(room.HasBeenTriggered);
+        Assert.True(gate.activeSelf);
+        Assert.True(boss.GetComponent<Collider2D>().enabled);
+        Assert.True(minion == null);
+        Assert.False(point.gameObject.activeSelf);
+
+        Object.Destroy(boss);
+        EngineHost.Step(70);
+        Assert.False(gate.activeSelf);
+        Assert.True(point.gameObject.activeSelf);
+        Assert.False(room.enabled);
+    }
+
+    [Fact]
+    public void A_NavigationTrigger_switches_the_checkpoint_that_the_arrow_and_the_distance_point_at()
+    {
+        Checkpoint east = null, south = null;
+        NavigationArrow arrow = null;
+        CanvasGroup group = null;
+        TextMeshProUGUI distance = null;
+        Host.Boot(() =>
+        {
+            var cam = Thing("UI Cam", 0f, 0f);
+            cam.transform.position = new Vector3(0f, 0f, -10f);
+            var camera = cam.AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.orthographicSize = 5f;
+            Thing("Formation", 0f, 0f);
+            east = Point("East", 30f, 0f);
+            south = Point("South", 0f, -40f);
+            Host.Add<CheckpointManager>("Checkpoints").checkpoints.AddRange(new[] { east, south });
+            var canvas = Host.Add<Canvas>("Canvas");
+            ((RectTransform)canvas.transform).sizeDelta = new Vector2(1920f, 1080f);
+            group = canvas.gameObject.AddComponent<CanvasGroup>();
+            var arrowObject = new GameObject("Arrow");
+            arrowObject.transform.SetParent(canvas.transform, false);
+            arrowObject.AddComponent<Image>();
+            arrow = arrowObject.AddComponent<NavigationArrow>();
+            var label = new GameObject("Distance");
+            label.transform.SetParent(canvas.transform, false);
+            distance = label.AddComponent<TextMeshProUGUI>();
+            label.AddComponent<NavigationDistance>();
+
+            var zone = Thing("Turn", 3f, 0f);
+            zone.AddComponent<BoxCollider2D>().isTrigger = true;
+            var turn = zone.AddComponent<NavigationTrigger>();
+            turn.actionType = NavigationTrigger.TriggerAction.SetCheckpoint;
+            turn.associatedCheckpoint = south;
+            var player = Thing("Player", -2f, 0f, "Player");
+            player.AddComponent<CircleCollider2D>().radius = 0.5f;
+            var body = player.AddComponent<Rigidbody2D>();
+            body.bodyType = RigidbodyType2D.Kinematic;
+            body.velocity = new Vector2(5f, 0f);
+        });
+        EngineHost.Step(3);
+        Assert.False(south.gameObject.activeSelf);
+        Assert.Equal("30m", distance.text);
+        Assert.True(group.alpha >= 0.5f);
+        Assert.Equal(0f, arrow.transform.rotation.eulerAngles.z, 1);
+
+        EngineHost.Step(60);
+        Assert.Same(south, CheckpointManager.Instance.GetCurrentCheckpoint());
+        Assert.False(east.gameObject.activeSelf);
+        Assert.Equal("40m", distance.text);
+        Assert.Equal(270f, arrow.transform.rotation.eulerAngles.z, 1);
+        Assert.True(((RectTransform)arrow.transform).anchoredPosition.y < -100f);
+    }
+
+    [Fact]
+    public void HintTrigger_shows_its_hint_which_follows_the_locale_and_ends_on_a_suspend()
+    {
+        TextMeshProUGUI text = null;
+        CanvasGroup panel = null;
+        Suspend suspend = null;
+        Host.Boot(() =>
+        {
+            LocalizationHost.AddLocale("en", "English");
+            LocalizationHost.AddLocale("ja", "Japanese");
+            LocalizationHost.SetEntry("en", "Stage", "HINT_DASH", "Dash!");
+            LocalizationHost.SetEntry("ja", "Stage", "HINT_DASH", "Dasshu!");
+            var hints = new GameObject("Hints");
+            panel = new GameObject("Panel").AddComponent<CanvasGroup>();
+            panel.transform.SetParent(hints.transform);
+            text = panel.gameObject.AddComponent<TextMeshProUGUI>();
+            var system = Add<HintSystem>(hints, ("hintText", text));
+            var message = System.Activator.CreateInstance(typeof(HintSystem).GetNestedType("HintMessage", BindingFlags.NonPublic));
+            Set(message, "messageID", "Dash");
+            Set(message, "messageKey", "HINT_DASH");
+            var list = (System.Collections.IList)typeof(HintSystem).GetField("hintMessages", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system);
+            list.Add(message);
+            var zone = Thing("Hint zone", 2f, 0f);
+            zone.AddComponent<BoxCollider2D>().isTrigger = true;
+            Add<HintTrigger>(zone, ("settings", new HintTrigger.TriggerSettings { hintID = "Dash", triggerType = HintTrigger.TriggerType.Collider }));
+            var player = Thing("Player", -1f, 0f, "Player");
+            player.AddComponent<CircleCollider2D>().radius = 0.5f;
+            var body = player.AddComponent<Rigidbody2D>();
+            body.bodyType = RigidbodyType2D.Kinematic;
+            body.velocity = new Vector2(5f, 0f);
+            suspend = Host.Add<Suspend>("Suspend");
+        });
+        EngineHost.Step(2);
+        Assert.Equal(0f, panel.alpha);
+        EngineHost.Step(60);
+        Assert.Equal("Dash!", text.text);
+        Assert.Equal(1f, panel.alpha);
+
+        LocalizationSettings.SelectedLocale = LocalizationSettings.AvailableLocales.Locales[1];
+        Assert.Equal("Dasshu!", text.text);
+        suspend.NonFreezePause();
+        Assert.Equal(0f, panel.alpha);
+    }
+
+    [Fact]
+    public void A_restore_point_set_by_the_story_is_loaded_by_RestorePointManager_after_a_restart()
+    {
+        SaveSystem.DeletePlayerData();
+        Host.Boot(() => Host.Add<PlayerDataHolder>("PlayerData"));
+        PlayerDataHolder.Instance.InitializeNewGame();
+        NaninovelHost.AddScript("Camp", "@setRestorePoint scene:Forest");
+        Engine.GetService<IScriptPlayer>().PreloadAndPlayAsync("Camp");
+        EngineHost.Step();
+
+        EngineHost.Reset();
+        Host.Boot(() =>
+        {
+            Host.Add<PlayerDataHolder>("PlayerData");
+            Host.Add<GameManager>("GameManager");
+            Host.Add<FadeManager>("Fade");
+            Host.Add<LoadingScreenManager>("Loading");
+            Host.Add<RestorePointManager>("RestorePoints");
+        }, "Title");
+        Assert.True(RestorePointManager.Instance.LoadRestorePointScene());
+        EngineHost.Step(300);
+        Assert.Equal("Forest", SceneManager.GetActiveScene().name);
+    }
+
+    static GameObject Zone(string name, float x, float width)
+    {
+        var zone = Thing(name, x, 0f);
+        var box = zone.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(width, 4f);
+        box.isTrigger = true;
+        return zone;
+    }
+
+    [Fact]
+    public void The_map_follows_the_formation_through_its_chunks_and_ambient_effects_rise_from_the_wall_tiles_in_view()
+    {
+        MapController map = null;
+        GameObject west = null, east = null, effects = null;
+        Host.Boot(() =>
+        {
+            var cam = Thing("Main Camera", 0f, 0f, "MainCamera");
+            cam.transform.position = new Vector3(0f, 0f, -10f);
+            var camera = cam.AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.orthographicSize = 5f;
+            map = Host.Add<MapController>("Map");
+            west = new GameObject("West chunk");
+            east = new GameObject("East chunk");
+            Zone("West edge", 0f, 4f).AddComponent<ChunkTrigger>().targetMap = west;
+            Zone("East edge", 6f, 4f).AddComponent<ChunkTrigger>().targetMap = east;
+            var formation = Thing("Formation", 0f, 0f, "Formation");
+            formation.AddComponent<CircleCollider2D>().radius = 0.5f;
+            var body = formation.AddComponent<Rigidbody2D>();
+            body.bodyType = RigidbodyType2D.Kinematic;
+            body.velocity = new Vector2(3f, 0f);
+
+            var wall = new GameObject("Wall");
+            wall.transform.SetParent(new GameObject("Grid").AddComponent<Grid>().transform);
+            var tiles = wall.AddComponent<Tilemap>();
+            var tile = ScriptableObject.CreateInstance<Tile>();
+            for (int x = -3; x < 3; x++) tiles.SetTile(new Vector3Int(x, 2, 0), tile);
+            tiles.SetTile(new Vector3Int(40, 2, 0), tile);
+            effects = new GameObject("Effects");
+            Add<AmbientEffectGenerator>(new GameObject("Ambient"), ("vfxPrefabs", new[] { EngineHost.MarkPrefab(new GameObject("Spark")) }),
+                ("targetTilemap", tiles), ("spawnParent", effects.transform), ("spawnsPerCycle", 4), ("cycleDurationSeconds", 2f));
+        });
+        EngineHost.Step(10);
+        Assert.Same(west, map.currentChunk);
+        EngineHost.Step(50);
+        Assert.Null(map.currentChunk);
+        EngineHost.Step(70);
+        Assert.Same(east, map.currentChunk);
+
+        // Four in each two seconds, on the wall cells (-3..3, 2..3) in view.
+        Assert.Equal(5, effects.transform.childCount);
+        foreach (Transform spark in effects.transform)
+        {
+            Assert.InRange(spark.position.x, -3f, 3f);
+            Assert.InRange(spark.position.y, 2f, 3f);
+        }
+    }
+}
