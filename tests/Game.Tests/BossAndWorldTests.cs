@@ -37,6 +37,17 @@ public class BossAndWorldTests
         return go;
     }
 
+    // A body that walks along x at the given speed, as the player or the formation does.
+    static GameObject Walker(string name, float x, float speed, string tag)
+    {
+        var go = Thing(name, x, 0f, tag);
+        go.AddComponent<CircleCollider2D>().radius = 0.5f;
+        var body = go.AddComponent<Rigidbody2D>();
+        body.bodyType = RigidbodyType2D.Kinematic;
+        body.velocity = new Vector2(speed, 0f);
+        return go;
+    }
+
     // A boss as the inspector builds one: its stats read an enemy asset of the given health.
     static EnemyStats Boss(GameObject go, float health, string name = "Boss")
     {
@@ -122,7 +133,7 @@ public class BossAndWorldTests
         Host.Boot(() =>
         {
             LocalizationHost.AddLocale("en", "English");
-            var ja = LocalizationHost.AddLocale("ja", "Japanese");
+            LocalizationHost.AddLocale("ja", "Japanese");
             LocalizationHost.SetEntry("en", "NamedEnemies", "Golem", "Golem");
             LocalizationHost.SetEntry("ja", "NamedEnemies", "Golem", "Goremu");
             bossHud = new GameObject("BossHUD");
@@ -191,11 +202,7 @@ public class BossAndWorldTests
             room.existingEnemies = new List<GameObject> { boss };
             room.objectsToToggle = new List<GameObject> { gate };
             room.endBehavior = FixedBossRoom.EndBehavior.ResumeAllSpawners;
-            var player = Thing("Player", -6f, 0f, "Player");
-            player.AddComponent<CircleCollider2D>().radius = 0.5f;
-            var body = player.AddComponent<Rigidbody2D>();
-            body.bodyType = RigidbodyType2D.Kinematic;
-            body.velocity = new Vector2(5f, 0f);
+            Walker("Player", -6f, 5f, "Player");
         });
         EngineHost.Step(2);
         Assert.False(boss.GetComponent<Collider2D>().enabled);
@@ -250,11 +257,7 @@ public class BossAndWorldTests
             var turn = zone.AddComponent<NavigationTrigger>();
             turn.actionType = NavigationTrigger.TriggerAction.SetCheckpoint;
             turn.associatedCheckpoint = south;
-            var player = Thing("Player", -2f, 0f, "Player");
-            player.AddComponent<CircleCollider2D>().radius = 0.5f;
-            var body = player.AddComponent<Rigidbody2D>();
-            body.bodyType = RigidbodyType2D.Kinematic;
-            body.velocity = new Vector2(5f, 0f);
+            Walker("Player", -2f, 5f, "Player");
         });
         EngineHost.Step(3);
         Assert.False(south.gameObject.activeSelf);
@@ -295,11 +298,7 @@ public class BossAndWorldTests
             var zone = Thing("Hint zone", 2f, 0f);
             zone.AddComponent<BoxCollider2D>().isTrigger = true;
             Add<HintTrigger>(zone, ("settings", new HintTrigger.TriggerSettings { hintID = "Dash", triggerType = HintTrigger.TriggerType.Collider }));
-            var player = Thing("Player", -1f, 0f, "Player");
-            player.AddComponent<CircleCollider2D>().radius = 0.5f;
-            var body = player.AddComponent<Rigidbody2D>();
-            body.bodyType = RigidbodyType2D.Kinematic;
-            body.velocity = new Vector2(5f, 0f);
+            Walker("Player", -1f, 5f, "Player");
             suspend = Host.Add<Suspend>("Suspend");
         });
         EngineHost.Step(2);
@@ -364,11 +363,7 @@ public class BossAndWorldTests
             east = new GameObject("East chunk");
             Zone("West edge", 0f, 4f).AddComponent<ChunkTrigger>().targetMap = west;
             Zone("East edge", 6f, 4f).AddComponent<ChunkTrigger>().targetMap = east;
-            var formation = Thing("Formation", 0f, 0f, "Formation");
-            formation.AddComponent<CircleCollider2D>().radius = 0.5f;
-            var body = formation.AddComponent<Rigidbody2D>();
-            body.bodyType = RigidbodyType2D.Kinematic;
-            body.velocity = new Vector2(3f, 0f);
+            Walker("Formation", 0f, 3f, "Formation");
 
             var wall = new GameObject("Wall");
             wall.transform.SetParent(new GameObject("Grid").AddComponent<Grid>().transform);
