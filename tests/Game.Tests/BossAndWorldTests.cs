@@ -369,7 +369,7 @@ public class BossAndWorldTests
             wall.transform.SetParent(new GameObject("Grid").AddComponent<Grid>().transform);
             var tiles = wall.AddComponent<Tilemap>();
             var tile = ScriptableObject.CreateInstance<Tile>();
-            for (int x = -3; x < 3; x++) tiles.SetTile(new Vector3Int(x, 2, 0), tile);
+            for (int x = -10; x < 10; x++) for (int y = 2; y < 4; y++) tiles.SetTile(new Vector3Int(x, y, 0), tile);
             tiles.SetTile(new Vector3Int(40, 2, 0), tile);
             effects = new GameObject("Effects");
             Add<AmbientEffectGenerator>(new GameObject("Ambient"), ("vfxPrefabs", new[] { EngineHost.MarkPrefab(new GameObject("Spark")) }),
@@ -382,12 +382,12 @@ public class BossAndWorldTests
         EngineHost.Step(70);
         Assert.Same(east, map.currentChunk);
 
-        // Four in each two seconds, on the wall cells (-3..3, 2..3) in view.
+        // Four in each two seconds, on the wall cells in view (-10..10, 2..4), none on the one far east.
         Assert.Equal(5, effects.transform.childCount);
         foreach (Transform spark in effects.transform)
         {
-            Assert.InRange(spark.position.x, -3f, 3f);
-            Assert.InRange(spark.position.y, 2f, 3f);
+            Assert.InRange(spark.position.x, -10f, 10f);
+            Assert.InRange(spark.position.y, 2f, 4f);
         }
     }
 }
