@@ -269,8 +269,19 @@ public class EnemyStats : MonoBehaviour
     {
         if (currentHealth > 0f)
         {
-            currentHealth = 0f;
-            Kill();
+            // A vulnerable enemy takes damageAmplifier more, e.g. 0.5 gives 150 % damage.
+            float finalDamage = dmg * (1f + damageAmplifier);
+            currentHealth -= finalDamage;
+            UpdateDebugStats();
+            OnEnemyTookDamage?.Invoke(finalDamage);
+            HandleDamageEffects(finalDamage, sourcePosition, knockbackForce, isCritical, knockbackDirection, knockbackDuration);
+            StartCoroutine(DamageFlash());
+
+            if (currentHealth <= 0f)
+            {
+                currentHealth = 0f;
+                Kill();
+            }
         }
     }
     

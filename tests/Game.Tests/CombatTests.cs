@@ -1,0 +1,120 @@
+// Jobs 8 (weapons), 9 (enemies) and 11 (level-up and rogue choices), on a battle scene built as the
+// stage's scene holds it: CombatManager with its Suspend and screens, ScoreManager, EffectPooler, BaseStats.
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class CombatTests
+{
+    static T Set<T>(T target, string field, object value)
+    {
+        for (var t = target.GetType(); t != null; t = t.BaseType)
+        {
+            var f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null) { f.SetValue(target, value); return target; }
+        }
+        throw new System.MissingFieldException(target.GetType().Name, field);
+    }
+
+    static T Asset<T>(params (string field, object value)[] fields) where T : ScriptableObject
+    {
+        var asset = ScriptableObject.CreateInstance<T>();
+        foreach (var (field, value) in fields) Set(asset, field, value);
+        return asset;
+    }
+
+    // The stage scene's managers; the player's stats: might 2, front-back 0.5, no crits.
+    static void Battle()
+    {
+        EngineHost.DefineLayer(9, "GroundEnemy");
+        var combat = new GameObject("CombatManager");
+        combat.AddComponent<Suspend>();
+        var manager = combat.AddComponent<CombatManager>();
+        manager.pauseScreen = new GameObject("Pause");
+        manager.resultsScreen = new GameObject("Results");
+        Host.Add<ScoreManager>("ScoreManager");
+        var hit = EngineHost.MarkPrefab(new GameObject("HitEffect"));
+        Host.Add<EffectPooler>("EffectPooler").prefab = hit.AddComponent<ParticleSystem>();
+        var stats = Host.Add<BaseStats>("BaseStats");
+        stats.currentMight = 2f;
+        stats.currentFrontBack = 0.5f;
+        stats.currentCritChance = 0f;
+        stats.currentProjectileSpeed = 1f;
+        stats.currentDuration = 1f;
+    }
+
+    static EnemyStats Enemy(Vector3 position, float health)
+    {
+        var go = new GameObject("Enemy") { tag = "GroundEnemy", layer = 9 };
+        go.transform.position = position;
+        go.AddComponent<CircleCollider2D>().radius = 0.5f;
+        var enemy = go.AddComponent<EnemyStats>();
+        enemy.enemyData = Asset<EnemyScriptableObject>(("maxHealth", health), ("enemyName", "Slime"));
+        enemy.disableScaling = true;
+        return enemy;
+    }
+
+    [Fact]
+    public void QuickShot_bullets_reach_an_enemy_through_the_trigger_lower_its_health_by_the_scaled_damage_and_kill_it()
+    {
+        EnemyStats enemy = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            var bullet = EngineHost.MarkPrefab(new GameObject("Bullet"));
+            var collider = bullet.AddComponent<CircleCollider2D>();
+            collider.radius = 0.1f;
+            collider.isTrigger = true;
+            bullet.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+            var shot = bullet.AddComponent<QuickShotBehaviour>();
+            shot.destroyAfterSeconds = 2f;
+            shot.weaponData = Asset<WeaponScriptableObject>(("weaponDisplayName", "Quick Shot"), ("prefab", bullet),
+                ("range", 10f), ("damage", 10f), ("speed", 10f), ("amount", 1), ("cooldownDuration", 0.5f));
+            Host.Add<QuickShotController>("Weapon").weaponData = shot.weaponData;
+            enemy = Enemy(new Vector3(3f, 0f, 0f), 100f);
+        });
+
+        EngineHost.Step(30);
+        // 10 damage x might 2 x (1 - front-back 0.5 x 0.4) = 16 a hit.
+        Assert.Equal(84f, enemy.currentHealth, 3);
+        var record = Assert.Single(ScoreManager.instance.GetSortedDamageRecords());
+        Assert.Equal(("Quick Shot", 16f), (record.WeaponDisplayName, record.TotalDamage));
+
+        EngineHost.Step(240);
+        Assert.True(enemy == null);
+        Assert.Equal(1, CombatManager.instance.enemiesKilled);
+        Assert.Equal(112f, record.TotalDamage, 3);
+    }
+
+    [Fact]
+    public void Vulnerable_and_burn_on_an_enemy_take_effect_through_StatusEffectManager_and_end_after_their_durations()
+    {
+        EnemyStats enemy = null;
+        StatusFX fx = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            enemy = Enemy(Vector3.zero, 100f);
+            fx = enemy.gameObject.AddComponent<StatusFX>();
+            GameObject Sprite() { var s = new GameObject("Sprite"); s.transform.SetParent(fx.transform); return s; }
+            (fx.slowEffectSprite, fx.poisonEffectSprite, fx.burningEffectSprite, fx.stunEffectSprite, fx.vulnerableEffectSprite)
+                = (Sprite(), Sprite(), Sprite(), Sprite(), Sprite());
+        });
+        EngineHost.Step();
+        var effects = enemy.GetComponent<StatusEffectManager>();
+        effects.ApplyEffect(Asset<VulnerableEffect>(("effectName", "Weak"), ("duration", 0.8f), ("damageModifier", 0.5f)));
+        effects.ApplyEffect(Asset<BurnEffect>(("effectName", "Burn"), ("duration", 2f), ("damagePerTick", 10f), ("tickInterval", 0.5f)));
+
+        // Burn ticks at 0, 0.5, 1 and 1.5 s; the first two land while the enemy takes 50 % more.
+        EngineHost.Step(18);
+        Assert.Equal(85f, enemy.currentHealth, 3);
+        Assert.True(fx.burningEffectSprite.activeSelf && fx.vulnerableEffectSprite.activeSelf);
+        EngineHost.Step(54);
+        Assert.Equal(60f, enemy.currentHealth, 3);
+        Assert.False(fx.vulnerableEffectSprite.activeSelf);
+        EngineHost.Step(120);
+        Assert.Equal(50f, enemy.currentHealth, 3);
+        Assert.False(fx.burningEffectSprite.activeSelf);
+    }
+}
