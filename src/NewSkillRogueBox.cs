@@ -43,6 +43,12 @@ public class NewSkillRogueBox : BaseRogueBoxInteraction
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged;
     }
 
+    protected override void Awake()
+    {
+        base.Awake();
+        formationSpawnManager = FindObjectOfType<FormationSpawnManager>();
+    }
+
     private void Start()
     {
         // Get reference to RogueChoiceManager
@@ -137,8 +143,6 @@ public class NewSkillRogueBox : BaseRogueBoxInteraction
     {
         yield return new WaitForSecondsRealtime(waitTime);
 
-        // formationSpawnManager is never assigned in this class, so this branch depends on it
-        // being set some other way.
         if (formationSpawnManager != null && skillPrefab != null)
         {
             formationSpawnManager.SpawnPassiveItem(skillPrefab);

@@ -3,6 +3,9 @@
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using TMPro;
 using Xunit;
 
 public class CombatTests
@@ -25,7 +28,7 @@ public class CombatTests
     }
 
     // The stage scene's managers; the player's stats: might 2, front-back 0.5, no crits.
-    static void Battle()
+    static CombatManager Battle()
     {
         EngineHost.DefineLayer(9, "GroundEnemy");
         var combat = new GameObject("CombatManager");
@@ -33,6 +36,8 @@ public class CombatTests
         var manager = combat.AddComponent<CombatManager>();
         manager.pauseScreen = new GameObject("Pause");
         manager.resultsScreen = new GameObject("Results");
+        manager.rogueChoice = new GameObject("RogueChoice");
+        manager.rogueChoice.SetActive(false);
         Host.Add<ScoreManager>("ScoreManager");
         var hit = EngineHost.MarkPrefab(new GameObject("HitEffect"));
         Host.Add<EffectPooler>("EffectPooler").prefab = hit.AddComponent<ParticleSystem>();
@@ -42,6 +47,7 @@ public class CombatTests
         stats.currentCritChance = 0f;
         stats.currentProjectileSpeed = 1f;
         stats.currentDuration = 1f;
+        return manager;
     }
 
     static EnemyStats Enemy(Vector3 position, float health)
@@ -116,5 +122,59 @@ public class CombatTests
         EngineHost.Step(120);
         Assert.Equal(50f, enemy.currentHealth, 3);
         Assert.False(fx.burningEffectSprite.activeSelf);
+    }
+
+    [Fact]
+    public void A_level_up_offers_a_new_skill_from_the_pool_and_picking_it_spawns_the_passive_and_resumes_combat()
+    {
+        CombatManager combat = null;
+        Host.Boot(() =>
+        {
+            combat = Battle();
+            Host.Add<PlayerDataHolder>("PlayerDataHolder");
+            combat.formation = Host.Add<LevelingStat>("Formation");
+            var inventory = Host.Add<InventoryManager>("Inventory");
+            inventory.passiveItemSlots.AddRange(new PassiveItem[6]);
+            Host.Add<FormationSpawnManager>("FormationSpawnManager").inventory = inventory;
+
+            var passive = EngineHost.MarkPrefab(new GameObject("Spinach"));
+            passive.AddComponent<DamagePassive>().passiveItemData = Asset<PassiveItemScriptableObject>(
+                ("skillId", "S01"), ("skillName", "Spinach"), ("multiplier", 20f), ("level", 1));
+            var skill = Asset<RogueSkill>(("upgradeId", "S01"), ("displayName", "Spinach"), ("skillController", passive));
+            var pool = Asset<RogueSkillPool>(("skills", new System.Collections.Generic.List<RogueSkillPool.SkillEntry>
+                { new RogueSkillPool.SkillEntry { Id = "S01", SkillUpgrade = skill } }));
+            Set(Host.Add<RogueChoiceManager>("RogueChoiceManager"), "skillPoolAsset", pool);
+
+            // The level-up screen: the randomizer picks the choice screen, whose boxes sit under a parent.
+            var box = EngineHost.MarkPrefab(new GameObject("NewSkillBox"));
+            var newSkill = box.AddComponent<NewSkillRogueBox>();
+            box.AddComponent<Button>();
+            Image Image() { var i = new GameObject("Image").AddComponent<Image>(); i.transform.SetParent(box.transform); return i; }
+            (newSkill.characterPortrait, newSkill.centerPixel, newSkill.associate1, newSkill.associate2) = (Image(), Image(), Image(), Image());
+            (newSkill.skillName, newSkill.newSkillDescription) = (box.AddComponent<TextMeshProUGUI>(), Image().gameObject.AddComponent<TextMeshProUGUI>());
+            var screen = new GameObject("ChoiceScreen");
+            screen.transform.SetParent(combat.rogueChoice.transform);
+            screen.SetActive(false);
+            var choices = screen.AddComponent<RogueChoiceWeaponController>();
+            choices.rogueBoxNewSkill = box;
+            choices.rogueBoxParent = new GameObject("Boxes").transform;
+            choices.rogueBoxParent.SetParent(screen.transform);
+            combat.rogueChoice.AddComponent<RogueInitializeRandomizer>().rogueChoiceScreen = screen;
+        });
+        EngineHost.Step(10);
+        LevelingStat.Instance.IncreaseExperience(12);
+        EngineHost.Step(60);
+
+        Assert.Equal((2, 2), (LevelingStat.Instance.level, LevelingStat.Instance.GetExperience()));
+        Assert.Equal(CombatManager.GameState.RogueChoice, combat.currentState);
+        var offered = Assert.Single(Object.FindObjectsOfType<NewSkillRogueBox>());
+        offered.GetComponent<Button>().onClick.AddListener(offered.InstantiateSkillPrefab);
+        ExecuteEvents.Execute(offered.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        EngineHost.Step(2);
+
+        Assert.Equal(CombatManager.GameState.Gameplay, combat.currentState);
+        Assert.False(combat.rogueChoice.activeSelf);
+        Assert.Equal(1, RogueChoiceManager.Instance.ChosenRogue["S01"]);
+        Assert.Equal(2.2f, BaseStats.instance.currentMight, 3);
     }
 }
