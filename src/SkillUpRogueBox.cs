@@ -35,11 +35,12 @@ public class SkillUpRogueBox : BaseRogueBoxInteraction
     {
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged;
     }
-    private void Start()
+    protected override void Awake()
     {
+        base.Awake();
+        // Looked up in Awake, which runs inside Instantiate, so PopulateRogueBox right after sees
+        // the manager and shows the skill's current level.
         rogueChoiceManager = RogueChoiceManager.Instance;
-        // Lookups run in Start, so PopulateRogueBox called before Start sees a null manager and
-        // shows level 0.
         formationSpawnManager = FindObjectOfType<FormationSpawnManager>();
     }
 

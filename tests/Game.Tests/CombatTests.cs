@@ -124,8 +124,34 @@ public class CombatTests
         Assert.False(fx.burningEffectSprite.activeSelf);
     }
 
+    // A rogue box prefab whose image and text fields each hold a child, as the card's prefab does.
+    static GameObject Box<T>() where T : BaseRogueBoxInteraction
+    {
+        var box = EngineHost.MarkPrefab(new GameObject(typeof(T).Name));
+        var card = box.AddComponent<T>();
+        box.AddComponent<Button>();
+        foreach (var f in typeof(T).GetFields().Where(f => f.FieldType == typeof(Image) || f.FieldType == typeof(TextMeshProUGUI)))
+        {
+            var child = new GameObject(f.Name);
+            child.transform.SetParent(box.transform);
+            f.SetValue(card, child.AddComponent(f.FieldType));
+        }
+        return box;
+    }
+
+    // Steps through a level-up's screen and clicks its one card, whose button calls pick.
+    static T Pick<T>(System.Func<T, UnityEngine.Events.UnityAction> pick) where T : BaseRogueBoxInteraction
+    {
+        EngineHost.Step(60);
+        var card = Assert.Single(Object.FindObjectsOfType<T>());
+        card.GetComponent<Button>().onClick.AddListener(pick(card));
+        ExecuteEvents.Execute(card.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        EngineHost.Step(2);
+        return card;
+    }
+
     [Fact]
-    public void A_level_up_offers_a_new_skill_from_the_pool_and_picking_it_spawns_the_passive_and_resumes_combat()
+    public void Level_ups_offer_a_new_skill_then_its_upgrade_and_picking_them_spawns_and_levels_the_passive()
     {
         CombatManager combat = null;
         Host.Boot(() =>
@@ -137,44 +163,46 @@ public class CombatTests
             inventory.passiveItemSlots.AddRange(new PassiveItem[6]);
             Host.Add<FormationSpawnManager>("FormationSpawnManager").inventory = inventory;
 
-            var passive = EngineHost.MarkPrefab(new GameObject("Spinach"));
-            passive.AddComponent<DamagePassive>().passiveItemData = Asset<PassiveItemScriptableObject>(
-                ("skillId", "S01"), ("skillName", "Spinach"), ("multiplier", 20f), ("level", 1));
-            var skill = Asset<RogueSkill>(("upgradeId", "S01"), ("displayName", "Spinach"), ("skillController", passive));
+            // Spinach adds 20 % might at level 1 and 10 % more at level 2.
+            GameObject Passive(int level, float multiplier, GameObject next)
+            {
+                var passive = EngineHost.MarkPrefab(new GameObject("Spinach " + level));
+                passive.AddComponent<DamagePassive>().passiveItemData = Asset<PassiveItemScriptableObject>(("skillId", "S01"),
+                    ("skillName", "Spinach"), ("multiplier", multiplier), ("level", level), ("nextLevelPrefab", next));
+                return passive;
+            }
+            var skill = Asset<RogueSkill>(("upgradeId", "S01"), ("systemName", "Spinach"), ("skillController", Passive(1, 20f, Passive(2, 10f, null))),
+                ("levels", new[] { new SkillLevelDetail { levelId = 1 }, new SkillLevelDetail { levelId = 2 } }));
             var pool = Asset<RogueSkillPool>(("skills", new System.Collections.Generic.List<RogueSkillPool.SkillEntry>
                 { new RogueSkillPool.SkillEntry { Id = "S01", SkillUpgrade = skill } }));
             Set(Host.Add<RogueChoiceManager>("RogueChoiceManager"), "skillPoolAsset", pool);
 
-            // The level-up screen: the randomizer picks the choice screen, whose boxes sit under a parent.
-            var box = EngineHost.MarkPrefab(new GameObject("NewSkillBox"));
-            var newSkill = box.AddComponent<NewSkillRogueBox>();
-            box.AddComponent<Button>();
-            Image Image() { var i = new GameObject("Image").AddComponent<Image>(); i.transform.SetParent(box.transform); return i; }
-            (newSkill.characterPortrait, newSkill.centerPixel, newSkill.associate1, newSkill.associate2) = (Image(), Image(), Image(), Image());
-            (newSkill.skillName, newSkill.newSkillDescription) = (box.AddComponent<TextMeshProUGUI>(), Image().gameObject.AddComponent<TextMeshProUGUI>());
+            // The level-up screen: the randomizer picks the choice screen, whose cards sit under a parent.
             var screen = new GameObject("ChoiceScreen");
             screen.transform.SetParent(combat.rogueChoice.transform);
             screen.SetActive(false);
             var choices = screen.AddComponent<RogueChoiceWeaponController>();
-            choices.rogueBoxNewSkill = box;
-            choices.rogueBoxParent = new GameObject("Boxes").transform;
+            (choices.rogueBoxNewSkill, choices.rogueBoxSkillUpgrade) = (Box<NewSkillRogueBox>(), Box<SkillUpRogueBox>());
+            choices.rogueBoxParent = new GameObject("Cards").transform;
             choices.rogueBoxParent.SetParent(screen.transform);
             combat.rogueChoice.AddComponent<RogueInitializeRandomizer>().rogueChoiceScreen = screen;
         });
         EngineHost.Step(10);
         LevelingStat.Instance.IncreaseExperience(12);
-        EngineHost.Step(60);
+        EngineHost.Step();
+        Assert.Equal(CombatManager.GameState.Paused, combat.currentState);
 
+        Pick<NewSkillRogueBox>(card => card.InstantiateSkillPrefab);
         Assert.Equal((2, 2), (LevelingStat.Instance.level, LevelingStat.Instance.GetExperience()));
-        Assert.Equal(CombatManager.GameState.RogueChoice, combat.currentState);
-        var offered = Assert.Single(Object.FindObjectsOfType<NewSkillRogueBox>());
-        offered.GetComponent<Button>().onClick.AddListener(offered.InstantiateSkillPrefab);
-        ExecuteEvents.Execute(offered.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
-        EngineHost.Step(2);
-
         Assert.Equal(CombatManager.GameState.Gameplay, combat.currentState);
         Assert.False(combat.rogueChoice.activeSelf);
-        Assert.Equal(1, RogueChoiceManager.Instance.ChosenRogue["S01"]);
         Assert.Equal(2.2f, BaseStats.instance.currentMight, 3);
+
+        LevelingStat.Instance.IncreaseExperience(8);
+        var upgrade = Pick<SkillUpRogueBox>(card => card.UpdateSkillPrefab);
+        Assert.Equal("Level 1 > 2", upgrade.skillLevel.text);
+        Assert.Equal((3, 2), (LevelingStat.Instance.level, RogueChoiceManager.Instance.ChosenRogue["S01"]));
+        Assert.Equal(2.3f, BaseStats.instance.currentMight, 3);
+        Assert.Equal(CombatManager.GameState.Gameplay, combat.currentState);
     }
 }
