@@ -79,9 +79,9 @@ public class EnemyProjectile : MonoBehaviour
             currentSpeed = Mathf.Min(currentSpeed + acceleration * Time.deltaTime, speed);
         }
 
-        // Translate works in local space, so with rotation enabled the direction is turned by the
-        // projectile's own rotation.
-        transform.Translate(direction * (currentSpeed * Time.deltaTime));
+        // The direction is a world direction; in world space the rotation set for the sprite does
+        // not turn it.
+        transform.Translate(direction * (currentSpeed * Time.deltaTime), Space.World);
 
         if (destroyOnOffScreen && IsOutOfCameraView())
         {

@@ -1,6 +1,7 @@
 // Jobs 8 (weapons), 9 (enemies) and 11 (level-up and rogue choices), on a battle scene built as the
 // stage's scene holds it: CombatManager with its Suspend and screens, ScoreManager, EffectPooler, BaseStats.
 using System.Linq;
+using Rewired;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -122,6 +123,45 @@ public class CombatTests
         EngineHost.Step(120);
         Assert.Equal(50f, enemy.currentHealth, 3);
         Assert.False(fx.burningEffectSprite.activeSelf);
+    }
+
+    [Fact]
+    public void A_Shooter_enemys_projectile_flies_at_the_player_and_lowers_the_units_health()
+    {
+        UnitsStats unit = null;
+        Shooter shooter = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            Host.Add<InputManager>("Rewired Input Manager");
+            InputHost.DefineRewiredPlayers("Player0");
+            var camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            camera.transform.position = new Vector3(0f, 0f, -10f);
+            camera.orthographic = true;
+            var formation = new GameObject("Formation");
+            formation.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+            formation.AddComponent<PlayerMovement>();
+            unit = new GameObject("Unit") { tag = "Player" }.AddComponent<UnitsStats>();
+            unit.transform.SetParent(formation.transform);
+            unit.gameObject.AddComponent<CircleCollider2D>().radius = 0.5f;
+            unit.characterData = Asset<CharacterScriptableObject>(("maxHealth", 100f));
+            unit.spawnInvincibilityDuration = 0f;
+
+            var projectile = EngineHost.MarkPrefab(new GameObject("Arrow"));
+            projectile.AddComponent<CircleCollider2D>().isTrigger = true;
+            projectile.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+            projectile.AddComponent<EnemyProjectile>();
+            var enemy = Enemy(new Vector3(4f, 2f, 0f), 100f);
+            shooter = enemy.gameObject.AddComponent<Shooter>();
+            Set(Set(shooter, "useDoTProjectile", false), "regularProjectilePrefab", projectile);
+            shooter.shootPoint = enemy.transform;
+            shooter.projectileSpeed = 5f;
+        });
+        EngineHost.Step(10);
+        // The shoot animation's event fires the shot.
+        shooter.SendMessage("ShootProjectile");
+        EngineHost.Step(90);
+        Assert.Equal(90f, unit.currentHealth, 3);
     }
 
     // A rogue box prefab whose image and text fields each hold a child, as the card's prefab does.
