@@ -35,10 +35,14 @@ public class LevelUpBatchDisplay : MonoBehaviour
         _localizedFormat = new LocalizedString(tableName, formatKey);
     }
 
-    /// <summary>
-    /// Only unsubscribes. Nothing shown subscribes to either event, so Refresh runs only through
-    /// external calls or a finished lookup.
-    /// </summary>
+    void OnEnable()
+    {
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+        if (LevelingStat.Instance != null)
+            LevelingStat.Instance.OnLevelUpBatchDisplayChanged += Refresh;
+        LoadFormatThenRefresh();
+    }
+
     void OnDisable()
     {
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged;

@@ -313,7 +313,7 @@ public class LevelingStat : MonoBehaviour
             projectedExp -= projectedCap;
             projectedLevel++;
             // Calculate what the new cap would be after this level-up
-            projectedCap = GetExperienceCapForLevel(projectedLevel + 1);
+            projectedCap = GetExperienceCapForLevel(projectedLevel);
         }
 
         return count;

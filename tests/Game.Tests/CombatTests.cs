@@ -5,6 +5,7 @@ using Rewired;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.Localization;
 using UnityEngine.UI;
 using TMPro;
 using Xunit;
@@ -244,5 +245,32 @@ public class CombatTests
         Assert.Equal((3, 2), (LevelingStat.Instance.level, RogueChoiceManager.Instance.ChosenRogue["S01"]));
         Assert.Equal(2.3f, BaseStats.instance.currentMight, 3);
         Assert.Equal(CombatManager.GameState.Gameplay, combat.currentState);
+    }
+
+    [Fact]
+    public void A_large_experience_gain_levels_up_once_per_cap_and_the_batch_display_counts_down_the_picks()
+    {
+        TextMeshProUGUI text = null;
+        Host.Boot(() =>
+        {
+            LocalizationHost.AddLocale("en", "English");
+            LocalizationHost.SetEntry("en", "Combat", "LevelUpBatchFormat", "Lv {0} > {1} ({2} left)");
+            Battle().formation = Set(Set(Host.Add<LevelingStat>("Formation"), "baseExperienceCap", 10), "levelIncrements",
+                new System.Collections.Generic.List<LevelingStat.LevelIncrement> { new LevelingStat.LevelIncrement { incrementAmount = 5, levelsWithIncrement = 99 } });
+            text = Host.Add<LevelUpBatchDisplay>("Batch").GetComponent<TextMeshProUGUI>();
+        });
+        // Caps 10, 15 and 20 take all 45: three level-ups, each waiting for a card's pick.
+        LevelingStat.Instance.IncreaseExperience(45);
+        var shown = new System.Collections.Generic.List<string>();
+        for (int i = 0; i < 3; i++)
+        {
+            EngineHost.Step(60);
+            shown.Add(text.text);
+            CombatManager.instance.ChangeState(CombatManager.GameState.Gameplay);
+        }
+        EngineHost.Step(60);
+        Assert.Equal(new[] { "Lv 1 > 4 (3 left)", "Lv 1 > 4 (2 left)", "Lv 1 > 4 (1 left)" }, shown);
+        Assert.Equal((4, 0, 25), (LevelingStat.Instance.level, LevelingStat.Instance.GetExperience(), LevelingStat.Instance.GetExperienceCap()));
+        Assert.False(text.enabled);
     }
 }
