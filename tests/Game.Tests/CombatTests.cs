@@ -1,8 +1,9 @@
 // Jobs 8 (weapons), 9 (enemies) and 11 (level-up and rogue choices), on a battle scene built as the
 // stage's scene holds it: CombatManager with its Suspend and screens, ScoreManager, EffectPooler, BaseStats.
+using System.Collections.Generic;
 using System.Linq;
-using Rewired;
 using System.Reflection;
+using Rewired;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Localization;
@@ -214,7 +215,7 @@ public class CombatTests
             }
             var skill = Asset<RogueSkill>(("upgradeId", "S01"), ("systemName", "Spinach"), ("skillController", Passive(1, 20f, Passive(2, 10f, null))),
                 ("levels", new[] { new SkillLevelDetail { levelId = 1 }, new SkillLevelDetail { levelId = 2 } }));
-            var pool = Asset<RogueSkillPool>(("skills", new System.Collections.Generic.List<RogueSkillPool.SkillEntry>
+            var pool = Asset<RogueSkillPool>(("skills", new List<RogueSkillPool.SkillEntry>
                 { new RogueSkillPool.SkillEntry { Id = "S01", SkillUpgrade = skill } }));
             Set(Host.Add<RogueChoiceManager>("RogueChoiceManager"), "skillPoolAsset", pool);
 
@@ -256,12 +257,12 @@ public class CombatTests
             LocalizationHost.AddLocale("en", "English");
             LocalizationHost.SetEntry("en", "Combat", "LevelUpBatchFormat", "Lv {0} > {1} ({2} left)");
             Battle().formation = Set(Set(Host.Add<LevelingStat>("Formation"), "baseExperienceCap", 10), "levelIncrements",
-                new System.Collections.Generic.List<LevelingStat.LevelIncrement> { new LevelingStat.LevelIncrement { incrementAmount = 5, levelsWithIncrement = 99 } });
+                new List<LevelingStat.LevelIncrement> { new LevelingStat.LevelIncrement { incrementAmount = 5, levelsWithIncrement = 99 } });
             text = Host.Add<LevelUpBatchDisplay>("Batch").GetComponent<TextMeshProUGUI>();
         });
         // Caps 10, 15 and 20 take all 45: three level-ups, each waiting for a card's pick.
         LevelingStat.Instance.IncreaseExperience(45);
-        var shown = new System.Collections.Generic.List<string>();
+        var shown = new List<string>();
         for (int i = 0; i < 3; i++)
         {
             EngineHost.Step(60);
