@@ -1,0 +1,277 @@
+// Jobs 8 (weapons), 9 (enemies) and 11 (level-up and rogue choices), on a battle scene built as the
+// stage's scene holds it: CombatManager with its Suspend and screens, ScoreManager, EffectPooler, BaseStats.
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Rewired;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.Localization;
+using UnityEngine.UI;
+using TMPro;
+using Xunit;
+
+public class CombatTests
+{
+    static T Set<T>(T target, string field, object value)
+    {
+        for (var t = target.GetType(); t != null; t = t.BaseType)
+        {
+            var f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null) { f.SetValue(target, value); return target; }
+        }
+        throw new System.MissingFieldException(target.GetType().Name, field);
+    }
+
+    static T Asset<T>(params (string field, object value)[] fields) where T : ScriptableObject
+    {
+        var asset = ScriptableObject.CreateInstance<T>();
+        foreach (var (field, value) in fields) Set(asset, field, value);
+        return asset;
+    }
+
+    // The stage scene's managers; the player's stats: might 2, front-back 0.5, no crits.
+    static CombatManager Battle()
+    {
+        EngineHost.DefineLayer(9, "GroundEnemy");
+        var combat = new GameObject("CombatManager");
+        combat.AddComponent<Suspend>();
+        var manager = combat.AddComponent<CombatManager>();
+        manager.pauseScreen = new GameObject("Pause");
+        manager.resultsScreen = new GameObject("Results");
+        manager.rogueChoice = new GameObject("RogueChoice");
+        manager.rogueChoice.SetActive(false);
+        Host.Add<ScoreManager>("ScoreManager");
+        var hit = EngineHost.MarkPrefab(new GameObject("HitEffect"));
+        Host.Add<EffectPooler>("EffectPooler").prefab = hit.AddComponent<ParticleSystem>();
+        var stats = Host.Add<BaseStats>("BaseStats");
+        stats.currentMight = 2f;
+        stats.currentFrontBack = 0.5f;
+        stats.currentCritChance = 0f;
+        stats.currentProjectileSpeed = 1f;
+        stats.currentDuration = 1f;
+        return manager;
+    }
+
+    static EnemyStats Enemy(Vector3 position, float health)
+    {
+        var go = new GameObject("Enemy") { tag = "GroundEnemy", layer = 9 };
+        go.transform.position = position;
+        go.AddComponent<CircleCollider2D>().radius = 0.5f;
+        var enemy = go.AddComponent<EnemyStats>();
+        enemy.enemyData = Asset<EnemyScriptableObject>(("maxHealth", health), ("enemyName", "Slime"));
+        enemy.disableScaling = true;
+        return enemy;
+    }
+
+    [Fact]
+    public void QuickShot_bullets_reach_an_enemy_through_the_trigger_lower_its_health_by_the_scaled_damage_and_kill_it()
+    {
+        EnemyStats enemy = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            var bullet = EngineHost.MarkPrefab(new GameObject("Bullet"));
+            var collider = bullet.AddComponent<CircleCollider2D>();
+            collider.radius = 0.1f;
+            collider.isTrigger = true;
+            bullet.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+            var shot = bullet.AddComponent<QuickShotBehaviour>();
+            shot.destroyAfterSeconds = 2f;
+            shot.weaponData = Asset<WeaponScriptableObject>(("weaponDisplayName", "Quick Shot"), ("prefab", bullet),
+                ("range", 10f), ("damage", 10f), ("speed", 10f), ("amount", 1), ("cooldownDuration", 0.5f));
+            Host.Add<QuickShotController>("Weapon").weaponData = shot.weaponData;
+            enemy = Enemy(new Vector3(3f, 0f, 0f), 100f);
+        });
+
+        EngineHost.Step(30);
+        // 10 damage x might 2 x (1 - front-back 0.5 x 0.4) = 16 a hit.
+        Assert.Equal(84f, enemy.currentHealth, 3);
+        var record = Assert.Single(ScoreManager.instance.GetSortedDamageRecords());
+        Assert.Equal(("Quick Shot", 16f), (record.WeaponDisplayName, record.TotalDamage));
+
+        EngineHost.Step(240);
+        Assert.True(enemy == null);
+        Assert.Equal(1, CombatManager.instance.enemiesKilled);
+        Assert.Equal(112f, record.TotalDamage, 3);
+    }
+
+    [Fact]
+    public void Vulnerable_and_burn_on_an_enemy_take_effect_through_StatusEffectManager_and_end_after_their_durations()
+    {
+        EnemyStats enemy = null;
+        StatusFX fx = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            enemy = Enemy(Vector3.zero, 100f);
+            fx = enemy.gameObject.AddComponent<StatusFX>();
+            GameObject Sprite() { var s = new GameObject("Sprite"); s.transform.SetParent(fx.transform); return s; }
+            (fx.slowEffectSprite, fx.poisonEffectSprite, fx.burningEffectSprite, fx.stunEffectSprite, fx.vulnerableEffectSprite)
+                = (Sprite(), Sprite(), Sprite(), Sprite(), Sprite());
+        });
+        EngineHost.Step();
+        var effects = enemy.GetComponent<StatusEffectManager>();
+        effects.ApplyEffect(Asset<VulnerableEffect>(("effectName", "Weak"), ("duration", 0.8f), ("damageModifier", 0.5f)));
+        effects.ApplyEffect(Asset<BurnEffect>(("effectName", "Burn"), ("duration", 2f), ("damagePerTick", 10f), ("tickInterval", 0.5f)));
+
+        // Burn ticks at 0, 0.5, 1 and 1.5 s; the first two land while the enemy takes 50 % more.
+        EngineHost.Step(18);
+        Assert.Equal(85f, enemy.currentHealth, 3);
+        Assert.True(fx.burningEffectSprite.activeSelf && fx.vulnerableEffectSprite.activeSelf);
+        EngineHost.Step(54);
+        Assert.Equal(60f, enemy.currentHealth, 3);
+        Assert.False(fx.vulnerableEffectSprite.activeSelf);
+        EngineHost.Step(120);
+        Assert.Equal(50f, enemy.currentHealth, 3);
+        Assert.False(fx.burningEffectSprite.activeSelf);
+    }
+
+    [Fact]
+    public void A_Shooter_enemys_projectile_flies_at_the_player_and_lowers_the_units_health()
+    {
+        UnitsStats unit = null;
+        Shooter shooter = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            Host.Add<InputManager>("Rewired Input Manager");
+            InputHost.DefineRewiredPlayers("Player0");
+            var camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            camera.transform.position = new Vector3(0f, 0f, -10f);
+            camera.orthographic = true;
+            var formation = new GameObject("Formation");
+            formation.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+            formation.AddComponent<PlayerMovement>();
+            unit = new GameObject("Unit") { tag = "Player" }.AddComponent<UnitsStats>();
+            unit.transform.SetParent(formation.transform);
+            unit.gameObject.AddComponent<CircleCollider2D>().radius = 0.5f;
+            unit.characterData = Asset<CharacterScriptableObject>(("maxHealth", 100f));
+            unit.spawnInvincibilityDuration = 0f;
+
+            var projectile = EngineHost.MarkPrefab(new GameObject("Arrow"));
+            projectile.AddComponent<CircleCollider2D>().isTrigger = true;
+            projectile.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+            projectile.AddComponent<EnemyProjectile>();
+            var enemy = Enemy(new Vector3(4f, 2f, 0f), 100f);
+            shooter = enemy.gameObject.AddComponent<Shooter>();
+            Set(Set(shooter, "useDoTProjectile", false), "regularProjectilePrefab", projectile);
+            shooter.shootPoint = enemy.transform;
+            shooter.projectileSpeed = 5f;
+        });
+        EngineHost.Step(10);
+        // The shoot animation's event fires the shot.
+        shooter.SendMessage("ShootProjectile");
+        EngineHost.Step(90);
+        Assert.Equal(90f, unit.currentHealth, 3);
+    }
+
+    // A rogue box prefab whose image and text fields each hold a child, as the card's prefab does.
+    static GameObject Box<T>() where T : BaseRogueBoxInteraction
+    {
+        var box = EngineHost.MarkPrefab(new GameObject(typeof(T).Name));
+        var card = box.AddComponent<T>();
+        box.AddComponent<Button>();
+        foreach (var f in typeof(T).GetFields().Where(f => f.FieldType == typeof(Image) || f.FieldType == typeof(TextMeshProUGUI)))
+        {
+            var child = new GameObject(f.Name);
+            child.transform.SetParent(box.transform);
+            f.SetValue(card, child.AddComponent(f.FieldType));
+        }
+        return box;
+    }
+
+    // Steps through a level-up's screen and clicks its one card, whose button calls pick.
+    static T Pick<T>(System.Func<T, UnityEngine.Events.UnityAction> pick) where T : BaseRogueBoxInteraction
+    {
+        EngineHost.Step(60);
+        var card = Assert.Single(Object.FindObjectsOfType<T>());
+        card.GetComponent<Button>().onClick.AddListener(pick(card));
+        ExecuteEvents.Execute(card.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        EngineHost.Step(2);
+        return card;
+    }
+
+    [Fact]
+    public void Level_ups_offer_a_new_skill_then_its_upgrade_and_picking_them_spawns_and_levels_the_passive()
+    {
+        CombatManager combat = null;
+        Host.Boot(() =>
+        {
+            combat = Battle();
+            Host.Add<PlayerDataHolder>("PlayerDataHolder");
+            combat.formation = Host.Add<LevelingStat>("Formation");
+            var inventory = Host.Add<InventoryManager>("Inventory");
+            inventory.passiveItemSlots.AddRange(new PassiveItem[6]);
+            Host.Add<FormationSpawnManager>("FormationSpawnManager").inventory = inventory;
+
+            // Spinach adds 20 % might at level 1 and 10 % more at level 2.
+            GameObject Passive(int level, float multiplier, GameObject next)
+            {
+                var passive = EngineHost.MarkPrefab(new GameObject("Spinach " + level));
+                passive.AddComponent<DamagePassive>().passiveItemData = Asset<PassiveItemScriptableObject>(("skillId", "S01"),
+                    ("skillName", "Spinach"), ("multiplier", multiplier), ("level", level), ("nextLevelPrefab", next));
+                return passive;
+            }
+            var skill = Asset<RogueSkill>(("upgradeId", "S01"), ("systemName", "Spinach"), ("skillController", Passive(1, 20f, Passive(2, 10f, null))),
+                ("levels", new[] { new SkillLevelDetail { levelId = 1 }, new SkillLevelDetail { levelId = 2 } }));
+            var pool = Asset<RogueSkillPool>(("skills", new List<RogueSkillPool.SkillEntry>
+                { new RogueSkillPool.SkillEntry { Id = "S01", SkillUpgrade = skill } }));
+            Set(Host.Add<RogueChoiceManager>("RogueChoiceManager"), "skillPoolAsset", pool);
+
+            // The level-up screen: the randomizer picks the choice screen, whose cards sit under a parent.
+            var screen = new GameObject("ChoiceScreen");
+            screen.transform.SetParent(combat.rogueChoice.transform);
+            screen.SetActive(false);
+            var choices = screen.AddComponent<RogueChoiceWeaponController>();
+            (choices.rogueBoxNewSkill, choices.rogueBoxSkillUpgrade) = (Box<NewSkillRogueBox>(), Box<SkillUpRogueBox>());
+            choices.rogueBoxParent = new GameObject("Cards").transform;
+            choices.rogueBoxParent.SetParent(screen.transform);
+            combat.rogueChoice.AddComponent<RogueInitializeRandomizer>().rogueChoiceScreen = screen;
+        });
+        EngineHost.Step(10);
+        LevelingStat.Instance.IncreaseExperience(12);
+        EngineHost.Step();
+        Assert.Equal(CombatManager.GameState.Paused, combat.currentState);
+
+        Pick<NewSkillRogueBox>(card => card.InstantiateSkillPrefab);
+        Assert.Equal((2, 2), (LevelingStat.Instance.level, LevelingStat.Instance.GetExperience()));
+        Assert.Equal(CombatManager.GameState.Gameplay, combat.currentState);
+        Assert.False(combat.rogueChoice.activeSelf);
+        Assert.Equal(2.2f, BaseStats.instance.currentMight, 3);
+
+        LevelingStat.Instance.IncreaseExperience(8);
+        var upgrade = Pick<SkillUpRogueBox>(card => card.UpdateSkillPrefab);
+        Assert.Equal("Level 1 > 2", upgrade.skillLevel.text);
+        Assert.Equal((3, 2), (LevelingStat.Instance.level, RogueChoiceManager.Instance.ChosenRogue["S01"]));
+        Assert.Equal(2.3f, BaseStats.instance.currentMight, 3);
+        Assert.Equal(CombatManager.GameState.Gameplay, combat.currentState);
+    }
+
+    [Fact]
+    public void A_large_experience_gain_levels_up_once_per_cap_and_the_batch_display_counts_down_the_picks()
+    {
+        TextMeshProUGUI text = null;
+        Host.Boot(() =>
+        {
+            LocalizationHost.AddLocale("en", "English");
+            LocalizationHost.SetEntry("en", "Combat", "LevelUpBatchFormat", "Lv {0} > {1} ({2} left)");
+            Battle().formation = Set(Set(Host.Add<LevelingStat>("Formation"), "baseExperienceCap", 10), "levelIncrements",
+                new List<LevelingStat.LevelIncrement> { new LevelingStat.LevelIncrement { incrementAmount = 5, levelsWithIncrement = 99 } });
+            text = Host.Add<LevelUpBatchDisplay>("Batch").GetComponent<TextMeshProUGUI>();
+        });
+        // Caps 10, 15 and 20 take all 45: three level-ups, each waiting for a card's pick.
+        LevelingStat.Instance.IncreaseExperience(45);
+        var shown = new List<string>();
+        for (int i = 0; i < 3; i++)
+        {
+            EngineHost.Step(60);
+            shown.Add(text.text);
+            CombatManager.instance.ChangeState(CombatManager.GameState.Gameplay);
+        }
+        EngineHost.Step(60);
+        Assert.Equal(new[] { "Lv 1 > 4 (3 left)", "Lv 1 > 4 (2 left)", "Lv 1 > 4 (1 left)" }, shown);
+        Assert.Equal((4, 0, 25), (LevelingStat.Instance.level, LevelingStat.Instance.GetExperience(), LevelingStat.Instance.GetExperienceCap()));
+        Assert.False(text.enabled);
+    }
+}
