@@ -1,10 +1,10 @@
 using UnityEngine;
 
-public class HealthPotion : MonoBehaviour, ICollectible
+public class HealthPotion : Pickup
 {
     public int healthToRestore;
 
-    public void Collect(GameObject player)
+    public override void Collect(GameObject player)
     {
         // This heals the first UnitsStats found in the scene, not one taken from the player
         // argument.

@@ -410,15 +410,21 @@ public partial class UnitsStats : MonoBehaviour
         ApplyDamageImmediate(dmg);
     }
 
-    // Lands one hit now: a downed unit or one in its i-frames takes none; a hit starts the i-frames.
+    // Lands one hit now: a downed unit or one in its i-frames takes none; damage mitigation takes its
+    // share off (1 or more: none lands); a hit shows the hurt portrait and starts the i-frames.
     public void ApplyDamageImmediate(float dmg)
     {
         if (isKilled || isInvincible)
         {
             return;
         }
+        dmg *= Mathf.Max(0f, 1f - BaseStats.instance.CurrentDamageMitigation);
         CurrentHealth -= dmg;
         OnTakeDamage?.Invoke(dmg);
+        if (characterData != null)
+        {
+            CharacterPortraitStateTracker.SetHurt(characterData.InternalName);
+        }
         if (damageSound != null && SoundManager.Instance != null)
         {
             SoundManager.Instance.PlaySound(damageSound, AudioEnums.SoundCategory.SFX);
