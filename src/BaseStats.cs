@@ -590,6 +590,7 @@ public class BaseStats : MonoBehaviour
             return;
         }
         _instance = this;
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
     }
 
     private void Update()

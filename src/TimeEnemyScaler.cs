@@ -116,10 +116,9 @@ public class TimeEnemyScaler : MonoBehaviour, IEnemyScaler
             return;
         }
 
-        // Multiplier lists are offset by one against the level. Level 1 reads index 0, which is
-        // the base 1.0 seeded in Awake, so level 1 enemies are unscaled. Level 2 reads the 1.1
-        // added at level 1.
-        int index = currentLevel - 1;
+        // Index 0 holds the base 1.0 seeded in Awake, so each level reads its own entry: level 1
+        // reads the 1.1 added at level 1.
+        int index = currentLevel;
         if (index < 0 || index >= healthMultipliers.Count)
         {
             Debug.LogWarning("⚠️ Invalid scaling index!");
@@ -160,9 +159,8 @@ public class TimeEnemyScaler : MonoBehaviour, IEnemyScaler
     public float GetCurrentModifier()
     {
         if (currentLevel <= 0) return 1.0f;
-        // Returns the same entry ApplyScaling uses, so these getters also lag one level behind the
-        // level number.
-        return healthMultipliers[currentLevel - 1];
+        // Returns the same entry ApplyScaling uses.
+        return healthMultipliers[currentLevel];
     }
 
     public string GetScalerType()
@@ -173,25 +171,25 @@ public class TimeEnemyScaler : MonoBehaviour, IEnemyScaler
     public float GetCurrentHealthMultiplier()
     {
         if (currentLevel <= 0) return 1.0f;
-        return healthMultipliers[currentLevel - 1];
+        return healthMultipliers[currentLevel];
     }
 
     public float GetCurrentDamageMultiplier()
     {
         if (currentLevel <= 0) return 1.0f;
-        return damageMultipliers[currentLevel - 1];
+        return damageMultipliers[currentLevel];
     }
 
     public float GetCurrentSpeedMultiplier()
     {
         if (currentLevel <= 0) return 1.0f;
-        return speedMultipliers[currentLevel - 1];
+        return speedMultipliers[currentLevel];
     }
 
     public float GetCurrentExpMultiplier()
     {
         if (currentLevel <= 0) return 1.0f;
-        return expMultipliers[currentLevel - 1];
+        return expMultipliers[currentLevel];
     }
 
     // Get current time scaling level

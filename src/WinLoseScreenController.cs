@@ -252,10 +252,13 @@ public class WinLoseScreenController : MonoBehaviour
         DisplayRandomContent();
     }
 
+    void OnEnable()
+    {
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
     void OnDisable()
     {
-        // This unsubscribes OnLocaleChanged, but it is never subscribed in the code shown, so
-        // language changes do not refresh the quote unless another script adds the handler.
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged;
     }
 

@@ -1,4 +1,5 @@
 // Jobs 6 (battle round), 7 (player units) and 10 (spawning).
+using System.Linq;
 using System.Reflection;
 using Rewired;
 using UnityEngine;
@@ -323,5 +324,109 @@ public class BattleTests
         Assert.True(gem == null && orb == null && potion == null);
         Assert.Equal(7f, LevelingStat.Instance.LevelProgress * 10f, 3);
         Assert.Equal(80f, unit.CurrentHealth);
+    }
+
+    static GameObject EnemyPrefab(string name, float health)
+    {
+        var data = ScriptableObject.CreateInstance<EnemyScriptableObject>();
+        Set(data, "maxHealth", health);
+        Set(data, "enemyName", name);
+        var enemy = EngineHost.MarkPrefab(new GameObject(name) { tag = "AirEnemy" });
+        enemy.AddComponent<EnemyStats>().enemyData = data;
+        return enemy;
+    }
+
+    static BaseEnemySpawner.Wave Wave(GameObject enemy, int number, float duration, int time) => new BaseEnemySpawner.Wave
+    {
+        spawnableEnemies = new[] { new BaseEnemySpawner.SpawnableEnemy { enemyPrefab = enemy, spawnPercentage = 100 } },
+        spawnNumber = number, spawnDuration = duration, waveTime = time,
+    };
+
+    [Fact]
+    public void A_wave_spawns_scaled_enemies_outside_the_view_up_to_the_spawner_limit_and_refills_after_a_kill()
+    {
+        BasicEnemySpawner spawner = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            new GameObject("Alith") { tag = "Player" };
+            Host.Add<SpawnManager>("SpawnManager").minimumPlayerDistance = 8f;
+            Host.Add<TimeEnemyScaler>("Scaler").timeInterval = 0.75f;
+            spawner = Host.Add<BasicEnemySpawner>("Spawner");
+            Set(spawner, "waves", new[] { Wave(EnemyPrefab("Bat", 10f), 4, 2f, 30) });
+            Set(spawner, "maxEnemiesAllowed", 3);
+        });
+        EngineHost.Step(60 * 4);
+        var bats = Object.FindObjectsOfType<EnemyStats>();
+        Assert.Equal(3, bats.Length);
+        Assert.Equal(3, spawner.CurrentEnemyCount);
+        Assert.Equal(3, SpawnManager.Instance.TotalEnemiesAlive);
+        var view = new Rect(-5f * 16f / 9f, -5f, 10f * 16f / 9f, 10f);
+        Assert.All(bats, b => Assert.False(view.Contains(b.transform.position)));
+        // One more health in ten for each 0.75 s scaling level: the third came at level 1.
+        Assert.Equal(new[] { 10f, 10f, 11f }, bats.Select(b => b.maxHealth).OrderBy(h => h));
+
+        bats[0].Kill();
+        EngineHost.Step(60 * 2);
+        Assert.True(bats[0] == null);
+        Assert.Equal(3, spawner.CurrentEnemyCount);
+        Assert.Equal(3, Object.FindObjectsOfType<EnemyStats>().Length);
+    }
+
+    [Fact]
+    public void The_win_screen_shows_a_units_win_image_and_quote_and_follows_the_language()
+    {
+        WinLoseScreenController screen = null;
+        UnityEngine.Localization.Locale japanese = null;
+        var image = EngineHost.CreateSprite("Alith wins", 2, 2);
+        Host.Boot(() =>
+        {
+            Battle();
+            UnityEngine.Localization.LocalizationHost.AddLocale("en", "English");
+            japanese = UnityEngine.Localization.LocalizationHost.AddLocale("ja", "Japanese");
+            UnityEngine.Localization.LocalizationHost.SetEntry("en", "Characters_base", "alith_win", "We made it!");
+            UnityEngine.Localization.LocalizationHost.SetEntry("ja", "Characters_base", "alith_win", "やった！");
+            var unit = Unit("Alith", 100f);
+            Set(unit.characterData, "winImage", image);
+            Set(unit.characterData, "winQuote", "alith_win");
+            unit.transform.SetParent(new GameObject("Position1").transform);
+            new GameObject("Position2");
+            new GameObject("Position3");
+            var win = new GameObject("Win Screen");
+            win.SetActive(false);
+            screen = win.AddComponent<WinLoseScreenController>();
+            screen.winImageDisplay = new GameObject("Win Image").AddComponent<UnityEngine.UI.Image>();
+            screen.winQuoteDisplay = Text("Win Quote");
+        });
+        EngineHost.Step();
+        screen.gameObject.SetActive(true);
+        EngineHost.Step();
+        Assert.Same(image, screen.winImageDisplay.sprite);
+        Assert.Equal("We made it!", screen.winQuoteDisplay.text);
+
+        UnityEngine.Localization.Settings.LocalizationSettings.SelectedLocale = japanese;
+        Assert.Equal("やった！", screen.winQuoteDisplay.text);
+    }
+
+    [Fact]
+    public void A_stat_display_shows_the_localized_label_with_the_value_and_follows_the_language()
+    {
+        CombatManager combat = null;
+        UnityEngine.Localization.Locale japanese = null;
+        Host.Boot(() =>
+        {
+            combat = Battle();
+            UnityEngine.Localization.LocalizationHost.AddLocale("en", "English");
+            japanese = UnityEngine.Localization.LocalizationHost.AddLocale("ja", "Japanese");
+            UnityEngine.Localization.LocalizationHost.SetEntry("en", "Stats", "might", "Might ");
+            UnityEngine.Localization.LocalizationHost.SetEntry("ja", "Stats", "might", "攻撃力 ");
+            combat.currentMightDisplay = Text("Might");
+            Host.Add<BaseStats>("BaseStats");
+        });
+        BaseStats.instance.CurrentMight = 1.5f;
+        Assert.Equal("Might 150%", combat.currentMightDisplay.text);
+
+        UnityEngine.Localization.Settings.LocalizationSettings.SelectedLocale = japanese;
+        Assert.Equal("攻撃力 150%", combat.currentMightDisplay.text);
     }
 }
