@@ -995,11 +995,15 @@ public class CustomSpawner : BaseEnemySpawner
     {
         base.ResumeSpawning();
         
-        // Only the flag is set here. If the monitor loop has already exited, it is not restarted.
-        if (!isTimeMonitoringActive && timeMonitorCoroutine != null)
+        // A monitor loop that left while paused is started again.
+        if (!isTimeMonitoringActive && hasBeenTriggered && !isHandlingEnd)
         {
             Debug.Log($"▶️ Resuming time monitoring for {gameObject.name}");
             isTimeMonitoringActive = true;
+            if (timeMonitorCoroutine == null)
+            {
+                timeMonitorCoroutine = StartCoroutine(MonitorTimeLimit());
+            }
         }
     }
 }

@@ -451,9 +451,9 @@ public class EnemyStats : MonoBehaviour
         {
             if (spawner != null)
             {
-                // An assigned spawner is passed along so the kill can be credited to it. Otherwise
-                // the overload that takes only the object is used.
-                spawnManager.OnEnemyKilled(spawner, gameObject);
+                // An assigned spawner is told of the kill: it credits it with SpawnManager and frees
+                // its own limit. Otherwise the overload that takes only the object is used.
+                spawner.OnEnemyKilled(gameObject);
             }
             else
             {

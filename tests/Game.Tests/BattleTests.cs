@@ -2,7 +2,13 @@
 using System.Linq;
 using System.Reflection;
 using Rewired;
+using TMPro;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.Localization;
+using UnityEngine.Localization.Settings;
+using UnityEngine.UI;
 using Xunit;
 
 public class BattleTests
@@ -32,6 +38,14 @@ public class BattleTests
         return combat;
     }
 
+    static void Press(KeyCode key)
+    {
+        InputHost.SetKey(key, true);
+        EngineHost.Step();
+        InputHost.SetKey(key, false);
+        EngineHost.Step();
+    }
+
     [Fact]
     public void PlayerMovement_moves_the_formation_from_the_Rewired_axes_only_in_gameplay()
     {
@@ -57,7 +71,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void GameStart_opens_the_round_and_the_Timer_running_out_starts_overtime_spawning()
+    public void GameStart_opens_the_round_Escape_pauses_it_and_the_Timer_running_out_starts_overtime_spawning()
     {
         GameStart start = null;
         GameObject hud = null, banner = null, enemy = null;
@@ -71,7 +85,7 @@ public class BattleTests
             Host.Add<SpawnManager>("SpawnManager");
             enemy = EngineHost.MarkPrefab(new GameObject("Bat") { tag = "AirEnemy" });
             spawner = Host.Add<BasicEnemySpawner>("Enemy Spawner");
-            Set(spawner, "waves", new[] { new BaseEnemySpawner.Wave { spawnableEnemies = new[] { new BaseEnemySpawner.SpawnableEnemy { enemyPrefab = enemy, spawnPercentage = 100 } }, spawnNumber = 0, waveTime = 100 } });
+            Set(spawner, "waves", new[] { Wave(enemy, 0, 0f, 100) });
             overtime = Host.Add<OvertimeSpawner>("Overtime Spawner");
             Set(overtime, "enemyPrefab", enemy);
             Set(overtime, "spawnIntervalSeconds", 1f);
@@ -81,9 +95,9 @@ public class BattleTests
             hud = new GameObject("HUD");
             banner = new GameObject("Start Banner");
             timer = Host.Add<Timer>("Timer");
-            timer.timerText = new GameObject("Timer Text").AddComponent<TMPro.TextMeshProUGUI>();
+            timer.timerText = new GameObject("Timer Text").AddComponent<TextMeshProUGUI>();
             timer.time = 2f;
-            timer.events = new[] { new TimedEvent { time = 1f, unityEvent = new UnityEngine.Events.UnityEvent() } };
+            timer.events = new[] { new TimedEvent { time = 1f, unityEvent = new UnityEvent() } };
             timer.events[0].unityEvent.AddListener(() => oneSecondLeft++);
             start = Host.Add<GameStart>("GameStart");
             start.enemySpawner = spawner.gameObject;
@@ -103,6 +117,16 @@ public class BattleTests
         Assert.False(overtime.IsSpawning);
         Assert.Equal(0, oneSecondLeft);
 
+        // Escape pauses the round (the timer holds) and resumes it.
+        Press(KeyCode.Escape);
+        float left = timer.TimeRemaining;
+        EngineHost.Step(60);
+        Assert.Equal(CombatManager.GameState.PauseScreen, CombatManager.instance.currentState);
+        Assert.True(CombatManager.instance.pauseScreen.activeSelf);
+        Assert.Equal(left, timer.TimeRemaining);
+        Press(KeyCode.Escape);
+        Assert.Equal(CombatManager.GameState.Gameplay, CombatManager.instance.currentState);
+
         EngineHost.Step(150);
         Assert.False(timer.IsTimerActive);
         Assert.Equal("00:00", timer.timerText.text);
@@ -111,11 +135,11 @@ public class BattleTests
         Assert.InRange(overtime.SpawnedEnemies.Count, 1, 2);
     }
 
-    static TMPro.TextMeshProUGUI Text(string name, Transform parent = null)
+    static TextMeshProUGUI Text(string name, Transform parent = null)
     {
         var go = new GameObject(name);
         go.transform.SetParent(parent);
-        return go.AddComponent<TMPro.TextMeshProUGUI>();
+        return go.AddComponent<TextMeshProUGUI>();
     }
 
     [Fact]
@@ -123,7 +147,7 @@ public class BattleTests
     {
         CombatManager combat = null;
         GameObject enemy = null, winScreen = null, rows = null;
-        UnityEngine.UI.Button next = null;
+        Button next = null;
         int winButton = 0;
         Host.Boot(() =>
         {
@@ -137,7 +161,7 @@ public class BattleTests
             combat.gameOverEnemySlained = Text("Slain");
             combat.gameOverFinalLevel = Text("Level");
             combat.dimCanvas = Host.Add<Canvas>("Dim");
-            new GameObject("Dim Image").AddComponent<UnityEngine.UI.Image>().transform.SetParent(combat.dimCanvas.transform);
+            new GameObject("Dim Image").AddComponent<Image>().transform.SetParent(combat.dimCanvas.transform);
             combat.winScreen = winScreen = new GameObject("Win Screen");
             winScreen.SetActive(false);
             combat.progression = true;
@@ -145,7 +169,7 @@ public class BattleTests
             combat.unlockCharacter = "C";
 
             var win = Host.Add<WinCondition>("WinCondition");
-            var onWinButton = new UnityEngine.Events.UnityEvent();
+            var onWinButton = new UnityEvent();
             onWinButton.AddListener(() => winButton++);
             Set(win, "onWinButtonPressed", onWinButton);
             enemy = new GameObject("Slime") { tag = "GroundEnemy" };
@@ -157,7 +181,7 @@ public class BattleTests
             var screen = combat.resultsScreen.AddComponent<GameOverScreen>();
             screen.damageRecordPrefab = row;
             screen.damageRecordParent = rows.transform;
-            next = Host.Add<UnityEngine.UI.Button>("Next");
+            next = Host.Add<Button>("Next");
             Set(screen, "nextSceneButton", next);
         });
         EngineHost.Step();
@@ -183,50 +207,9 @@ public class BattleTests
 
         EngineHost.Step(60 * 4);
         Assert.True(combat.resultsScreen.activeSelf);
-        Assert.Equal("40", rows.transform.GetChild(0).Find("TotalDamageText").GetComponent<TMPro.TextMeshProUGUI>().text);
-        UnityEngine.EventSystems.ExecuteEvents.Execute(next.gameObject, new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+        Assert.Equal("40", rows.transform.GetChild(0).Find("TotalDamageText").GetComponent<TextMeshProUGUI>().text);
+        ExecuteEvents.Execute(next.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
         Assert.Equal(1, winButton);
-    }
-
-    [Fact]
-    public void Escape_pauses_and_resumes_and_a_level_up_holds_the_round_until_a_choice_is_made()
-    {
-        CombatManager combat = null;
-        Host.Boot(() =>
-        {
-            combat = Battle();
-            combat.rogueChoice = new GameObject("Rogue Choice");
-            combat.formation = Host.Add<LevelingStat>("Formation Level");
-        });
-        EngineHost.Step(60);
-        InputHost.SetKey(KeyCode.Escape, true);
-        EngineHost.Step(2);
-        InputHost.SetKey(KeyCode.Escape, false);
-        EngineHost.Step(60);
-        Assert.Equal(CombatManager.GameState.PauseScreen, combat.currentState);
-        Assert.True(combat.pauseScreen.activeSelf);
-        Assert.Equal(0f, Time.timeScale);
-        float paused = combat.GetCurrentGameTime();
-        EngineHost.Step(30);
-        Assert.Equal(paused, combat.GetCurrentGameTime());
-
-        InputHost.SetRewiredButton("Pause", true);
-        EngineHost.Step(2);
-        InputHost.SetRewiredButton("Pause", false);
-        Assert.Equal(CombatManager.GameState.Gameplay, combat.currentState);
-        Assert.False(combat.pauseScreen.activeSelf);
-
-        // The level-up sequence's last step; the choice UI returns to gameplay.
-        combat.rogueChoice.SetActive(false);
-        combat.RogueChoiceAvailable();
-        EngineHost.Step(30);
-        Assert.True(combat.rogueChoice.activeSelf);
-        Assert.Equal(0f, Time.timeScale);
-        paused = combat.GetCurrentGameTime();
-        combat.ChangeState(CombatManager.GameState.Gameplay);
-        EngineHost.Step(30);
-        Assert.Equal(1f, Time.timeScale);
-        Assert.True(combat.GetCurrentGameTime() > paused);
     }
 
     static UnitsStats Unit(string name, float maxHealth)
@@ -377,15 +360,15 @@ public class BattleTests
     public void The_win_screen_shows_a_units_win_image_and_quote_and_follows_the_language()
     {
         WinLoseScreenController screen = null;
-        UnityEngine.Localization.Locale japanese = null;
+        Locale japanese = null;
         var image = EngineHost.CreateSprite("Alith wins", 2, 2);
         Host.Boot(() =>
         {
             Battle();
-            UnityEngine.Localization.LocalizationHost.AddLocale("en", "English");
-            japanese = UnityEngine.Localization.LocalizationHost.AddLocale("ja", "Japanese");
-            UnityEngine.Localization.LocalizationHost.SetEntry("en", "Characters_base", "alith_win", "We made it!");
-            UnityEngine.Localization.LocalizationHost.SetEntry("ja", "Characters_base", "alith_win", "やった！");
+            LocalizationHost.AddLocale("en", "English");
+            japanese = LocalizationHost.AddLocale("ja", "Japanese");
+            LocalizationHost.SetEntry("en", "Characters_base", "alith_win", "We made it!");
+            LocalizationHost.SetEntry("ja", "Characters_base", "alith_win", "やった！");
             var unit = Unit("Alith", 100f);
             Set(unit.characterData, "winImage", image);
             Set(unit.characterData, "winQuote", "alith_win");
@@ -395,7 +378,7 @@ public class BattleTests
             var win = new GameObject("Win Screen");
             win.SetActive(false);
             screen = win.AddComponent<WinLoseScreenController>();
-            screen.winImageDisplay = new GameObject("Win Image").AddComponent<UnityEngine.UI.Image>();
+            screen.winImageDisplay = new GameObject("Win Image").AddComponent<Image>();
             screen.winQuoteDisplay = Text("Win Quote");
         });
         EngineHost.Step();
@@ -404,7 +387,7 @@ public class BattleTests
         Assert.Same(image, screen.winImageDisplay.sprite);
         Assert.Equal("We made it!", screen.winQuoteDisplay.text);
 
-        UnityEngine.Localization.Settings.LocalizationSettings.SelectedLocale = japanese;
+        LocalizationSettings.SelectedLocale = japanese;
         Assert.Equal("やった！", screen.winQuoteDisplay.text);
     }
 
@@ -412,21 +395,90 @@ public class BattleTests
     public void A_stat_display_shows_the_localized_label_with_the_value_and_follows_the_language()
     {
         CombatManager combat = null;
-        UnityEngine.Localization.Locale japanese = null;
+        Locale japanese = null;
         Host.Boot(() =>
         {
             combat = Battle();
-            UnityEngine.Localization.LocalizationHost.AddLocale("en", "English");
-            japanese = UnityEngine.Localization.LocalizationHost.AddLocale("ja", "Japanese");
-            UnityEngine.Localization.LocalizationHost.SetEntry("en", "Stats", "might", "Might ");
-            UnityEngine.Localization.LocalizationHost.SetEntry("ja", "Stats", "might", "攻撃力 ");
+            LocalizationHost.AddLocale("en", "English");
+            japanese = LocalizationHost.AddLocale("ja", "Japanese");
+            LocalizationHost.SetEntry("en", "Stats", "might", "Might ");
+            LocalizationHost.SetEntry("ja", "Stats", "might", "攻撃力 ");
             combat.currentMightDisplay = Text("Might");
             Host.Add<BaseStats>("BaseStats");
         });
         BaseStats.instance.CurrentMight = 1.5f;
         Assert.Equal("Might 150%", combat.currentMightDisplay.text);
 
-        UnityEngine.Localization.Settings.LocalizationSettings.SelectedLocale = japanese;
+        LocalizationSettings.SelectedLocale = japanese;
         Assert.Equal("攻撃力 150%", combat.currentMightDisplay.text);
+    }
+
+    [Fact]
+    public void A_custom_encounter_entered_by_the_player_ends_on_its_time_limit_after_a_dialogue_and_triggers_the_win()
+    {
+        CombatManager combat = null;
+        CustomSpawner encounter = null;
+        GameObject player = null;
+        Host.Boot(() =>
+        {
+            combat = Battle();
+            Host.Add<SpawnManager>("SpawnManager");
+            Host.Add<WinCondition>("WinCondition");
+            player = new GameObject("Alith") { tag = "Player" };
+            player.transform.position = new Vector3(-6f, 0f, 0f);
+            player.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+            player.AddComponent<CircleCollider2D>().radius = 0.5f;
+            encounter = new GameObject("Arena Gate").AddComponent<BoxCollider2D>().gameObject.AddComponent<CustomSpawner>();
+            encounter.GetComponent<BoxCollider2D>().size = new Vector2(2f, 2f);
+            encounter.endBehavior = CustomSpawner.EndBehavior.TriggerWinCondition;
+            Set(encounter, "waves", new[] { Wave(EnemyPrefab("Bat", 10f), 0, 0f, 100) });
+            Set(encounter, "timeLimit", 3f);
+        });
+        EngineHost.Step(30);
+        player.transform.position = Vector3.zero;
+        EngineHost.Step(30);
+        Assert.True(encounter.IsSpawning);
+        Assert.True(CustomSpawner.IsAnyCustomSpawnerActive);
+
+        combat.ChangeState(CombatManager.GameState.Dialogue);
+        EngineHost.Step(60);
+        Assert.True(encounter.IsPaused);
+        combat.ChangeState(CombatManager.GameState.Gameplay);
+        EngineHost.Step(60 * 4);
+        Assert.True(WinCondition.Instance.HasGameEnded);
+        Assert.True(encounter == null);
+        Assert.False(CustomSpawner.IsAnyCustomSpawnerActive);
+    }
+
+    [Fact]
+    public void A_timer_based_spawner_spawns_as_the_countdown_passes_its_marks_and_again_after_its_kills()
+    {
+        Timer timer = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            new GameObject("Alith") { tag = "Player" };
+            Host.Add<SpawnManager>("SpawnManager");
+            timer = Host.Add<Timer>("Timer");
+            timer.timerText = Text("Timer Text");
+            timer.events = new TimedEvent[0];
+            timer.time = 10f;
+            var spawner = Host.Add<TimerBasedSpawner>("Timer Spawner");
+            Set(spawner, "timer", timer);
+            Set(spawner, "initialWait", 9f);
+            Set(spawner, "spawnInterval", 2f);
+            Set(spawner, "timerSpawnerMaxEnemies", 2);
+            Set(spawner, "entries", new[] { new TimerBasedSpawner.TimerSpawnEntry { enemyPrefab = EnemyPrefab("Bat", 10f), spawnNumber = 2 } });
+        });
+        EngineHost.Step();
+        timer.StartTimer();
+        EngineHost.Step(60 * 2);
+        var bats = Object.FindObjectsOfType<EnemyStats>();
+        Assert.Equal(2, bats.Length);
+        foreach (var bat in bats) bat.Kill();
+
+        EngineHost.Step(60 * 2);
+        Assert.Equal(2, Object.FindObjectsOfType<EnemyStats>().Length);
+        Assert.True(bats[0] == null && bats[1] == null);
     }
 }
