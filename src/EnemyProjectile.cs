@@ -52,7 +52,7 @@ public class EnemyProjectile : MonoBehaviour
         this.direction = direction.normalized;
     }
 
-    private void Start()
+    protected virtual void Start()
     {
         // Timer set in the inspector; SetDestroyTimer can override it before or after Start.
         hasDestroyTimer = destroyTimer > 0;
@@ -79,9 +79,8 @@ public class EnemyProjectile : MonoBehaviour
             currentSpeed = Mathf.Min(currentSpeed + acceleration * Time.deltaTime, speed);
         }
 
-        // Translate works in local space, so with rotation enabled the direction is turned by the
-        // projectile's own rotation.
-        transform.Translate(direction * (currentSpeed * Time.deltaTime));
+        // The direction is a world direction; the rotation only turns the sprite.
+        transform.Translate(direction * (currentSpeed * Time.deltaTime), Space.World);
 
         if (destroyOnOffScreen && IsOutOfCameraView())
         {

@@ -7,8 +7,9 @@ public class SlowEffectProjectile : EnemyProjectile
     [SerializeField] private float slowDuration = 3.0f; // 3 seconds
     [SerializeField] private bool destroyOnHit = true; // Whether to destroy the projectile on hit
     
-    private void Start()
+    protected override void Start()
     {
+        base.Start();
         Debug.Log($"SLOW_DEBUG: SlowEffectProjectile initialized with slowAmount={slowAmount}, slowDuration={slowDuration}");
     }
     

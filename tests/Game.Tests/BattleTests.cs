@@ -261,6 +261,33 @@ public class BattleTests
         Assert.Equal(CharacterPortraitStateTracker.PortraitState.Normal, CharacterPortraitStateTracker.GetState("Joey"));
     }
 
+    [Fact]
+    public void A_slowing_shot_flies_into_a_player_unit_hurts_it_and_slows_the_formation_for_its_duration()
+    {
+        UnitsStats unit = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            Host.Add<PlayerStatusEffectManager>("Player Status Effects");
+            unit = Unit("Alith", 100f);
+            unit.spawnInvincibilityDuration = 0f;
+            unit.gameObject.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+            var shot = new GameObject("Web Shot");
+            shot.transform.position = new Vector3(-3f, 0f, 0f);
+            shot.AddComponent<CircleCollider2D>().isTrigger = true;
+            var slow = shot.AddComponent<SlowEffectProjectile>();
+            slow.damage = 4;
+            slow.SetDirection(Vector2.right);
+        });
+        BaseStats.instance.currentMoveSpeed = 5f;
+        EngineHost.Step(60);
+        Assert.Equal(96f, unit.CurrentHealth);
+        Assert.Equal(2.5f, BaseStats.instance.CurrentMoveSpeed);
+        Assert.True(GameObject.Find("Web Shot") == null);
+        EngineHost.Step(60 * 3);
+        Assert.Equal(5f, BaseStats.instance.CurrentMoveSpeed);
+    }
+
     static T Item<T>(string name, Vector3 position, bool body) where T : Component
     {
         var go = new GameObject(name) { tag = "Pickup" };
