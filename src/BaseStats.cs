@@ -558,7 +558,7 @@ public class BaseStats : MonoBehaviour
         UpdateStatDisplay(mightLabel, CombatManager.instance.currentMightDisplay,
             (currentMight * 100f).ToString() + "%");
         UpdateStatDisplay(cdSpeedLabel, CombatManager.instance.currentCooldownSpeedDisplay,
-            (currentCooldownSpeed * 100f).ToString() + "%");
+            Mathf.RoundToInt(currentCooldownSpeed * 100f).ToString() + "%");
         UpdateStatDisplay(frontBackLabel, CombatManager.instance.currentFrontBackDisplay,
             (currentFrontBack * 100f).ToString() + "%");
         UpdateStatDisplay(yieldBonusLabel, CombatManager.instance.currentYieldBonusDisplay,
@@ -576,9 +576,9 @@ public class BaseStats : MonoBehaviour
         UpdateStatDisplay(healthBonusLabel, CombatManager.instance.currentHealthBonusDisplay,
             Mathf.RoundToInt((currentHealthBonus - 1f) * 100f).ToString() + "%");
         UpdateStatDisplay(healBonusLabel, CombatManager.instance.currentHealBonusDisplay,
-            (10f + currentHealBonus).ToString() + "%");
+            Mathf.RoundToInt(10f + currentHealBonus).ToString() + "%");
         UpdateStatDisplay(evasionLabel, CombatManager.instance.currentEvasionDisplay,
-            (currentEvasion * 100f).ToString() + "%");
+            Mathf.RoundToInt(currentEvasion * 100f).ToString() + "%");
     }
 
     private void Awake()

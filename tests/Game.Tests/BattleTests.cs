@@ -210,6 +210,7 @@ public class BattleTests
         Assert.Equal("40", rows.transform.GetChild(0).Find("TotalDamageText").GetComponent<TextMeshProUGUI>().text);
         ExecuteEvents.Execute(next.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
         Assert.Equal(1, winButton);
+        SaveSystem.DeletePlayerData();
     }
 
     static UnitsStats Unit(string name, float maxHealth)
@@ -419,7 +420,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void A_stat_display_shows_the_localized_label_with_the_value_and_follows_the_language()
+    public void Stat_displays_show_the_localized_label_with_the_value_and_follow_the_language()
     {
         CombatManager combat = null;
         Locale japanese = null;
@@ -430,14 +431,20 @@ public class BattleTests
             japanese = LocalizationHost.AddLocale("ja", "Japanese");
             LocalizationHost.SetEntry("en", "Stats", "might", "Might ");
             LocalizationHost.SetEntry("ja", "Stats", "might", "攻撃力 ");
+            LocalizationHost.SetEntry("en", "Stats", "cooldown", "Cooldown ");
+            LocalizationHost.SetEntry("ja", "Stats", "cooldown", "クールダウン ");
             combat.currentMightDisplay = Text("Might");
+            combat.currentCooldownSpeedDisplay = Text("Cooldown");
             Host.Add<BaseStats>("BaseStats");
         });
         BaseStats.instance.CurrentMight = 1.5f;
+        BaseStats.instance.CurrentCooldownSpeed = 1.2f;
         Assert.Equal("Might 150%", combat.currentMightDisplay.text);
+        Assert.Equal("Cooldown 120%", combat.currentCooldownSpeedDisplay.text);
 
         LocalizationSettings.SelectedLocale = japanese;
         Assert.Equal("攻撃力 150%", combat.currentMightDisplay.text);
+        Assert.Equal("クールダウン 120%", combat.currentCooldownSpeedDisplay.text);
     }
 
     [Fact]
