@@ -95,7 +95,7 @@ public class BattleTests
             hud = new GameObject("HUD");
             banner = new GameObject("Start Banner");
             timer = Host.Add<Timer>("Timer");
-            timer.timerText = new GameObject("Timer Text").AddComponent<TextMeshProUGUI>();
+            timer.timerText = Text("Timer Text");
             timer.time = 2f;
             timer.events = new[] { new TimedEvent { time = 1f, unityEvent = new UnityEvent() } };
             timer.events[0].unityEvent.AddListener(() => oneSecondLeft++);
@@ -462,8 +462,9 @@ public class BattleTests
             player.transform.position = new Vector3(-6f, 0f, 0f);
             player.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
             player.AddComponent<CircleCollider2D>().radius = 0.5f;
-            encounter = new GameObject("Arena Gate").AddComponent<BoxCollider2D>().gameObject.AddComponent<CustomSpawner>();
-            encounter.GetComponent<BoxCollider2D>().size = new Vector2(2f, 2f);
+            var gate = new GameObject("Arena Gate");
+            gate.AddComponent<BoxCollider2D>().size = new Vector2(2f, 2f);
+            encounter = gate.AddComponent<CustomSpawner>();
             encounter.endBehavior = CustomSpawner.EndBehavior.TriggerWinCondition;
             Set(encounter, "waves", new[] { Wave(EnemyPrefab("Bat", 10f), 0, 0f, 100) });
             Set(encounter, "timeLimit", 3f);
@@ -474,6 +475,7 @@ public class BattleTests
         Assert.True(encounter.IsSpawning);
         Assert.True(CustomSpawner.IsAnyCustomSpawnerActive);
 
+        // A dialogue suspends the encounter for a second.
         combat.ChangeState(CombatManager.GameState.Dialogue);
         EngineHost.Step(60);
         Assert.True(encounter.IsPaused);
