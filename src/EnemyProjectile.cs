@@ -52,7 +52,7 @@ public class EnemyProjectile : MonoBehaviour
         this.direction = direction.normalized;
     }
 
-    private void Start()
+    protected virtual void Start()
     {
         // Timer set in the inspector; SetDestroyTimer can override it before or after Start.
         hasDestroyTimer = destroyTimer > 0;

@@ -139,9 +139,13 @@ namespace UnityEngine
         public static void Reset()
         {
             RunQuit();
-            foreach (var o in objects.ToArray())
-                if (!o.destroyed && (o is GameObject g ? g.transform == null || g.transform.parent == null : !(o is Component)))
-                    DestroyNow(o);
+            // What the game creates while its objects end (a lazy singleton, say) ends too.
+            for (int pass = 0; pass < 10; pass++)
+            {
+                var live = objects.Where(o => !o.destroyed && (o is GameObject g ? g.transform == null || g.transform.parent == null : !(o is Component))).ToArray();
+                if (live.Length == 0) break;
+                foreach (var o in live) if (!o.destroyed) DestroyNow(o);
+            }
             objects.Clear(); behaviours.Clear(); invokers.Clear(); pendingDestroy.Clear(); deferred.Clear();
             sceneContents.Clear();
             deferDepth = 0; quitDone = false; QuitRequested = false;
