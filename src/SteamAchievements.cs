@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Steam achievement unlock wrapper.
@@ -19,7 +20,8 @@ public static class SteamAchievements
     /// </summary>
     public static bool Unlock(string achievementApiName)
     {
-        // Always false: no unlock happens and callers get no success.
+        // Always false: no unlock happens and callers get no success; the request is only logged.
+        Debug.Log($"[SteamAchievements] Unlock {achievementApiName} requested; Steamworks is not available, nothing is unlocked.");
         return false;
     }
 

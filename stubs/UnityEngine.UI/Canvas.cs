@@ -91,6 +91,8 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A canvas object is a UI object: adding a Canvas gives it a RectTransform.</summary>
+    [RequireComponent(typeof(RectTransform))]
     public partial class Canvas : Behaviour
     {
         public RenderMode renderMode { get; set; }
