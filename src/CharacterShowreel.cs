@@ -36,6 +36,12 @@ public class CharacterShowreel : MonoBehaviour
     private int[] lastRightRanks;
 
     private Coroutine showreelCoroutine;
+
+    void Awake()
+    {
+        // Reel names follow the selected language while the showreel exists.
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
     
     void OnEnable()
     {
@@ -85,8 +91,6 @@ public class CharacterShowreel : MonoBehaviour
     /// </summary>
     void OnDestroy()
     {
-        // Nothing shown subscribes OnLocaleChanged; this removal keeps a subscription made
-        // elsewhere from outliving the object.
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged;
     }
     

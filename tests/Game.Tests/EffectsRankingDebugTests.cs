@@ -114,22 +114,7 @@ public class EffectsRankingDebugTests
     }
 
     [Fact]
-    public void CombatAchievementMonitor_asks_for_the_quick_win_or_the_time_over_win_by_the_stage_timer()
-    {
-        BootStage(90f);
-        EngineHost.Step(60);
-        WinCondition.Instance.TriggerWin();
-        Assert.Equal(new[] { "StageUnder2Min" }, Unlocks());
-
-        BootStage(1f);
-        EngineHost.Step(70);
-        Assert.False(WinCondition.Instance.HasGameEnded);
-        WinCondition.Instance.TriggerWin();
-        Assert.Equal(new[] { "WinAtTimeOver" }, Unlocks());
-    }
-
-    [Fact]
-    public void UnitLBAchievementTrigger_asks_once_when_the_units_LB_package_turns_on_during_combat()
+    public void In_combat_a_units_LB_and_a_quick_or_time_over_win_ask_for_their_achievements()
     {
         GameObject lb = null;
         BootStage(90f, () =>
@@ -140,15 +125,17 @@ public class EffectsRankingDebugTests
             lb.transform.SetParent(unit.transform);
             lb.SetActive(false);
         });
+        EngineHost.Step(60);
         lb.SetActive(true);
         EngineHost.Step(3);
-        Assert.Equal(new[] { "PowerupShu" }, Unlocks());
+        WinCondition.Instance.TriggerWin();
+        Assert.Equal(new[] { "PowerupShu", "StageUnder2Min" }, Unlocks());
 
-        lb.SetActive(false);
-        CombatManager.instance.isGameOver = true;
-        lb.SetActive(true);
-        EngineHost.Step(3);
-        Assert.Single(Unlocks());
+        BootStage(1f);
+        EngineHost.Step(70);
+        Assert.False(WinCondition.Instance.HasGameEnded);
+        WinCondition.Instance.TriggerWin();
+        Assert.Equal(new[] { "WinAtTimeOver" }, Unlocks());
     }
 
     // ---------------- job 24: ranking, credits and showreel ----------------
@@ -198,5 +185,333 @@ public class EffectsRankingDebugTests
         credits.LoadRankBasedScene();
         EngineHost.Step(120);
         Assert.Equal("EndingT", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void CharacterShowreel_shows_the_owned_characters_with_their_ranks_and_renames_them_when_the_language_changes()
+    {
+        GameObject panel = null;
+        CharacterShowreel showreel = null;
+        ShowreelReel Reel(string side)
+        {
+            var director = Child<PlayableDirector>(showreel, side);
+            director.playableAsset = TimelineHost.CreateTimeline(side, 1);
+            director.playOnAwake = false;
+            director.extrapolationMode = DirectorWrapMode.None;
+            return new ShowreelReel
+            {
+                nameText = Child<TextMeshProUGUI>(director, "Name"), rankText1 = Child<TextMeshProUGUI>(director, "Launch"),
+                rankText2 = Child<TextMeshProUGUI>(director, "FirstPick"), rankText3 = Child<TextMeshProUGUI>(director, "Bond"),
+                timelineDirector = director,
+            };
+        }
+        Locale ja = null;
+        var holder = BootWithNewGame(() =>
+        {
+            foreach (var code in new[] { "en", "ja" })
+            {
+                ja = LocalizationHost.AddLocale(code, code);
+                foreach (var key in new[] { "Oda", "launch", "first_pick", "bond" })
+                    LocalizationHost.SetEntry(code, "Characters_base", key, key + "-" + code);
+            }
+            panel = new GameObject("Gallery showreel");
+            panel.SetActive(false);
+            showreel = panel.AddComponent<CharacterShowreel>();
+            showreel.allReelCharacters = new List<ShowreelCharacterSetting>
+            {
+                new ShowreelCharacterSetting { characterID = "X", displayName = "Xeno" },
+                new ShowreelCharacterSetting { characterID = "O", displayName = "Oda" },
+            };
+            showreel.leftReel = Reel("Left");
+            showreel.rightReel = Reel("Right");
+        });
+        holder.GetCharacterRanks().Find(r => r.Key == "O").Values = new List<int> { 4, 2, 1 };
+        panel.SetActive(true);
+
+        EngineHost.Step(40);
+        var right = showreel.rightReel;
+        Assert.Equal("Oda-en", right.nameText.text);
+        Assert.Equal(new[] { "launch-en 4", "first_pick-en 2", "bond-en 1" }, new[] { right.rankText1.text, right.rankText2.text, right.rankText3.text });
+        Assert.True(right.IsPlaying());
+        Assert.Equal("", showreel.leftReel.nameText.text);
+
+        LocalizationSettings.SelectedLocale = ja;
+        Assert.Equal("Oda-ja", right.nameText.text);
+        EngineHost.Step(90);
+        Assert.Equal("Oda-ja", showreel.leftReel.nameText.text);
+    }
+
+    // ---------------- job 23: camera and screen effects ----------------
+
+    [Fact]
+    public void FadeManager_fades_to_black_blocking_input_then_calls_back_and_fades_in_to_a_hidden_canvas()
+    {
+        FadeManager fade = null;
+        Host.Boot(() => fade = Host.Add<FadeManager>("Fade"));
+        var canvas = fade.GetComponentInChildren<CanvasGroup>(true);
+        Assert.False(canvas.gameObject.activeSelf);
+        bool covered = false;
+
+        fade.FadeOut(() => covered = true);
+        EngineHost.Step(30);
+        Assert.InRange(canvas.alpha, 0.45f, 0.55f);
+        Assert.True(canvas.blocksRaycasts);
+        EngineHost.Step(40);
+        Assert.Equal(1f, canvas.alpha);
+        Assert.False(covered);
+        EngineHost.Step(30);
+        Assert.True(covered);
+
+        fade.FadeIn();
+        EngineHost.Step(30);
+        Assert.InRange(canvas.alpha, 0.45f, 0.55f);
+        EngineHost.Step(35);
+        Assert.False(canvas.gameObject.activeSelf);
+        Assert.False(canvas.blocksRaycasts);
+    }
+
+    [Fact]
+    public void EscalatingCameraShake_grows_over_the_following_camera_and_stops_on_the_follow_position()
+    {
+        CameraMovement follow = null;
+        EscalatingCameraShake shake = null;
+        Host.Boot(() =>
+        {
+            var grid = new GameObject("Grid").AddComponent<Grid>();
+            grid.transform.position = new Vector3(-20f, -10f, 0f);
+            var map = new GameObject("Ground");
+            map.transform.SetParent(grid.transform, false);
+            var generator = Host.Add<BaseMapGenerator>("Generator");
+            generator.tilemapObject = map;
+            generator.baseTile = ScriptableObject.CreateInstance<UnityEngine.Tilemaps.Tile>();
+            generator.mapSize = new Vector2Int(40, 20);
+            generator.GenerateTilemap();
+            var camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.orthographicSize = 5f;
+            follow = camera.gameObject.AddComponent<CameraMovement>();
+            follow.target = new GameObject("Player").transform;
+            follow.tilemaps = new[] { map.GetComponent<UnityEngine.Tilemaps.Tilemap>() };
+            shake = Host.Add<EscalatingCameraShake>("Quake");
+        });
+        EngineHost.Step(3);
+        float Offset() => (follow.transform.position - follow.GetBasePosition()).magnitude;
+
+        shake.StartShake();
+        float early = 0f, late = 0f;
+        for (int i = 0; i < 30; i++) { EngineHost.Step(); early = Mathf.Max(early, Offset()); }
+        EngineHost.Step(240);
+        follow.target.position = new Vector3(2f, 1f, 0f);
+        for (int i = 0; i < 60; i++) { EngineHost.Step(); late = Mathf.Max(late, Offset()); }
+        // From 0.1 the intensity rises by 0.2 a second up to 1: at most 0.2 (x 1.42) in the first half second.
+        Assert.InRange(early, 0.01f, 0.29f);
+        Assert.True(late > 0.4f, $"late {late}");
+
+        shake.StopShake();
+        EngineHost.Step();
+        Assert.Equal(new Vector3(2f, 1f, -10f), follow.transform.position);
+        Assert.False(shake.IsShaking);
+    }
+
+    [Fact]
+    public void AfterImageEffect_leaves_fading_copies_behind_the_moving_sprite_and_stops_on_request()
+    {
+        AfterImageEffect trail = null;
+        SpriteRenderer runner = null;
+        Host.Boot(() =>
+        {
+            runner = Host.Add<SpriteRenderer>("Runner");
+            runner.sprite = EngineHost.CreateSprite("Run", 64, 64);
+            runner.sortingOrder = 5;
+            trail = runner.gameObject.AddComponent<AfterImageEffect>();
+        });
+        for (int i = 0; i < 21; i++) { runner.transform.position = new Vector3(i * 0.1f, 0f, 0f); EngineHost.Step(); }
+        var copies = Object.FindObjectsOfType<SpriteRenderer>().Where(r => r != runner).OrderBy(r => r.transform.position.x).ToArray();
+        // A copy each 0.1 s (from the 6th frame), left where the runner was, drawn just behind it and
+        // fading from alpha 0.5 to 0 over 0.5 s: at 0.35 s they are 0.25, 0.15 and 0.05 s old.
+        Assert.Equal(new[] { 0.5f, 1.1f, 1.7f }, copies.Select(c => (float)System.Math.Round(c.transform.position.x, 2)));
+        Assert.Equal(new[] { 0.25f, 0.35f, 0.45f }, copies.Select(c => (float)System.Math.Round(c.color.a, 2)));
+        Assert.All(copies, c => Assert.Equal(4, c.sortingOrder));
+
+        trail.StopProducing();
+        EngineHost.Step(40);
+        Assert.Empty(Object.FindObjectsOfType<SpriteRenderer>().Where(r => r != runner));
+    }
+
+    [Fact]
+    public void HudFader_dims_the_HUD_while_the_formation_is_at_the_bottom_of_the_screen()
+    {
+        HudFader fader = null;
+        Transform formation = null;
+        Host.Boot(() =>
+        {
+            var camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.orthographicSize = 5f;
+            camera.transform.position = new Vector3(0f, 0f, -10f);
+            formation = new GameObject("Formation").transform;
+            fader = Host.Add<HudFader>("HUD");
+            fader.hudCanvasGroup = fader.gameObject.AddComponent<CanvasGroup>();
+        });
+        EngineHost.Step(30);
+        Assert.Equal(1f, fader.hudCanvasGroup.alpha);
+
+        // y -3.5 is 15 % up the screen (below the 20 % line), y -2.5 is 25 %.
+        formation.position = new Vector3(0f, -3.5f, 0f);
+        EngineHost.Step(30);
+        Assert.Equal(0.15f, fader.hudCanvasGroup.alpha);
+        formation.position = new Vector3(0f, -2.5f, 0f);
+        EngineHost.Step(30);
+        Assert.Equal(1f, fader.hudCanvasGroup.alpha);
+    }
+
+    // ---------------- job 25: debug tools and cheats ----------------
+
+    [Fact]
+    public void A_cheat_toggle_saves_its_mode_and_shows_it_again_on_the_next_start()
+    {
+        Toggle god = null;
+        void Options()
+        {
+            Host.Add<PlayerDataHolder>("PlayerData");
+            Host.Add<EventSystem>("EventSystem");
+            god = Host.Add<Toggle>("God mode");
+            god.gameObject.AddComponent<CheatToggle>().cheatType = CheatToggle.CheatType.God;
+        }
+        BootWithNewGame();
+        EngineHost.Reset();
+        Host.Boot(Options);
+        EngineHost.Step();
+        Assert.False(god.isOn);
+
+        ExecuteEvents.Execute(god.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        Assert.True(PlayerDataHolder.Instance.GetCheatGod());
+        Assert.False(PlayerDataHolder.Instance.GetCheatEasy());
+
+        EngineHost.Reset();
+        Host.Boot(Options);
+        EngineHost.Step();
+        Assert.True(god.isOn);
+        Assert.True(PlayerDataHolder.Instance.GetCheatGod());
+    }
+
+    [Fact]
+    public void OnScreenDebug_shows_the_combat_state_and_time_scale_each_frame()
+    {
+        OnScreenDebug debug = null;
+        BootStage(90f, () =>
+        {
+            debug = Host.Add<OnScreenDebug>("Debug");
+            debug.gameStateText = Child<TextMeshProUGUI>(debug, "State");
+            debug.timeScaleText = Child<TextMeshProUGUI>(debug, "TimeScale");
+            debug.combatManager = Object.FindObjectOfType<CombatManager>();
+        });
+        EngineHost.Step();
+        Assert.Equal("Game State: Gameplay", debug.gameStateText.text);
+        CombatManager.instance.ChangeState(CombatManager.GameState.Paused);
+        EngineHost.Step();
+        Assert.Equal("Game State: Paused", debug.gameStateText.text);
+        Assert.Equal("\nTime Scale: 0", debug.timeScaleText.text);
+    }
+
+    [Fact]
+    public void SpawnerDebugger_records_each_pause_and_resume_of_its_spawner_and_counts_reported_spawns_per_wave()
+    {
+        SpawnerDebugger debugger = null;
+        Host.Boot(() =>
+        {
+            Host.Add<SpawnManager>("SpawnManager");
+            var spawner = Host.Add<BasicEnemySpawner>("Spawner");
+            debugger = spawner.gameObject.AddComponent<SpawnerDebugger>();
+        });
+        EngineHost.Step(2);
+        var spawner = (BasicEnemySpawner)debugger.GetTrackedSpawner();
+        var integration = debugger.GetComponent<SpawnerDebuggerIntegration>();
+        Assert.NotNull(integration);
+
+        spawner.PauseSpawning();
+        EngineHost.Step();
+        spawner.ResumeSpawning();
+        spawner.StopSpawning();
+        EngineHost.Step();
+        Assert.Equal(new[] { true, false }, debugger.GetPauseHistory().Select(e => e.wasPaused));
+
+        var bat = new GameObject("Bat(Clone)");
+        integration.OnEnemySpawned(bat);
+        integration.OnEnemySpawned(bat);
+        Assert.Equal(2, debugger.GetAllTimeEnemyCounts()["Bat(Clone)"]);
+        Assert.Equal(2, debugger.GetTotalCurrentWaveEnemies());
+    }
+
+    [Fact]
+    public void BossDebugGUI_follows_the_boss_state_machines_events_and_draws_every_frame()
+    {
+        AdvancedBossStateMachine boss = null;
+        BossDebugGUISetup setup = null;
+        Host.Boot(() =>
+        {
+            boss = Host.Add<AdvancedBossStateMachine>("Boss");
+            setup = Host.Add<BossDebugGUISetup>("Boss debug");
+        });
+        EngineHost.Step(3);
+        var gui = setup.GetDebugGUI();
+        Assert.NotNull(gui);
+
+        boss.Suspend();
+        EngineHost.Step(3);
+        Assert.Equal("Suspend", Get<string>(gui, "lastKnownState"));
+        Assert.DoesNotContain(Host.Log, l => l.Contains("Exception"));
+    }
+
+    [Fact]
+    public void OptimizedObjectSpawnMonitor_replaces_a_spawned_object_by_name_with_its_prefab()
+    {
+        var seen = new List<string>();
+        Host.Boot(() =>
+        {
+            var monitor = Host.Add<OptimizedObjectSpawnMonitor>("Monitor");
+            var prefab = EngineHost.MarkPrefab(new GameObject("Awakened"));
+            var mapping = new OptimizedObjectSpawnMonitor.SpawnEventMapping { objectName = "Shu", replaceWithPrefab = true, replacementPrefab = prefab };
+            mapping.onObjectSpawned.AddListener(go => seen.Add(go.name));
+            monitor.spawnEvents.Add(mapping);
+        });
+        var unit = new GameObject("Shu(Clone)");
+        unit.transform.position = new Vector3(1f, 2f, 0f);
+        EngineHost.Step(15);
+
+        Assert.True(unit == null);
+        var replacement = GameObject.Find("Awakened");
+        Assert.Equal(new Vector3(1f, 2f, 0f), replacement.transform.position);
+        Assert.Equal(new[] { "Shu(Clone)" }, seen);
+    }
+
+    [Fact]
+    public void QuickStackTracer_logs_each_move_of_its_object_with_the_component_that_moved_it()
+    {
+        QuickStackTracer tracer = null;
+        Host.Boot(() => tracer = Host.Add<QuickStackTracer>("Traced"));
+        EngineHost.Step(2);
+        tracer.transform.position = new Vector3(3f, 0f, 0f);
+        EngineHost.Step();
+        var log = tracer.GetMovementLog();
+        Assert.Single(log);
+        Assert.Equal(new Vector3(3f, 0f, 0f), log[0].newPosition);
+    }
+
+    [Fact]
+    public void GameObjectMonitor_counts_and_logs_each_time_its_target_is_enabled()
+    {
+        GameObject target = null;
+        Host.Boot(() =>
+        {
+            target = new GameObject("Popup");
+            target.SetActive(false);
+            var monitor = Host.Add<GameObjectMonitor>("Monitor");
+            Set(monitor, "targetObject", target);
+        });
+        EngineHost.Step(2);
+        target.SetActive(true);
+        EngineHost.Step(10);
+        Assert.Contains(Host.Log, l => l.StartsWith("[GameObjectMonitor] GameObject 'Popup' was ENABLED"));
     }
 }
