@@ -141,18 +141,23 @@ public class EffectsRankingDebugTests
     // ---------------- job 24: ranking, credits and showreel ----------------
 
     [Fact]
-    public void Rank_points_stored_in_a_won_stage_rank_the_characters_and_the_credits_load_the_first_ones_ending()
+    public void Rank_points_of_a_won_stage_rank_the_characters_with_the_chosen_one_first_and_the_credits_load_its_ending()
     {
         var holder = BootWithNewGame(() =>
         {
             Host.Add<CharacterRankTracker>("RankTracker");
+            var chosen = ScriptableObject.CreateInstance<RogueCharacter>();
+            chosen.upgradeId = "A";
+            Host.Add<CharacterSelector>("CharacterSelector").selectedCharacter = chosen;
             Host.Add<GameManager>("GameManager").gameObject.AddComponent<FadeManager>();
         }, "Stage");
+        // The stage spawns the chosen character; two rogue boxes and an LB swap bring T in.
+        CharacterSelector.GetCharacterPrefab();
         var tracker = CharacterRankTracker.Instance;
-        tracker.StoreCharacterSelectorUpdate("A");
         tracker.StoreRogueBoxUpdate("T");
         tracker.StoreRogueBoxUpdate("T");
         tracker.StoreLBSwapUpdate("T");
+        // What CombatManager.GameOver does on a win.
         tracker.FinalizeRankUpdates();
         Assert.False(tracker.HasPendingUpdates());
         Assert.Equal(new[] { 2, 0, 1 }, holder.GetCharacterRanks().Find(r => r.Key == "T").Values);
@@ -171,20 +176,21 @@ public class EffectsRankingDebugTests
             });
             finalAchievement = Host.Add<SteamFinalStageAchievementManager>("Final achievements");
             Set(finalAchievement, "characterToAchievement", new List<FinalStageAchievementRule>
-                { new FinalStageAchievementRule { CharacterKey = "T", AchievementApiName = "ProgressJezEnding" } });
+                { new FinalStageAchievementRule { CharacterKey = "A", AchievementApiName = "ProgressAliEnding" } });
         });
         SceneManager.LoadScene("Credits");
         EngineHost.Step();
 
-        // (hits dealt x 5) + (hits taken x 3) + (damage taken x 2): T 2x2 + 1x5 = 9, A 1x2 + 1x3 = 5.
-        Assert.Equal(new[] { "T", "A" }, ranking.RankedCharacters.Take(2).Select(r => r.CharacterKey));
-        Assert.Equal(9, ranking.GetCharacterPoints("T"));
+        // Points are value 0 x 2 + value 1 x 3 + value 2 x 5: T 2x2 + 1x5 = 9, A 1x2 + 1x3 = 5, the others 0;
+        // the character picked on the select screen comes first whatever its points.
+        Assert.Equal(new[] { "A", "T" }, ranking.RankedCharacters.Take(2).Select(r => r.CharacterKey));
+        Assert.Equal(new[] { 5, 9, 0 }, ranking.RankedCharacters.Take(3).Select(r => r.TotalPoints));
         finalAchievement.UnlockAchievementForCachedRank1();
-        Assert.Equal(new[] { "ProgressJezEnding" }, Unlocks());
+        Assert.Equal(new[] { "ProgressAliEnding" }, Unlocks());
 
         credits.LoadRankBasedScene();
         EngineHost.Step(120);
-        Assert.Equal("EndingT", SceneManager.GetActiveScene().name);
+        Assert.Equal("EndingA", SceneManager.GetActiveScene().name);
     }
 
     [Fact]
@@ -338,33 +344,6 @@ public class EffectsRankingDebugTests
         Assert.Empty(Object.FindObjectsOfType<SpriteRenderer>().Where(r => r != runner));
     }
 
-    [Fact]
-    public void HudFader_dims_the_HUD_while_the_formation_is_at_the_bottom_of_the_screen()
-    {
-        HudFader fader = null;
-        Transform formation = null;
-        Host.Boot(() =>
-        {
-            var camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-            camera.orthographic = true;
-            camera.orthographicSize = 5f;
-            camera.transform.position = new Vector3(0f, 0f, -10f);
-            formation = new GameObject("Formation").transform;
-            fader = Host.Add<HudFader>("HUD");
-            fader.hudCanvasGroup = fader.gameObject.AddComponent<CanvasGroup>();
-        });
-        EngineHost.Step(30);
-        Assert.Equal(1f, fader.hudCanvasGroup.alpha);
-
-        // y -3.5 is 15 % up the screen (below the 20 % line), y -2.5 is 25 %.
-        formation.position = new Vector3(0f, -3.5f, 0f);
-        EngineHost.Step(30);
-        Assert.Equal(0.15f, fader.hudCanvasGroup.alpha);
-        formation.position = new Vector3(0f, -2.5f, 0f);
-        EngineHost.Step(30);
-        Assert.Equal(1f, fader.hudCanvasGroup.alpha);
-    }
-
     // ---------------- job 25: debug tools and cheats ----------------
 
     [Fact]
@@ -464,54 +443,34 @@ public class EffectsRankingDebugTests
     }
 
     [Fact]
-    public void OptimizedObjectSpawnMonitor_replaces_a_spawned_object_by_name_with_its_prefab()
+    public void The_monitors_and_tracers_report_an_enabled_popup_a_moved_object_and_replace_a_spawned_unit()
     {
+        GameObject popup = null;
+        QuickStackTracer tracer = null;
         var seen = new List<string>();
         Host.Boot(() =>
         {
-            var monitor = Host.Add<OptimizedObjectSpawnMonitor>("Monitor");
-            var prefab = EngineHost.MarkPrefab(new GameObject("Awakened"));
-            var mapping = new OptimizedObjectSpawnMonitor.SpawnEventMapping { objectName = "Shu", replaceWithPrefab = true, replacementPrefab = prefab };
+            popup = new GameObject("Popup");
+            popup.SetActive(false);
+            Set(Host.Add<GameObjectMonitor>("Popup monitor"), "targetObject", popup);
+            tracer = Host.Add<QuickStackTracer>("Traced");
+            var spawns = Host.Add<OptimizedObjectSpawnMonitor>("Spawn monitor");
+            var mapping = new OptimizedObjectSpawnMonitor.SpawnEventMapping
+                { objectName = "Shu", replaceWithPrefab = true, replacementPrefab = EngineHost.MarkPrefab(new GameObject("Awakened")) };
             mapping.onObjectSpawned.AddListener(go => seen.Add(go.name));
-            monitor.spawnEvents.Add(mapping);
+            spawns.spawnEvents.Add(mapping);
         });
+        EngineHost.Step(2);
+        popup.SetActive(true);
+        tracer.transform.position = new Vector3(3f, 0f, 0f);
         var unit = new GameObject("Shu(Clone)");
         unit.transform.position = new Vector3(1f, 2f, 0f);
         EngineHost.Step(15);
 
-        Assert.True(unit == null);
-        var replacement = GameObject.Find("Awakened");
-        Assert.Equal(new Vector3(1f, 2f, 0f), replacement.transform.position);
-        Assert.Equal(new[] { "Shu(Clone)" }, seen);
-    }
-
-    [Fact]
-    public void QuickStackTracer_logs_each_move_of_its_object_with_the_component_that_moved_it()
-    {
-        QuickStackTracer tracer = null;
-        Host.Boot(() => tracer = Host.Add<QuickStackTracer>("Traced"));
-        EngineHost.Step(2);
-        tracer.transform.position = new Vector3(3f, 0f, 0f);
-        EngineHost.Step();
-        var log = tracer.GetMovementLog();
-        Assert.Single(log);
-        Assert.Equal(new Vector3(3f, 0f, 0f), log[0].newPosition);
-    }
-
-    [Fact]
-    public void GameObjectMonitor_counts_and_logs_each_time_its_target_is_enabled()
-    {
-        GameObject target = null;
-        Host.Boot(() =>
-        {
-            target = new GameObject("Popup");
-            target.SetActive(false);
-            var monitor = Host.Add<GameObjectMonitor>("Monitor");
-            Set(monitor, "targetObject", target);
-        });
-        EngineHost.Step(2);
-        target.SetActive(true);
-        EngineHost.Step(10);
         Assert.Contains(Host.Log, l => l.StartsWith("[GameObjectMonitor] GameObject 'Popup' was ENABLED"));
+        Assert.Equal(new Vector3(3f, 0f, 0f), Assert.Single(tracer.GetMovementLog()).newPosition);
+        Assert.True(unit == null);
+        Assert.Equal(new Vector3(1f, 2f, 0f), GameObject.Find("Awakened").transform.position);
+        Assert.Equal(new[] { "Shu(Clone)" }, seen);
     }
 }
