@@ -53,10 +53,14 @@ public class EffectsRankingDebugTests
     // ---------------- job 20: achievements ----------------
 
     [Fact]
-    public void Story_shop_and_first_loss_triggers_ask_SteamAchievements_for_their_achievement_once_the_condition_is_met()
+    public void Story_shop_LB_and_first_loss_triggers_ask_SteamAchievements_for_their_achievement_once_the_condition_is_met()
     {
         var holder = BootWithNewGame(() =>
         {
+            Host.Add<CharacterRankTracker>("RankTracker");
+            var lb = Host.Add<StageLBCharacterAchievementTrigger>("Stage LB achievement");
+            Set(lb, "allowedCharacterId", "O");
+            Set(lb, "achievementApiName", "Stage07");
             var story = Host.Add<SteamAchievementStoryTrigger>("Story achievements");
             Set(story, "rules", new List<SteamAchievementStoryTrigger.TriggerRule>
                 { new SteamAchievementStoryTrigger.TriggerRule { stringToMatch = "ShuRoute", achievementApiName = "ProgressShuStory" } });
@@ -78,14 +82,18 @@ public class EffectsRankingDebugTests
         });
         EngineHost.Step();
 
+        var ranks = CharacterRankTracker.Instance;
         holder.MarkCriteriaFulfilled("AliRoute");
         holder.UpdateShopItem("ShopMight", 3);
+        ranks.StoreRogueBoxUpdate("T");
+        ranks.StoreLBSwapUpdate("O");
         Assert.Empty(Unlocks());
 
         holder.MarkCriteriaFulfilled("ShuRoute");
         holder.UpdateShopItem("ShopRevive", 1);
+        ranks.StoreLBSwapUpdate("T");
         WinCondition.Instance.TriggerLose();
-        Assert.Equal(new[] { "ProgressShuStory", "Shop01", "ProgressFirstLose" }, Unlocks());
+        Assert.Equal(new[] { "ProgressShuStory", "Shop01", "Stage07", "ProgressFirstLose" }, Unlocks());
     }
 
     /// <summary>A stage in play: CombatManager, the HUD's countdown timer of the given length, WinCondition and the monitors.</summary>
