@@ -70,10 +70,13 @@ public class CharRogueBox : MonoBehaviour,
         SetFocusState(false);
     }
 
+    private void OnEnable()
+    {
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
     private void OnDisable()
     {
-        // Removing a handler that was never added is harmless, so this is correct even though
-        // subscription happens elsewhere.
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged;
         // Leaving ignorePointerExit set would keep a reused box from ever clearing its hover
         // highlight after it is enabled again.

@@ -30,6 +30,11 @@ public class EvolveRogueBox : MonoBehaviour
         rogueEvolveChecker = FindObjectOfType<RogueEvolveChecker>();
     }
     
+    void OnEnable()
+    {
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
     private void OnDisable()
     {
         // Unsubscribe from locale change events

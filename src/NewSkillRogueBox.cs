@@ -34,10 +34,6 @@ public class NewSkillRogueBox : BaseRogueBoxInteraction
     // Store last entry to allow refreshing text when locale changes
     private RogueSkillPool.SkillEntry? lastSkillEntry = null;
 
-    /// <summary>
-    /// Unsubscribes only; no subscription appears in this class, so OnLocaleChanged runs only if
-    /// something else adds it.
-    /// </summary>
     private void OnDestroy()
     {
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged;
@@ -47,6 +43,7 @@ public class NewSkillRogueBox : BaseRogueBoxInteraction
     {
         base.Awake();
         formationSpawnManager = FindObjectOfType<FormationSpawnManager>();
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
     }
 
     private void Start()

@@ -136,6 +136,11 @@ public class NewWeaponRogueBox : BaseRogueBoxInteraction
         StartCoroutine(InstantiateWeaponControllerCoroutine(waitTime));
     }
 
+    void OnEnable()
+    {
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
     void OnDisable()
     {
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged;

@@ -59,6 +59,11 @@ public class RogueChoiceLB : MonoBehaviour
         Debug.Log($"[RogueChoiceLB] Auto-assigned positions: Position1={position1 != null}, Position2={position2 != null}, Position3={position3 != null}");
     }
 
+    void OnEnable()
+    {
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
     void OnDisable()
     {
         // Unsubscribe to avoid memory leak

@@ -42,6 +42,7 @@ public class SkillUpRogueBox : BaseRogueBoxInteraction
         // the manager and shows the skill's current level.
         rogueChoiceManager = RogueChoiceManager.Instance;
         formationSpawnManager = FindObjectOfType<FormationSpawnManager>();
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
     }
 
     public void PopulateRogueBox(RogueSkillPool.SkillEntry skillEntry)

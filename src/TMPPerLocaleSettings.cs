@@ -17,10 +17,13 @@ public class TMPPerLocaleSettings : MonoBehaviour
     public float japaneseFontSize = 40f;
     public float chineseFontSize = 38f;
 
+    void OnEnable()
+    {
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
     void OnDisable()
     {
-        // There is no matching subscription here, so locale changes are applied only if something
-        // else subscribes or calls in.
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged;
     }
 

@@ -176,6 +176,11 @@ public class WeaponUpRogueBox : BaseRogueBoxInteraction
 
     }
 
+    void OnEnable()
+    {
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
     void OnDisable()
     {
         LocalizationSettings.SelectedLocaleChanged -= OnLocaleChanged;

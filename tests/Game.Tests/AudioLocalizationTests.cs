@@ -53,6 +53,24 @@ public class AudioLocalizationTests
     }
 
     [Fact]
+    public void TMPPerLocaleSettings_switches_the_font_and_size_with_the_selected_locale()
+    {
+        TMPPerLocaleSettings settings = null;
+        var japanese = ScriptableObject.CreateInstance<TMPro.TMP_FontAsset>();
+        BootWithLocales(() =>
+        {
+            settings = Host.Add<TMPPerLocaleSettings>("Label");
+            settings.tmpText = settings.gameObject.AddComponent<TMPro.TextMeshProUGUI>();
+            settings.japaneseFont = japanese;
+        }, "en", "ja");
+
+        LocalizationSettings.SelectedLocale = LocalizationSettings.AvailableLocales.Locales.Find(l => l.Identifier.Code == "ja");
+
+        Assert.Same(japanese, settings.tmpText.font);
+        Assert.Equal(settings.japaneseFontSize, settings.tmpText.fontSize);
+    }
+
+    [Fact]
     public void The_saved_language_is_selected_again_on_the_next_start()
     {
         BootWithLocales(() => Host.Add<LocalizationManager>("Localization"), "en", "ja");
