@@ -32,21 +32,14 @@ namespace UnityEngine
     }
 
     public class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class SerializeReference : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class ExecuteAlways : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class SelectionBase : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class NonReorderableAttribute : PropertyAttribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class DelayedAttribute : PropertyAttribute { }
 
     public abstract partial class PropertyAttribute : Attribute { public int order { get; set; } }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public partial class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
-    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Class, AllowMultiple = true)]
-    public partial class SpaceAttribute : PropertyAttribute { public readonly float height; public SpaceAttribute() { height = 8; } public SpaceAttribute(float height) { this.height = height; } }
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
     public partial class TooltipAttribute : PropertyAttribute { public readonly string tooltip; public TooltipAttribute(string tooltip) { this.tooltip = tooltip; } }
     [AttributeUsage(AttributeTargets.Field)]
@@ -60,21 +53,6 @@ namespace UnityEngine
         public TextAreaAttribute() { minLines = 3; maxLines = 3; }
         public TextAreaAttribute(int minLines, int maxLines) { this.minLines = minLines; this.maxLines = maxLines; }
     }
-    [AttributeUsage(AttributeTargets.Field)]
-    public partial class MultilineAttribute : PropertyAttribute { public readonly int lines; public MultilineAttribute() { lines = 3; } public MultilineAttribute(int lines) { this.lines = lines; } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public partial class ColorUsageAttribute : PropertyAttribute
-    {
-        public readonly bool showAlpha, hdr;
-        public ColorUsageAttribute(bool showAlpha) { this.showAlpha = showAlpha; }
-        public ColorUsageAttribute(bool showAlpha, bool hdr) { this.showAlpha = showAlpha; this.hdr = hdr; }
-    }
-    [AttributeUsage(AttributeTargets.Field)]
-    public partial class GradientUsageAttribute : PropertyAttribute { public readonly bool hdr; public GradientUsageAttribute(bool hdr) { this.hdr = hdr; } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public partial class InspectorNameAttribute : PropertyAttribute { public readonly string displayName; public InspectorNameAttribute(string displayName) { this.displayName = displayName; } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public partial class ContextMenuItemAttribute : PropertyAttribute { public readonly string name, function; public ContextMenuItemAttribute(string name, string function) { this.name = name; this.function = function; } }
 
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public partial class ContextMenu : Attribute
@@ -99,8 +77,6 @@ namespace UnityEngine
         public string fileName { get; set; }
         public int order { get; set; }
     }
-    [AttributeUsage(AttributeTargets.Class)]
-    public partial class HelpURLAttribute : Attribute { public HelpURLAttribute(string url) { URL = url; } public string URL { get; } }
 }
 
 namespace UnityEngine.Serialization
@@ -117,6 +93,4 @@ namespace UnityEngine.Scripting
 {
     [AttributeUsage(AttributeTargets.All, Inherited = false, AllowMultiple = true)]
     public partial class PreserveAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Interface)]
-    public partial class RequireImplementorsAttribute : Attribute { }
 }

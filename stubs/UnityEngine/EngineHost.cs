@@ -416,7 +416,7 @@ namespace UnityEngine
             if (f.IsNotSerialized || f.IsLiteral || typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
             if (f.DeclaringType.Assembly == stubAssembly) return true;
             if (f.IsInitOnly) return false;
-            return f.IsPublic || f.IsDefined(typeof(SerializeField), false) || f.IsDefined(typeof(SerializeReference), false);
+            return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
         }
 
         internal static void CopyFields(object source, object target, Dictionary<Object, Object> map, int depth = 0)

@@ -6,8 +6,6 @@ namespace UnityEngine
 {
     public enum TextAnchor { UpperLeft = 0, UpperCenter = 1, UpperRight = 2, MiddleLeft = 3, MiddleCenter = 4, MiddleRight = 5, LowerLeft = 6, LowerCenter = 7, LowerRight = 8 }
     public enum FontStyle { Normal = 0, Bold = 1, Italic = 2, BoldAndItalic = 3 }
-    public enum TextClipping { Overflow = 0, Clip = 1 }
-    public enum ImagePosition { ImageLeft = 0, ImageAbove = 1, ImageOnly = 2, TextOnly = 3 }
 
     public partial class Font : Object
     {
@@ -44,7 +42,6 @@ namespace UnityEngine
             hover = new GUIStyleState { textColor = other.hover.textColor, background = other.hover.background };
             active = new GUIStyleState { textColor = other.active.textColor, background = other.active.background };
             fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; wordWrap = other.wordWrap;
-            richText = other.richText; font = other.font; fixedWidth = other.fixedWidth; fixedHeight = other.fixedHeight;
             padding = new RectOffset(other.padding.left, other.padding.right, other.padding.top, other.padding.bottom);
             margin = new RectOffset(other.margin.left, other.margin.right, other.margin.top, other.margin.bottom);
         }
@@ -58,18 +55,11 @@ namespace UnityEngine
         public TextAnchor alignment { get; set; }
         public bool wordWrap { get; set; }
         public bool richText { get; set; } = true;
-        public bool stretchWidth { get; set; }
-        public bool stretchHeight { get; set; }
         public Font font { get; set; }
-        public float fixedWidth { get; set; }
-        public float fixedHeight { get; set; }
-        public TextClipping clipping { get; set; }
         public RectOffset padding { get; set; } = new RectOffset();
         public RectOffset margin { get; set; } = new RectOffset();
         public RectOffset border { get; set; } = new RectOffset();
         public static GUIStyle none => new GUIStyle();
-        public Vector2 CalcSize(GUIContent content) => new Vector2((content?.text?.Length ?? 0) * Math.Max(1, fontSize / 2), Math.Max(fontSize, 1));
-        public float CalcHeight(GUIContent content, float width) => Math.Max(fontSize, 1);
         public static implicit operator GUIStyle(string str) => new GUIStyle();
     }
 
@@ -79,13 +69,7 @@ namespace UnityEngine
         public GUIStyle box { get; set; } = new GUIStyle();
         public GUIStyle button { get; set; } = new GUIStyle();
         public GUIStyle window { get; set; } = new GUIStyle();
-        public GUIStyle textField { get; set; } = new GUIStyle();
-        public GUIStyle textArea { get; set; } = new GUIStyle();
         public GUIStyle toggle { get; set; } = new GUIStyle();
-        public GUIStyle horizontalSlider { get; set; } = new GUIStyle();
-        public GUIStyle horizontalSliderThumb { get; set; } = new GUIStyle();
-        public GUIStyle verticalScrollbar { get; set; } = new GUIStyle();
-        public GUIStyle scrollView { get; set; } = new GUIStyle();
         public Font font { get; set; }
     }
 
@@ -110,7 +94,6 @@ namespace UnityEngine
         public static GUISkin skin { get => currentSkin ??= ScriptableObject.CreateInstance<GUISkin>(); set => currentSkin = value; }
         public static Color color { get; set; } = Color.white;
         public static Color backgroundColor { get; set; } = Color.white;
-        public static Color contentColor { get; set; } = Color.white;
         public static bool enabled { get; set; } = true;
         public static bool changed { get; set; }
         public static int depth { get; set; }
@@ -123,18 +106,13 @@ namespace UnityEngine
         public static void Box(Rect position, string text, GUIStyle style) { }
         public static void Box(Rect position, GUIContent content) { }
         public static void Box(Rect position, GUIContent content, GUIStyle style) { }
-        public static void DrawTexture(Rect position, Texture image) { }
         public static bool Button(Rect position, string text) => false;
         public static bool Button(Rect position, string text, GUIStyle style) => false;
         public static bool Toggle(Rect position, bool value, string text) => value;
-        public static string TextField(Rect position, string text) => text;
-        public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) => value;
         public static Rect Window(int id, Rect clientRect, WindowFunction func, string text) => clientRect;
         public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style) => clientRect;
         public static void DragWindow() { }
         public static void DragWindow(Rect position) { }
-        public static void BeginGroup(Rect position) { }
-        public static void EndGroup() { }
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect) => scrollPosition;
         public static void EndScrollView() { }
     }
@@ -143,12 +121,6 @@ namespace UnityEngine
     {
         public static GUILayoutOption Width(float width) => new GUILayoutOption();
         public static GUILayoutOption Height(float height) => new GUILayoutOption();
-        public static GUILayoutOption MinWidth(float minWidth) => new GUILayoutOption();
-        public static GUILayoutOption MaxWidth(float maxWidth) => new GUILayoutOption();
-        public static GUILayoutOption MinHeight(float minHeight) => new GUILayoutOption();
-        public static GUILayoutOption MaxHeight(float maxHeight) => new GUILayoutOption();
-        public static GUILayoutOption ExpandWidth(bool expand) => new GUILayoutOption();
-        public static GUILayoutOption ExpandHeight(bool expand) => new GUILayoutOption();
         public static void Label(string text, params GUILayoutOption[] options) { }
         public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { }
         public static void Label(GUIContent content, params GUILayoutOption[] options) { }
@@ -160,10 +132,7 @@ namespace UnityEngine
         public static bool Button(GUIContent content, params GUILayoutOption[] options) => false;
         public static bool Toggle(bool value, string text, params GUILayoutOption[] options) => value;
         public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) => value;
-        public static string TextField(string text, params GUILayoutOption[] options) => text;
-        public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) => value;
         public static void Space(float pixels) { }
-        public static void FlexibleSpace() { }
         public static void BeginHorizontal(params GUILayoutOption[] options) { }
         public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { }
         public static void BeginHorizontal(string style, params GUILayoutOption[] options) { }

@@ -45,7 +45,6 @@ namespace UnityEngine
         public int layer { get => objectLayer; set => objectLayer = value; }
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform?.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public bool isStatic { get; set; }
         public Scene scene => new Scene(transform.root.gameObject.sceneData);
         internal bool IsAsset => transform != null && transform.root.gameObject.assetRoot;
 
@@ -141,14 +140,6 @@ namespace UnityEngine
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError($"SendMessage {methodName} has no receiver!");
         }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (var g in SelfAndDescendants(false)) g.SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-        }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (var g in SelfAndAncestors()) g.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-        }
 
         // ---- finding ----
         static IEnumerable<GameObject> Live() => EngineHost.LiveObjects().OfType<GameObject>().Where(g => !g.IsAsset && g.activeInHierarchy);
@@ -207,8 +198,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
         public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.SendMessage(methodName, value, options);
         public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, options);
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.BroadcastMessage(methodName, parameter, options);
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.SendMessageUpwards(methodName, value, options);
     }
 
     public partial class Behaviour : Component
@@ -228,8 +217,6 @@ namespace UnityEngine
         [NonSerialized] internal readonly List<Coroutine> coroutines = new List<Coroutine>();
         [NonSerialized] internal readonly List<EngineHost.InvokeEntry> invokes = new List<EngineHost.InvokeEntry>();
 
-        public bool useGUILayout { get; set; } = true;
-        public bool runInEditMode { get; set; }
         public static void print(object message) => Debug.Log(message);
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -280,8 +267,6 @@ namespace UnityEngine
         }
         public void CancelInvoke() => invokes.Clear();
         public void CancelInvoke(string methodName) => invokes.RemoveAll(i => i.name == methodName);
-        public bool IsInvoking() => invokes.Count > 0;
-        public bool IsInvoking(string methodName) => invokes.Any(i => i.name == methodName);
     }
 
     public partial class ScriptableObject : Object

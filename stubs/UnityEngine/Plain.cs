@@ -9,7 +9,6 @@ namespace UnityEngine
     public enum FullScreenMode { ExclusiveFullScreen = 0, FullScreenWindow = 1, MaximizedWindow = 2, Windowed = 3 }
     public enum CursorLockMode { None = 0, Locked = 1, Confined = 2 }
     public enum CursorMode { Auto = 0, ForceSoftware = 1 }
-    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
 
     public partial struct RefreshRate
     {
@@ -40,9 +39,6 @@ namespace UnityEngine
         public static Resolution[] resolutions => modes != null ? (Resolution[])modes.Clone() : new[] { current };
         public static bool fullScreen { get => mode != FullScreenMode.Windowed; set => mode = value ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed; }
         public static FullScreenMode fullScreenMode { get => mode; set => mode = value; }
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-        public static int sleepTimeout { get; set; }
-        public static Rect safeArea => new Rect(0, 0, width, height);
         public static void SetResolution(int width, int height, bool fullscreen) => SetResolution(width, height, fullscreen ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed);
         public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate) => SetResolution(width, height, fullscreen);
         public static void SetResolution(int width, int height, FullScreenMode fullscreenMode)
@@ -69,29 +65,10 @@ namespace UnityEngine
         public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) { }
     }
 
-    public static partial class QualitySettings
-    {
-        static readonly List<string> levels = new List<string> { "Low", "Medium", "High" };
-        static int level = 2;
-        public static string[] names => levels.ToArray();
-        public static int vSyncCount { get; set; } = 1;
-        public static int antiAliasing { get; set; }
-        public static int GetQualityLevel() => level;
-        public static void SetQualityLevel(int index) => SetQualityLevel(index, true);
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) => level = Mathf.Clamp(index, 0, levels.Count - 1);
-    }
 
     public static partial class SystemInfo
     {
         public static bool usesReversedZBuffer => false;
-        public static string deviceModel => "stand-in";
-        public static string deviceName => Environment.MachineName;
-        public static string deviceUniqueIdentifier => Environment.MachineName;
-        public static string operatingSystem => Environment.OSVersion.ToString();
-        public static int systemMemorySize => 0;
-        public static int graphicsMemorySize => 0;
-        public static string graphicsDeviceName => "none";
-        public static int processorCount => Environment.ProcessorCount;
     }
 
     /// <summary>Plain: there is no rendered frame to capture, so no file is written.</summary>
@@ -109,8 +86,6 @@ namespace UnityEngine
         public static void DrawRay(Ray r) { }
         public static void DrawSphere(Vector3 center, float radius) { }
         public static void DrawWireSphere(Vector3 center, float radius) { }
-        public static void DrawCube(Vector3 center, Vector3 size) { }
         public static void DrawWireCube(Vector3 center, Vector3 size) { }
-        public static void DrawIcon(Vector3 center, string name, bool allowScaling = true) { }
     }
 }

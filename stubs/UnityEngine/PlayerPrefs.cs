@@ -6,10 +6,6 @@ using Newtonsoft.Json;
 
 namespace UnityEngine
 {
-    public partial class PlayerPrefsException : System.Exception
-    {
-        public PlayerPrefsException(string error) : base(error) { }
-    }
 
     public static partial class PlayerPrefs
     {

@@ -6,10 +6,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public partial class ResourceRequest : AsyncOperation
-    {
-        public Object asset { get; internal set; }
-    }
 
     public static partial class Resources
     {
@@ -27,24 +23,11 @@ namespace UnityEngine
         public static Object Load(string path) => At(path).FirstOrDefault();
         public static T Load<T>(string path) where T : Object => At(path).OfType<T>().FirstOrDefault();
         public static Object Load(string path, Type systemTypeInstance) => At(path).FirstOrDefault(systemTypeInstance.IsInstanceOfType);
-        public static T[] LoadAll<T>(string path) where T : Object
-            => assets.Where(kv => path.Length == 0 || kv.Key == path || kv.Key.StartsWith(path.TrimEnd('/') + "/", StringComparison.Ordinal))
-                .SelectMany(kv => kv.Value).Where(a => a).OfType<T>().ToArray();
-        public static Object[] LoadAll(string path) => LoadAll<Object>(path);
-        public static Object[] LoadAll(string path, Type systemTypeInstance) => LoadAll<Object>(path).Where(systemTypeInstance.IsInstanceOfType).ToArray();
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object
-        {
-            var request = new ResourceRequest { asset = Load<T>(path) };
-            request.Complete();
-            return request;
-        }
-        public static ResourceRequest LoadAsync(string path) => LoadAsync<Object>(path);
         public static T GetBuiltinResource<T>(string path) where T : Object => Load<T>(path);
         public static T[] FindObjectsOfTypeAll<T>() where T : Object
             => EngineHost.LiveObjects().OfType<T>().Concat(assets.Values.SelectMany(l => l).OfType<T>()).Where(a => a).Distinct().ToArray();
         public static Object[] FindObjectsOfTypeAll(Type type)
             => EngineHost.LiveObjects().Concat(assets.Values.SelectMany(l => l)).Where(a => a && type.IsInstanceOfType(a)).Distinct().ToArray();
-        public static void UnloadAsset(Object assetToUnload) { }
         public static AsyncOperation UnloadUnusedAssets()
         {
             var op = new AsyncOperation();

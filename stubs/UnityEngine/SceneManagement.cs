@@ -2,7 +2,7 @@
 // the repository: a scene is a named set of root objects, and what a scene holds is what the host
 // registered for it (EngineHost.SetSceneContent). A load happens at the start of the next frame:
 // the single-mode load ends the loaded scenes' objects (but those moved by DontDestroyOnLoad), makes
-// the new scene active and raises sceneUnloaded, activeSceneChanged and sceneLoaded.
+// the new scene active and raises sceneUnloaded and sceneLoaded.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,15 +10,7 @@ using System.Linq;
 namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single = 0, Additive = 1 }
-    public enum LocalPhysicsMode { None = 0, Physics2D = 1, Physics3D = 2 }
-    public enum UnloadSceneOptions { None = 0, UnloadAllEmbeddedSceneObjects = 1 }
 
-    public partial struct LoadSceneParameters
-    {
-        public LoadSceneMode loadSceneMode;
-        public LocalPhysicsMode localPhysicsMode;
-        public LoadSceneParameters(LoadSceneMode mode) { loadSceneMode = mode; localPhysicsMode = LocalPhysicsMode.None; }
-    }
 
     internal sealed class SceneData
     {
@@ -40,8 +32,6 @@ namespace UnityEngine.SceneManagement
         public int buildIndex => data?.buildIndex ?? -1;
         public bool isLoaded => data != null && data.isLoaded;
         public int handle => data?.handle ?? 0;
-        public bool isDirty => false;
-        public int rootCount => GetRootGameObjects().Length;
         public bool IsValid() => data != null;
         public GameObject[] GetRootGameObjects()
         {
@@ -68,12 +58,10 @@ namespace UnityEngine.SceneManagement
 
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
         public static event Action<Scene> sceneUnloaded;
-        public static event Action<Scene, Scene> activeSceneChanged;
 
         internal static SceneData ActiveSceneData => active ?? OpenFirstScene(null).Data;
         internal static SceneData DontDestroyScene => dontDestroy ??= new SceneData { name = "DontDestroyOnLoad", buildIndex = -1, isLoaded = true };
 
-        internal static string BuildSceneName(int index) => buildScenes[index];
         internal static void SetBuildScenes(string[] names) { buildScenes.Clear(); buildScenes.AddRange(names); }
 
         internal static Scene OpenFirstScene(string name)
@@ -90,26 +78,20 @@ namespace UnityEngine.SceneManagement
             loaded.Clear(); pending.Clear();
             active = null; dontDestroy = null;
             buildScenes.Clear();
-            sceneLoaded = null; sceneUnloaded = null; activeSceneChanged = null;
+            sceneLoaded = null; sceneUnloaded = null;
         }
 
         public static int sceneCount => loaded.Count;
-        public static int loadedSceneCount => loaded.Count(s => s.isLoaded);
-        public static int sceneCountInBuildSettings => buildScenes.Count;
         public static Scene GetActiveScene() => new Scene(ActiveSceneData);
         public static bool SetActiveScene(Scene scene)
         {
             if (!scene.IsValid() || !scene.isLoaded || scene.Data == dontDestroy) return false;
             if (scene.Data == active) return true;
-            var old = new Scene(active);
             active = scene.Data;
-            activeSceneChanged?.Invoke(old, scene);
             return true;
         }
         public static Scene GetSceneAt(int index) => new Scene(loaded[index]);
         public static Scene GetSceneByName(string name) => new Scene(loaded.FirstOrDefault(s => s.name == name));
-        public static Scene GetSceneByBuildIndex(int buildIndex) => new Scene(loaded.FirstOrDefault(s => s.buildIndex == buildIndex));
-        public static Scene GetSceneByPath(string scenePath) => new Scene(loaded.FirstOrDefault(s => new Scene(s).path == scenePath));
 
         static string Resolve(string sceneName)
         {
@@ -135,32 +117,24 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName) => Queue(Resolve(sceneName), LoadSceneMode.Single);
         public static void LoadScene(string sceneName, LoadSceneMode mode) => Queue(Resolve(sceneName), mode);
-        public static Scene LoadScene(string sceneName, LoadSceneParameters parameters) { Queue(Resolve(sceneName), parameters.loadSceneMode); return default; }
         public static void LoadScene(int sceneBuildIndex) => Queue(Resolve(sceneBuildIndex), LoadSceneMode.Single);
         public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => Queue(Resolve(sceneBuildIndex), mode);
         public static AsyncOperation LoadSceneAsync(string sceneName) => Queue(Resolve(sceneName), LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) => Queue(Resolve(sceneName), mode);
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneParameters parameters) => Queue(Resolve(sceneName), parameters.loadSceneMode);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => Queue(Resolve(sceneBuildIndex), LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) => Queue(Resolve(sceneBuildIndex), mode);
 
         public static AsyncOperation UnloadSceneAsync(string sceneName) => UnloadSceneAsync(GetSceneByName(sceneName));
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) => UnloadSceneAsync(GetSceneByBuildIndex(sceneBuildIndex));
-        public static AsyncOperation UnloadSceneAsync(Scene scene, UnloadSceneOptions options = UnloadSceneOptions.None)
+        public static AsyncOperation UnloadSceneAsync(Scene scene)
         {
             if (!scene.IsValid() || !scene.isLoaded || loaded.Count(s => s.isLoaded) <= 1) return null;
             Unload(scene.Data);
-            if (active == scene.Data) { var old = new Scene(active); active = loaded.FirstOrDefault(); activeSceneChanged?.Invoke(old, new Scene(active)); }
+            if (active == scene.Data) active = loaded.FirstOrDefault();
             var op = new AsyncOperation();
             op.Complete();
             return op;
         }
-        public static bool UnloadScene(string sceneName) => UnloadSceneAsync(sceneName) != null;
 
-        public static void MoveGameObjectToScene(GameObject go, Scene scene)
-        {
-            if (go != null && scene.IsValid() && go.transform.parent == null) go.MoveToScene(scene.Data);
-        }
 
         static void Unload(SceneData scene)
         {
@@ -182,12 +156,10 @@ namespace UnityEngine.SceneManagement
                 if (p.mode == LoadSceneMode.Single)
                 {
                     foreach (var old in loaded.ToArray()) Unload(old);
-                    var previous = new Scene(active);
                     loaded.Add(scene);
                     active = scene;
                     Time.LevelLoaded();
                     EngineHost.Load(EngineHost.SceneContent(p.name));
-                    activeSceneChanged?.Invoke(previous, new Scene(scene));
                 }
                 else
                 {
@@ -205,16 +177,4 @@ namespace UnityEngine.SceneManagement
         internal static void RaiseLoaded(Scene scene, LoadSceneMode mode) => sceneLoaded?.Invoke(scene, mode);
     }
 
-    public static partial class SceneUtility
-    {
-        public static string GetScenePathByBuildIndex(int buildIndex)
-            => buildIndex >= 0 && buildIndex < SceneManager.sceneCountInBuildSettings ? $"Assets/Scenes/{BuildName(buildIndex)}.unity" : "";
-        public static int GetBuildIndexByScenePath(string scenePath)
-        {
-            for (int i = 0; i < SceneManager.sceneCountInBuildSettings; i++)
-                if (GetScenePathByBuildIndex(i) == scenePath || BuildName(i) == scenePath) return i;
-            return -1;
-        }
-        static string BuildName(int i) => SceneManager.BuildSceneName(i);
-    }
 }

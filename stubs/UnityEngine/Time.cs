@@ -8,25 +8,17 @@ namespace UnityEngine
         static float scale = 1f;
 
         public static float time => inFixedTimeStep ? fixedClock : scaledTime;
-        public static double timeAsDouble => time;
         public static float deltaTime => inFixedTimeStep ? fixedDeltaTime : delta;
         public static float unscaledTime => unscaled;
-        public static double unscaledTimeAsDouble => unscaled;
         public static float unscaledDeltaTime => unscaledDelta;
-        public static float smoothDeltaTime => delta;
         public static float fixedTime => fixedClock;
-        public static float fixedUnscaledTime => fixedClock;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedUnscaledDeltaTime => fixedDeltaTime;
         public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float timeScale { get => scale; set => scale = value < 0f ? 0f : value; }
         public static int frameCount { get; private set; }
-        public static int renderedFrameCount => frameCount;
         public static float realtimeSinceStartup => unscaled;
-        public static double realtimeSinceStartupAsDouble => unscaled;
         public static float timeSinceLevelLoad => scaledTime - levelLoadTime;
         public static bool inFixedTimeStep { get; internal set; }
-        public static int captureFramerate { get; set; }
 
         internal static void BeginFrame(float frameTime)
         {
