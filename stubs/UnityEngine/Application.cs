@@ -30,13 +30,10 @@ namespace UnityEngine
         public static string dataPath => AppContext.BaseDirectory.TrimEnd('/', '\\');
         public static bool isPlaying => true;
         public static bool isEditor => false;
-        public static bool isFocused => true;
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         public static string unityVersion => "stand-in";
-        public static string version { get; set; } = "1.0";
         public static string productName { get; set; } = "Game";
         public static string companyName { get; set; } = "DefaultCompany";
-        public static string identifier { get; set; } = "";
         public static int targetFrameRate { get; set; } = -1;
 
         public static void Quit() => Quit(0);

@@ -126,7 +126,6 @@ namespace UnityEngine
         bool done;
         public bool isDone => done;
         public float progress { get; internal set; }
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
         public event Action<AsyncOperation> completed
         {

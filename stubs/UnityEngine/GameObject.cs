@@ -40,7 +40,6 @@ namespace UnityEngine
         }
 
         public Transform transform => components.Count > 0 ? components[0] as Transform : null;
-        public GameObject gameObject => this;
         public string tag { get => objectTag; set => objectTag = value ?? "Untagged"; }
         public int layer { get => objectLayer; set => objectLayer = value; }
         public bool activeSelf => active;
@@ -193,7 +192,6 @@ namespace UnityEngine
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
         public T GetComponentInParent<T>(bool includeInactive) => gameObject.GetComponentInParent<T>(includeInactive);
         public Component GetComponentInParent(Type type) => gameObject.GetComponentInParent(type);
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) => gameObject.GetComponentsInParent<T>(includeInactive);
         public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
         public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.SendMessage(methodName, value, options);
@@ -217,7 +215,6 @@ namespace UnityEngine
         [NonSerialized] internal readonly List<Coroutine> coroutines = new List<Coroutine>();
         [NonSerialized] internal readonly List<EngineHost.InvokeEntry> invokes = new List<EngineHost.InvokeEntry>();
 
-        public static void print(object message) => Debug.Log(message);
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
