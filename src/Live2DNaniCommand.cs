@@ -8,9 +8,9 @@ public class Live2DNaniCommand : Command
 
     public override UniTask ExecuteAsync(AsyncToken asyncToken = default)
     {
-        // A missing nameless parameter leaves the field null, so this check keeps Stage.Value from
-        // being read.
-        if (Stage is null)
+        // A missing nameless parameter leaves the parameter unassigned, so this check keeps Stage.Value
+        // from being read.
+        if (!Assigned(Stage))
         {
             UnityEngine.Debug.LogError("Stage parameter is not provided for the `Live2D` command.");
             return UniTask.CompletedTask;

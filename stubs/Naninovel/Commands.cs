@@ -2,6 +2,7 @@
 // its parameters and attributes, Script), not that package's code. A command runs when it is
 // executed; its parameters carry the values set on them. A script is a list of command lines
 // (`@alias nameless name:value`) and `# label` lines; the script player runs its commands in turn.
+// A parameter the line leaves out is an object with no value, as in the story engine.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -95,6 +96,9 @@ namespace Naninovel
                 parameter.Parse(value.Trim('"'));
                 field.SetValue(command, parameter);
             }
+            // A parameter the line does not give is an unassigned one (HasValue false), unless the command sets a default.
+            foreach (var field in fields.Where(f => f.GetValue(command) == null))
+                field.SetValue(command, Activator.CreateInstance(field.FieldType));
             return command;
         }
 

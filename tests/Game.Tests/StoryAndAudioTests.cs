@@ -1,0 +1,124 @@
+// Jobs 15-17 and 19: the story commands, the story's hooks into the scenes, audio, cutscenes and timelines.
+using System.Reflection;
+using Naninovel;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.Localization;
+using Xunit;
+
+public class StoryAndAudioTests
+{
+    /// <summary>Sets a serialized field as the inspector would (private ones too).</summary>
+    static void Set(object target, string field, object value)
+    {
+        var type = target.GetType();
+        FieldInfo info = null;
+        for (; info == null && type != null; type = type.BaseType)
+            info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        info.SetValue(target, value);
+    }
+
+    static IScriptPlayer Play(string text)
+    {
+        NaninovelHost.AddScript("Story", text);
+        var player = Engine.GetService<IScriptPlayer>();
+        player.PreloadAndPlayAsync("Story");
+        EngineHost.Step();
+        return player;
+    }
+
+    /// <summary>The player clicks past a printed line.</summary>
+    static void Continue()
+    {
+        NaninovelHost.SetInput("Continue", true);
+        EngineHost.Step();
+        NaninovelHost.SetInput("Continue", false);
+        EngineHost.Step();
+    }
+
+    [Fact]
+    public void Battle_story_commands_pause_and_resume_combat_drive_Live2D_and_trigger_scene_events()
+    {
+        CombatManager combat = null;
+        CanvasGroup hud = null;
+        Animator live2D = null;
+        int[] fired = new int[2];
+        Host.Boot(() =>
+        {
+            combat = Host.Add<CombatManager>("Combat");
+            combat.gameObject.AddComponent<Suspend>();
+            Set(combat, "pauseScreen", new GameObject("Pause"));
+            Set(combat, "resultsScreen", new GameObject("Results"));
+            var uiCam = Host.Add<Camera>("UI Cam");
+            hud = uiCam.gameObject.AddComponent<CanvasGroup>();
+            live2D = Host.Add<Animator>("Live2D");
+            live2D.runtimeAnimatorController = EngineHost.AnimatorController("L2D",
+                new[] { new AnimatorControllerParameter { name = "Part", type = AnimatorControllerParameterType.Int } });
+            live2D.gameObject.AddComponent<Live2DController>();
+            var trigger = Host.Add<CustomEventTrigger>("Stage");
+            var events = new[] { new UnityEvent(), new UnityEvent() };
+            events[0].AddListener(() => fired[0]++);
+            events[1].AddListener(() => fired[1]++);
+            Set(trigger, "events", events);
+        });
+
+        var player = Play("@pauseGame\n@Live2D 2\n@triggerEvent Stage index:1\n@triggerEvent Stage\nPaused.\n"
+            + "@resumeGame\n@stopTime\nFrozen.\n@resumeTime\n@setAutoPlay true");
+        Assert.Equal(CombatManager.GameState.Dialogue, combat.currentState);
+        Assert.Equal(0f, hud.alpha);
+        Assert.Equal(2, live2D.GetInteger("Part"));
+        Assert.Equal(new[] { 1, 2 }, fired);
+
+        Continue();
+        Assert.Equal(1f, hud.alpha);
+        Assert.Equal(CombatManager.GameState.Paused, combat.currentState);
+        Assert.Equal(CombatManager.GameState.Gameplay, combat.previousState);
+
+        Continue();
+        Assert.Equal(CombatManager.GameState.Gameplay, combat.currentState);
+        Assert.True(player.AutoPlayActive);
+        Assert.False(player.Playing);
+    }
+
+    [Fact]
+    public void Story_commands_set_and_clear_the_restore_point_flag_the_loss_streak_save_a_gallery_item_and_show_a_hint()
+    {
+        SaveSystem.DeletePlayerData();
+        GallerySaveSystem.DeleteGalleryData();
+        TMPro.TextMeshProUGUI hintText = null;
+        CanvasGroup hintPanel = null;
+        Host.Boot(() =>
+        {
+            LocalizationHost.AddLocale("en", "English");
+            LocalizationHost.SetEntry("en", "Stage", "hint.jump", "Press jump");
+            Host.Add<PlayerDataHolder>("PlayerData");
+            Host.Add<GallerySave>("Gallery");
+            var hints = Host.Add<HintSystem>("Hints");
+            hintText = new GameObject("Text").AddComponent<TMPro.TextMeshProUGUI>();
+            hintText.transform.SetParent(hints.transform);
+            hintPanel = hintText.gameObject.AddComponent<CanvasGroup>();
+            var message = System.Activator.CreateInstance(typeof(HintSystem).GetNestedType("HintMessage", BindingFlags.NonPublic));
+            Set(message, "messageID", "Jump");
+            Set(message, "messageKey", "hint.jump");
+            var list = (System.Collections.IList)typeof(HintSystem).GetField("hintMessages", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hints);
+            list.Add(message);
+            Set(hints, "hintText", hintText);
+        });
+        PlayerDataHolder.Instance.InitializeNewGame();
+
+        Play("@setRestorePoint scene:AVG script:Chapter1\n@setConsecutiveLossReached\n@saveGallery CG01\n@showHint Jump\nSaved.\n"
+            + "@clearRestorePoint\n@showHint stop:true");
+        EngineHost.Step(60);
+        var holder = PlayerDataHolder.Instance;
+        Assert.True(holder.HasValidRestorePoint());
+        Assert.Equal("Chapter1", holder.GetRestorePointScript());
+        Assert.True(PlayerDataHolder.ConsecutiveLossReached);
+        Assert.Contains("CG01", GallerySaveSystem.LoadGalleryData().GalleryItems);
+        Assert.Equal("Press jump", hintText.text);
+        Assert.Equal(1f, hintPanel.alpha);
+
+        Continue();
+        Assert.False(holder.HasValidRestorePoint());
+        Assert.Equal(0f, hintPanel.alpha);
+    }
+}
