@@ -113,6 +113,9 @@ namespace Naninovel
             characters.GetOrAdd(characterId);
         }
 
+        /// <summary>The BGM tracks (by path) the audio manager is playing now.</summary>
+        public static string[] PlayingBgm() => Engine.GetService<AudioManager>()?.PlayedBgm.ToArray() ?? new string[0];
+
         /// <summary>Sets who wrote a backlog message.</summary>
         public static void SetAuthor(BacklogMessageUI message, string authorId) => message.AuthorId = authorId;
 

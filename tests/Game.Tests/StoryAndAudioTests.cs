@@ -4,6 +4,8 @@ using Naninovel;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Localization;
+using UnityEngine.Playables;
+using UnityEngine.Timeline;
 using Xunit;
 
 public class StoryAndAudioTests
@@ -20,6 +22,7 @@ public class StoryAndAudioTests
 
     static IScriptPlayer Play(string text)
     {
+        EngineHost.Step();
         NaninovelHost.AddScript("Story", text);
         var player = Engine.GetService<IScriptPlayer>();
         player.PreloadAndPlayAsync("Story");
@@ -120,5 +123,43 @@ public class StoryAndAudioTests
         Continue();
         Assert.False(holder.HasValidRestorePoint());
         Assert.Equal(0f, hintPanel.alpha);
+    }
+
+    [Fact]
+    public void Presentation_commands_shake_the_camera_flash_the_screen_pause_a_timeline_and_crossfade_the_bgm()
+    {
+        Camera camera = null;
+        PlayableDirector intro = null;
+        Host.Boot(() =>
+        {
+            camera = Host.Add<Camera>("Main Camera");
+            camera.gameObject.AddComponent<CameraShake>();
+            intro = Host.Add<PlayableDirector>("Intro");
+            intro.playableAsset = TimelineHost.CreateTimeline("Intro", 10);
+        });
+        NaninovelHost.Initialize();
+        Engine.GetService<IAudioManager>().PlayBgmAsync("Title");
+
+        var player = Play("@cameraShake duration:0.5 magnitude:0.4 wait:true\n@controlTimeline Intro control:pause\n"
+            + "@flash type:color color:red duration:1 intensity:0.8\n@changeBgm Battle\nShown.\n@controlTimeline control:resume");
+        EngineHost.Step(10);
+        Assert.NotEqual(Vector3.zero, camera.transform.localPosition);
+        Assert.Equal(PlayState.Playing, intro.state);
+
+        EngineHost.Step(50);
+        Assert.Equal(Vector3.zero, camera.transform.localPosition);
+        Assert.Equal(PlayState.Paused, intro.state);
+        var flash = GameObject.Find("FlashImage").GetComponent<UnityEngine.UI.Image>();
+        Assert.Equal(new Color(1, 0, 0, 0.8f), flash.color);
+
+        EngineHost.Step(65);
+        Assert.Null(GameObject.Find("FlashImage"));
+        Assert.Equal(new[] { "Title", "Battle" }, NaninovelHost.PlayingBgm());
+        EngineHost.Step(120);
+        Assert.Equal(new[] { "Battle" }, NaninovelHost.PlayingBgm());
+
+        Continue();
+        Assert.Equal(PlayState.Playing, intro.state);
+        Assert.False(player.Playing);
     }
 }
