@@ -162,4 +162,59 @@ public class StoryAndAudioTests
         Assert.Equal(PlayState.Playing, intro.state);
         Assert.False(player.Playing);
     }
+
+    [Fact]
+    public void Stage_story_commands_start_the_round_resume_the_boss_control_the_puzzle_and_spawn_a_companion()
+    {
+        GameObject hud = null, banner = null;
+        AdvancedBossStateMachine boss = null;
+        Spawner1 slot = null;
+        bool puzzleStarted = false;
+        Host.Boot(() =>
+        {
+            var start = Host.Add<GameStart>("GameStart");
+            start.hud = hud = new GameObject("HUD");
+            start.gameStartText = banner = new GameObject("Banner");
+            boss = Host.Add<AdvancedBossStateMachine>("Boss");
+            Set(boss, "phases", new[] { new AdvancedBossState(), new AdvancedBossState { phaseName = "Phase 2" } });
+            Host.Add<BossPhaseMonitor>("BossRoomMonitor");
+            var puzzle = Host.Add<SequentialPuzzleManager>("DefaultPuzzle");
+            puzzle.onPuzzleStart = new UnityEvent();
+            puzzle.onPuzzleStart.AddListener(() => puzzleStarted = true);
+
+            var data = ScriptableObject.CreateInstance<CharacterScriptableObject>();
+            Set(data, "internalName", "Alith");
+            var alith = EngineHost.MarkPrefab(new GameObject("AlithPrefab"));
+            alith.AddComponent<UnitsStats>().characterData = data;
+            var prefabs = Host.Add<PrefabManager>("Prefabs");
+            prefabs.prefabsList = new System.Collections.Generic.List<PrefabManager.PrefabEntry> { new PrefabManager.PrefabEntry { name = "Alith", prefab = alith } };
+            var formation = Host.Add<FormationSpawnManager>("Formation");
+            formation.spawners = new Spawner1[3];
+            for (int i = 0; i < 3; i++)
+            {
+                formation.spawners[i] = new GameObject("Spawner" + i).AddComponent<Spawner1>();
+                formation.spawners[i].parentObject = formation.spawners[i].gameObject;
+            }
+            var spawners = formation.spawners;
+            (formation.position1, formation.position2, formation.position3) = (spawners[0].transform, spawners[1].transform, spawners[2].transform);
+            slot = formation.spawners[0];
+        });
+        EngineHost.Step();
+        boss.SetPhase(1);
+        EngineHost.Step(40);
+        Assert.Equal(BossState.Suspend, boss.CurrentState);
+        Assert.False(hud.activeSelf);
+
+        Play("@gameStart\n@puzzleControl state:start\n@spawnCharAli\n@bossResume BossRoomMonitor");
+        Assert.Equal(1f, banner.GetComponent<CanvasGroup>().alpha);
+        Assert.True(puzzleStarted);
+        Assert.Equal("Alith", slot.UnitCharacter);
+        Assert.NotNull(slot.transform.Find("Alith"));
+        Assert.NotEqual(BossState.Suspend, boss.CurrentState);
+        Assert.False(Object.FindObjectOfType<BossPhaseMonitor>().IsTransitionInProgress);
+
+        EngineHost.Step(95);
+        Assert.True(hud.activeSelf);
+        Assert.Equal(0f, banner.GetComponent<CanvasGroup>().alpha);
+    }
 }
