@@ -217,4 +217,63 @@ public class StoryAndAudioTests
         Assert.True(hud.activeSelf);
         Assert.Equal(0f, banner.GetComponent<CanvasGroup>().alpha);
     }
+
+    [Fact]
+    public void Walking_into_a_DialogueTrigger_plays_its_script_with_the_UI_back_input_gated_and_the_voice_stopped_on_dismissal()
+    {
+        CombatManager combat = null;
+        Rigidbody2D player = null;
+        GameObject settings = null;
+        Host.Boot(() =>
+        {
+            NaninovelHost.Initialize();
+            NaninovelHost.AddScript("Meet", "Hello.\n@addProgress id:Met\nBye.");
+            Host.Add<PlayerDataHolder>("PlayerData");
+            combat = Host.Add<CombatManager>("Combat");
+            combat.gameObject.AddComponent<Suspend>();
+            Set(combat, "pauseScreen", new GameObject("Pause"));
+            Set(combat, "resultsScreen", new GameObject("Results"));
+            Host.Add<NaninovelUIHider>("UIHider");
+            Host.Add<NaninovelDialogueInputGate>("InputGate");
+            Host.Add<VoiceStopOnDismissal>("VoiceStop");
+            var trigger = Host.Add<DialogueTrigger>("Meeting");
+            trigger.ScriptName = "Meet";
+            trigger.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
+            trigger.transform.position = new Vector3(5, 0, 0);
+            player = Host.Add<Rigidbody2D>("Player");
+            player.gameObject.tag = "Player";
+            player.gravityScale = 0f;
+            player.gameObject.AddComponent<CircleCollider2D>();
+            settings = new GameObject("Settings");
+            settings.SetActive(false);
+            settings.AddComponent<NaninovelInputBlockerWhenActive>();
+        });
+        PlayerDataHolder.Instance.InitializeNewGame();
+        var input = Engine.GetService<IInputManager>();
+        var script = Engine.GetService<IScriptPlayer>();
+        EngineHost.Step(30);
+        Assert.False(Engine.GetService<ICameraManager>().RenderUI);
+        Assert.False(input.ProcessInput);
+
+        player.velocity = new Vector2(10, 0);
+        EngineHost.Step(30);
+        Assert.Equal(CombatManager.GameState.Dialogue, combat.currentState);
+        Assert.Equal("Meet", script.PlayedScript?.Name);
+        Assert.True(Engine.GetService<ICameraManager>().RenderUI);
+        Assert.True(input.ProcessInput);
+
+        NaninovelHost.PlayVoice("Voice/Hello");
+        settings.SetActive(true);
+        EngineHost.Step();
+        Continue();
+        Assert.False(input.ProcessInput);
+        Assert.Empty(PlayerDataHolder.Instance.PlayerData.Story);
+        Assert.Equal("Voice/Hello", Engine.GetService<IAudioManager>().GetPlayedVoicePath());
+
+        settings.SetActive(false);
+        EngineHost.Step();
+        Continue();
+        Assert.Equal(new[] { "Met" }, PlayerDataHolder.Instance.PlayerData.Story);
+        Assert.Null(Engine.GetService<IAudioManager>().GetPlayedVoicePath());
+    }
 }
