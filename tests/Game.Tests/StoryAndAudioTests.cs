@@ -276,4 +276,48 @@ public class StoryAndAudioTests
         Assert.Equal(new[] { "Met" }, PlayerDataHolder.Instance.PlayerData.Story);
         Assert.Null(Engine.GetService<IAudioManager>().GetPlayedVoicePath());
     }
+
+    [Fact]
+    public void ChangeAVGScript_opens_the_AVG_scene_in_novel_mode_with_that_script_and_conditionalTransition_returns_to_adventure_mode()
+    {
+        SaveSystem.DeletePlayerData();
+        Camera naninovelCamera = null, adventureCamera = null, fieldCamera = null;
+        Host.Boot(() =>
+        {
+            Host.Add<GameManager>("GameManager");
+            Host.Add<PlayerDataHolder>("PlayerData");
+            naninovelCamera = Host.Add<Camera>("Naninovel Camera");
+            Object.DontDestroyOnLoad(naninovelCamera.gameObject);
+            NaninovelHost.SetCamera(naninovelCamera);
+            NaninovelHost.AddScript("Chapter2", "@addProgress id:Ch2\nWelcome.\n@conditionalTransition scene:Field");
+        }, "Battle");
+        PlayerDataHolder.Instance.InitializeNewGame();
+        naninovelCamera.enabled = false;
+        EngineHost.SetSceneContent("AVG", () =>
+        {
+            Set(Host.Add<SetupAVG>("Setup"), "dependencyWaitTimeout", 0.1f);
+            adventureCamera = Host.Add<Camera>("NaniCamera(Clone)");
+        });
+        EngineHost.SetSceneContent("Field", () =>
+        {
+            fieldCamera = Host.Add<Camera>("Main Camera");
+            fieldCamera.enabled = false;
+            Host.Add<SetupGame>("Setup");
+        });
+
+        Play("@changeAVGScript Chapter2");
+        EngineHost.Step(200);
+        Assert.Equal("AVG", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.False(adventureCamera.enabled);
+        Assert.True(naninovelCamera.enabled);
+        Assert.Equal(new[] { "Ch2" }, PlayerDataHolder.Instance.PlayerData.Story);
+
+        Continue();
+        EngineHost.Step(20);
+        Assert.Equal("Field", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.True(fieldCamera.enabled);
+        Assert.False(naninovelCamera.enabled);
+        Assert.False(Engine.GetService<IInputManager>().ProcessInput);
+        Assert.False(Engine.GetService<IScriptPlayer>().Playing);
+    }
 }
