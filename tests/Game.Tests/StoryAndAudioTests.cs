@@ -1,8 +1,12 @@
 // Jobs 15-17 and 19: the story commands, the story's hooks into the scenes, audio, cutscenes and timelines.
+using System.Linq;
 using System.Reflection;
 using Naninovel;
 using UnityEngine;
+using UnityEngine.Audio;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using UnityEngine.Localization;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;
@@ -319,5 +323,82 @@ public class StoryAndAudioTests
         Assert.False(naninovelCamera.enabled);
         Assert.False(Engine.GetService<IInputManager>().ProcessInput);
         Assert.False(Engine.GetService<IScriptPlayer>().Playing);
+    }
+
+    /// <summary>A SoundManager with a pool of sources per category, as its inspector sets it.</summary>
+    static SoundManager AddSoundManager(params (AudioEnums.SoundCategory category, AudioMixerGroup group, int sources)[] pools)
+    {
+        var sound = Host.Add<SoundManager>("SoundManager");
+        var groupType = typeof(SoundManager).GetNestedType("AudioSourceGroup", BindingFlags.NonPublic);
+        var groups = System.Array.CreateInstance(groupType, pools.Length);
+        for (int i = 0; i < pools.Length; i++)
+        {
+            var group = System.Activator.CreateInstance(groupType);
+            Set(group, "audioCategoryMixer", new AudioCategoryMixer { category = pools[i].category, mixerGroup = pools[i].group });
+            Set(group, "sourceCount", pools[i].sources);
+            groups.SetValue(group, i);
+        }
+        Set(sound, "audioSourceGroups", groups);
+        Set(sound, "audioSourcePrefab", EngineHost.MarkPrefab(new GameObject("Source")).AddComponent<AudioSource>());
+        return sound;
+    }
+
+    [Fact]
+    public void SoundManager_plays_by_category_at_its_volume_from_pooled_sources_BGM_loops_between_its_points_and_audioGroupStop_fades_a_category()
+    {
+        SettingsSaver.DeleteSharedSettingsFile();
+        PlayerPrefs.DeleteAll();
+        var sfx = AudioHost.CreateGroup("SFX");
+        var hit = AudioHost.CreateClip("hit", 1f);
+        var click = AudioHost.CreateClip("click", 0.2f);
+        Button button = null;
+        Host.Boot(() =>
+        {
+            AddSoundManager((AudioEnums.SoundCategory.SFX, sfx, 2), (AudioEnums.SoundCategory.BGM, AudioHost.CreateGroup("BGM"), 1));
+            Host.Add<AudioGroupController>("AudioGroups");
+            var bgm = Host.Add<BGMController>("BGM");
+            Set(bgm, "defaultTrackName", "Theme");
+            Set(bgm, "bgmTracks", new System.Collections.Generic.List<BGMController.BGMTrack> { new BGMController.BGMTrack
+                { name = "Theme", clip = AudioHost.CreateClip("theme", 10f), loopStartTime = "00:02:000", loopEndTime = "00:05:000" } });
+            Host.Add<EventSystem>("EventSystem");
+            var ui = Host.Add<UISoundController>("UI");
+            ui.buttonSounds = new UISoundController.ButtonSounds { defaultClick = click };
+            button = new GameObject("Start").AddComponent<Button>();
+            button.transform.SetParent(ui.transform);
+        });
+        EngineHost.Step(10);
+        SettingsSaver.SaveSFXVolume(0.5f);
+        var sound = SoundManager.Instance;
+
+        var first = sound.PlaySound(hit, AudioEnums.SoundCategory.SFX, 0.8f);
+        var second = sound.PlaySound(AudioHost.CreateClip("slash", 1f), AudioEnums.SoundCategory.SFX);
+        Assert.True(first.isPlaying);
+        Assert.Equal(0.4f, first.volume, 3);
+        Assert.Same(sfx, first.outputAudioMixerGroup);
+        Assert.NotSame(first, second);
+        Assert.Same(first, sound.PlaySound(hit, AudioEnums.SoundCategory.SFX));
+
+        EngineHost.Step(70);
+        Assert.False(first.isPlaying);
+        ExecuteEvents.Execute(button.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        var groups = Object.FindObjectOfType<AudioGroupController>();
+        Assert.Equal(1, groups.GetPlayingCount(AudioEnums.SoundCategory.SFX));
+        var theme = sound.GetComponentsInChildren<AudioSource>().Single(s => s.name.StartsWith("BGM"));
+        Assert.InRange(theme.time, 1.2f, 1.5f);
+
+        EngineHost.Step(240);
+        Assert.True(theme.isPlaying);
+        Assert.InRange(theme.time, 2.2f, 2.8f);
+
+        var last = sound.PlaySound(hit, AudioEnums.SoundCategory.SFX, 1f, false, false, 0, true);
+        var player = Play("@audioGroupStop category:SFX fade:true duration:0.5 wait:true");
+        EngineHost.Step(15);
+        Assert.InRange(last.volume, 0.1f, 0.4f);
+        Assert.True(player.Playing);
+        EngineHost.Step(20);
+        Assert.False(last.isPlaying);
+        Assert.Equal(0.5f, last.volume, 3);
+        Assert.True(theme.isPlaying);
+        Assert.False(player.Playing);
     }
 }
