@@ -401,4 +401,119 @@ public class StoryAndAudioTests
         Assert.True(theme.isPlaying);
         Assert.False(player.Playing);
     }
+
+    [Fact]
+    public void A_cutscene_suspends_combat_switches_camera_mutes_music_pauses_the_other_timeline_and_gives_everything_back_when_it_ends()
+    {
+        CombatManager combat = null;
+        Camera main = null, cutsceneCamera = null;
+        PlayableDirector intro = null, cutscene = null;
+        CutsceneController controller = null;
+        var mixer = AudioHost.CreateMixer("Main", ("BGM Volume", -5f));
+        bool completed = false;
+        Host.Boot(() =>
+        {
+            combat = Host.Add<CombatManager>("Combat");
+            combat.gameObject.AddComponent<Suspend>();
+            Set(combat, "pauseScreen", new GameObject("Pause"));
+            Set(combat, "resultsScreen", new GameObject("Results"));
+            main = Host.Add<Camera>("Main Camera");
+            main.tag = "MainCamera";
+            main.transform.position = new Vector3(1, 2, -10);
+            intro = Host.Add<PlayableDirector>("Intro");
+            var cameraTrack = ScriptableObject.CreateInstance<AnimationTrack>();
+            intro.playableAsset = TimelineHost.CreateTimeline("Intro", 10, cameraTrack);
+            intro.SetGenericBinding(cameraTrack, main.transform);
+            Set(Host.Add<OneTimeTimeline>("IntroStarter"), "timeline", intro);
+            Host.Add<TimelineManager>("Timelines");
+
+            var root = new GameObject("Cutscene");
+            cutsceneCamera = new GameObject("CutsceneCamera").AddComponent<Camera>();
+            cutsceneCamera.transform.SetParent(root.transform);
+            cutscene = new GameObject("Director").AddComponent<PlayableDirector>();
+            cutscene.transform.SetParent(root.transform);
+            cutscene.playableAsset = TimelineHost.CreateTimeline("Cutscene", 3);
+            cutscene.playOnAwake = false;
+            cutscene.extrapolationMode = DirectorWrapMode.None;
+            controller = Host.Add<CutsceneController>("CutsceneController");
+            var done = new UnityEvent();
+            done.AddListener(() => completed = true);
+            foreach (var (field, value) in new (string, object)[] { ("cutsceneObject", root), ("timeline", cutscene), ("mainCamera", main),
+                         ("cutsceneCamera", cutsceneCamera), ("muteMixerChannelsDuringCutscene", true), ("audioMixer", mixer), ("onCutsceneFullyCompleted", done) })
+                Set(controller, field, value);
+        });
+        EngineHost.Step();
+        Assert.Equal(PlayState.Playing, intro.state);
+        TimelineManager.Instance.RegisterTimeline(cutscene);
+
+        controller.PlayCutscene();
+        EngineHost.Step();
+        Assert.Equal(CombatManager.GameState.Dialogue, combat.currentState);
+        Assert.True(Suspend.instance.IsSuspended());
+        Assert.False(main.enabled);
+        Assert.True(cutsceneCamera.enabled && cutsceneCamera.gameObject.activeInHierarchy);
+        Assert.Equal(PlayState.Playing, cutscene.state);
+        Assert.Equal(PlayState.Paused, intro.state);
+        mixer.GetFloat("BGM Volume", out float muted);
+        Assert.Equal(-80f, muted);
+
+        main.transform.position = Vector3.zero;
+        EngineHost.Step(190);
+        Assert.True(main.enabled);
+        Assert.False(cutsceneCamera.gameObject.activeInHierarchy);
+        Assert.Equal(new Vector3(1, 2, -10), main.transform.position);
+        mixer.GetFloat("BGM Volume", out float restored);
+        Assert.Equal(-5f, restored);
+        Assert.False(completed);
+
+        EngineHost.Step(125);
+        Assert.True(completed);
+        Assert.False(Suspend.instance.IsSuspended());
+        Assert.Equal(CombatManager.GameState.Gameplay, combat.currentState);
+    }
+
+    [Fact]
+    public void MenuTimelineController_plays_show_on_enable_and_hides_after_the_hide_timeline_and_TimelineControl_pauses_where_it_was()
+    {
+        GameObject menu = null;
+        PlayableDirector menuDirector = null, walk = null;
+        TimelineControl control = null;
+        TimelineAsset show = null, hide = null;
+        Host.Boot(() =>
+        {
+            show = TimelineHost.CreateTimeline("Show", 0.5);
+            hide = TimelineHost.CreateTimeline("Hide", 1);
+            menu = new GameObject("Menu");
+            menuDirector = menu.AddComponent<PlayableDirector>();
+            var menuTimelines = menu.AddComponent<MenuTimelineController>();
+            foreach (var (field, value) in new (string, object)[] { ("director", menuDirector), ("showTimeline", show), ("hideTimeline", hide) })
+                Set(menuTimelines, field, value);
+            control = Host.Add<TimelineControl>("Walker");
+            control.director = walk = control.gameObject.AddComponent<PlayableDirector>();
+            walk.playableAsset = TimelineHost.CreateTimeline("Walk", 5);
+        });
+        EngineHost.Step();
+        Assert.Same(show, menuDirector.playableAsset);
+        Assert.Equal(PlayState.Playing, menuDirector.state);
+
+        control.transform.position = new Vector3(3, 4, 0);
+        control.PauseTimeline();
+        control.transform.position = Vector3.zero;
+        EngineHost.Step(30);
+        Assert.Equal(PlayState.Paused, walk.state);
+        control.ResumeTimeline();
+        Assert.Equal(PlayState.Playing, walk.state);
+        Assert.Equal(new Vector3(3, 4, 0), control.transform.position);
+
+        menu.GetComponent<MenuTimelineController>().Hide();
+        EngineHost.Step(30);
+        Assert.Same(hide, menuDirector.playableAsset);
+        Assert.True(menu.activeSelf);
+        EngineHost.Step(35);
+        Assert.False(menu.activeSelf);
+
+        menu.SetActive(true);
+        Assert.Same(show, menuDirector.playableAsset);
+        Assert.Equal(PlayState.Playing, menuDirector.state);
+    }
 }
