@@ -45,7 +45,7 @@ public class NaniPuzzle : Naninovel.Command
         }
 
         // Use Naninovel.Nullable<string> value for robust comparison
-        switch (ControlState?.Value.ToLowerInvariant())
+        switch (ControlState?.Value?.ToLowerInvariant())
         {
             // Matching is case-insensitive, so "Pause" and "PAUSE" also work. Any other value only
             // logs an error, and the command still completes.

@@ -209,7 +209,8 @@ public class StoryAndAudioTests
         Assert.Equal(BossState.Suspend, boss.CurrentState);
         Assert.False(hud.activeSelf);
 
-        Play("@gameStart\n@puzzleControl state:start\n@spawnCharAli\n@bossResume BossRoomMonitor");
+        Play("@gameStart\n@puzzleControl\n@puzzleControl state:start\n@spawnCharAli\n@bossResume BossRoomMonitor");
+        Assert.Contains(Host.Log, l => l.StartsWith("[Naninovel] Unknown puzzle control state"));
         Assert.Equal(1f, banner.GetComponent<CanvasGroup>().alpha);
         Assert.True(puzzleStarted);
         Assert.Equal("Alith", slot.UnitCharacter);
