@@ -92,6 +92,8 @@ namespace Naninovel
         UniTask Play(Script script, int index)
         {
             Stop();
+            // Preloading reports its progress as the script's commands load, ending at 1.
+            for (int i = 1; i < script.Commands.Count; i++) OnPreloadProgress?.Invoke((float)i / script.Commands.Count);
             OnPreloadProgress?.Invoke(1f);
             PlayedScript = script;
             Playing = true;

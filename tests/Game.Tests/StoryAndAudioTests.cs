@@ -517,4 +517,27 @@ public class StoryAndAudioTests
         Assert.Same(show, menuDirector.playableAsset);
         Assert.Equal(PlayState.Playing, menuDirector.state);
     }
+
+    [Fact]
+    public void TimelineDialogueManager_holds_its_timeline_while_a_script_plays_and_resumes_it_when_the_script_ends()
+    {
+        PlayableDirector timeline = null;
+        Host.Boot(() =>
+        {
+            timeline = Host.Add<PlayableDirector>("Walk-in");
+            timeline.playableAsset = TimelineHost.CreateTimeline("Walk-in", 20);
+            timeline.gameObject.AddComponent<TimelineDialogueManager>();
+        });
+        NaninovelHost.Initialize();
+        EngineHost.Step(10);
+
+        var player = Play("Look!\nThere.");
+        EngineHost.Step(10);
+        Assert.Equal(PlayState.Paused, timeline.state);
+        Continue();
+        Continue();
+        EngineHost.Step(10);
+        Assert.False(player.Playing);
+        Assert.Equal(PlayState.Playing, timeline.state);
+    }
 }
