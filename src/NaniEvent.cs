@@ -72,8 +72,10 @@ public class NaniEvent : Command
         }
         else if (delayAmount > 0)
         {
-            // Fire and forget delayed trigger
-            eventTrigger.TriggerEventWithDelay(EventIndex, delayAmount);
+            // Fire and forget delayed trigger; a negative index triggers every event, as it does
+            // without a delay.
+            if (EventIndex < 0) eventTrigger.Invoke(nameof(CustomEventTrigger.TriggerAllEvents), delayAmount);
+            else eventTrigger.TriggerEventWithDelay(EventIndex, delayAmount);
         }
         else
         {

@@ -69,7 +69,7 @@ public class StoryAndAudioTests
             Set(trigger, "events", events);
         });
 
-        var player = Play("@pauseGame\n@Live2D 2\n@triggerEvent Stage index:1\n@triggerEvent Stage\nPaused.\n"
+        var player = Play("@pauseGame\n@Live2D 2\n@triggerEvent Stage index:1\n@triggerEvent Stage\n@triggerEvent Stage delay:0.5\nPaused.\n"
             + "@resumeGame\n@stopTime\nFrozen.\n@resumeTime\n@setAutoPlay true");
         Assert.Equal(CombatManager.GameState.Dialogue, combat.currentState);
         Assert.Equal(0f, hud.alpha);
@@ -85,6 +85,8 @@ public class StoryAndAudioTests
         Assert.Equal(CombatManager.GameState.Gameplay, combat.currentState);
         Assert.True(player.AutoPlayActive);
         Assert.False(player.Playing);
+        EngineHost.Step(30);
+        Assert.Equal(new[] { 2, 3 }, fired);
     }
 
     [Fact]
