@@ -13,8 +13,35 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
+    /// <summary>
+    /// The main thread's synchronization context, as the engine installs one: work posted to it (an
+    /// await's continuation, an async void method's exception) runs on the frame loop, and an
+    /// exception there is logged.
+    /// </summary>
+    sealed class FrameLoopContext : System.Threading.SynchronizationContext
+    {
+        readonly Queue<(System.Threading.SendOrPostCallback, object)> queue = new Queue<(System.Threading.SendOrPostCallback, object)>();
+        public override void Post(System.Threading.SendOrPostCallback d, object state) { lock (queue) queue.Enqueue((d, state)); }
+        public override void Send(System.Threading.SendOrPostCallback d, object state) => d(state);
+        public void Run()
+        {
+            int n;
+            lock (queue) n = queue.Count;
+            for (int i = 0; i < n; i++)
+            {
+                (System.Threading.SendOrPostCallback d, object state) work;
+                lock (queue) work = queue.Dequeue();
+                try { work.d(work.state); }
+                catch (Exception e) { Debug.LogException(e); }
+            }
+        }
+        public void Clear() { lock (queue) queue.Clear(); }
+    }
+
     public static partial class EngineHost
     {
+        static readonly FrameLoopContext mainThreadContext = new FrameLoopContext();
+
         internal enum Phase { Fixed, Update, EndOfFrame }
 
         internal sealed class InvokeEntry
@@ -114,6 +141,7 @@ namespace UnityEngine
         public static void Boot(Assembly game, Action buildScene = null, string sceneName = null)
         {
             Reset();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(mainThreadContext);
             RunInitializeOnLoadMethods(game, RuntimeInitializeLoadType.SubsystemRegistration, RuntimeInitializeLoadType.AfterAssembliesLoaded,
                 RuntimeInitializeLoadType.BeforeSplashScreen);
             var first = SceneManager.OpenFirstScene(sceneName);
@@ -149,6 +177,7 @@ namespace UnityEngine
             objects.Clear(); behaviours.Clear(); invokers.Clear(); pendingDestroy.Clear(); deferred.Clear();
             sceneContents.Clear();
             deferDepth = 0; quitDone = false; QuitRequested = false;
+            mainThreadContext.Clear();
             Time.ResetClock();
             SceneManager.ResetScenes();
             Resources.Clear();
@@ -494,6 +523,7 @@ namespace UnityEngine
             foreach (var mb in behaviours.ToArray())
                 if (mb.started && mb.isActiveAndEnabled && !mb.gameObject.IsAsset) CallMessage(mb, "Update");
             ResumeCoroutines(Phase.Update);
+            mainThreadContext.Run();
             RunInvokes();
             Updated?.Invoke();
             foreach (var mb in behaviours.ToArray())
