@@ -19,8 +19,8 @@ public class LocaleSyncManager : MonoBehaviour
     public LocalePair[] localePairs;
 
     /// <summary>
-    /// Keys are Unity locale codes and values are Naninovel codes. Nothing in this class fills the
-    /// map, so with an empty map every lookup misses and falls back to "en".
+    /// Keys are Unity locale codes and values are Naninovel codes, filled from localePairs in Awake;
+    /// a code missing from it falls back to "en".
     /// </summary>
     private Dictionary<string, string> localeMap = new Dictionary<string, string>();
     /// <summary>
@@ -42,6 +42,30 @@ public class LocaleSyncManager : MonoBehaviour
     {
         public string unityLocale;       // e.g. "en", "id-ID"
         public string naninovelLocale;   // e.g. "en", "id"
+    }
+
+    private void Awake()
+    {
+        // One manager for the whole run; it follows scene loads, so it outlives them.
+        if (Instance != null && Instance != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        Instance = this;
+        DontDestroyOnLoad(gameObject);
+
+        if (localePairs != null)
+        {
+            foreach (var pair in localePairs)
+            {
+                localeMap[pair.unityLocale] = pair.naninovelLocale;
+            }
+        }
+
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+        SceneManager.sceneLoaded += OnSceneLoaded;
+        DelayInitialSync().Forget();
     }
 
     /// <summary>

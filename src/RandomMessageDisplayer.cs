@@ -45,6 +45,24 @@ public class RandomMessageDisplayer : MonoBehaviour
     /// RefreshCurrentMessage redisplay this key and do nothing while it is null or empty.
     /// </summary>
     private string currentMessageKey; // Track current message for locale changes
+    private void Awake()
+    {
+        InitializeComponent();
+        LocalizationSettings.SelectedLocaleChanged += OnLocaleChanged;
+    }
+
+    private void Start()
+    {
+        if (displayOnStart)
+        {
+            DisplayRandomMessage();
+        }
+        if (autoRefresh)
+        {
+            StartAutoRefresh();
+        }
+    }
+
     /// <summary>
     /// Disables the component and returns early when no text component or message data is found.
     /// The CanvasGroup is added only when useAnimation is on, so with animation off and none

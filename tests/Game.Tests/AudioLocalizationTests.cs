@@ -71,6 +71,35 @@ public class AudioLocalizationTests
     }
 
     [Fact]
+    public void LocaleSyncManager_maps_the_selected_locale_to_the_story_engine_and_a_loser_tip_follows_it()
+    {
+        LocaleSyncManager sync = null;
+        TMPro.TextMeshProUGUI tip = null;
+        BootWithLocales(() =>
+        {
+            Naninovel.NaninovelHost.Initialize();
+            sync = Host.Add<LocaleSyncManager>("Locale Sync");
+            sync.localePairs = new[] { new LocaleSyncManager.LocalePair { unityLocale = "ja", naninovelLocale = "jp" } };
+            var data = ScriptableObject.CreateInstance<RandomMessageDataSO>();
+            data.AddMessage("tip1");
+            var tips = Host.Add<RandomMessageDisplayer>("Tips");
+            tip = tips.gameObject.AddComponent<TMPro.TextMeshProUGUI>();
+            typeof(RandomMessageDisplayer).GetField("messageData", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(tips, data);
+            typeof(RandomMessageDisplayer).GetField("useAnimation", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(tips, false);
+            foreach (var code in new[] { "en", "ja" }) LocalizationHost.SetEntry(code, "LoserTips", "tip1", "tip in " + code);
+        }, "en", "ja");
+        EngineHost.Step(10);
+        Assert.Same(sync, LocaleSyncManager.Instance);
+        Assert.Equal("tip in en", tip.text);
+
+        LocalizationSettings.SelectedLocale = LocalizationSettings.AvailableLocales.Locales.Find(l => l.Identifier.Code == "ja");
+        EngineHost.Step(2);
+
+        Assert.Equal("jp", Naninovel.Engine.GetService<Naninovel.ILocalizationManager>().SelectedLocale);
+        Assert.Equal("tip in ja", tip.text);
+    }
+
+    [Fact]
     public void The_saved_language_is_selected_again_on_the_next_start()
     {
         BootWithLocales(() => Host.Add<LocalizationManager>("Localization"), "en", "ja");
