@@ -110,7 +110,12 @@ public class LevelingStat : MonoBehaviour
 
     void Start()
     {
-        // No internal event subscription needed - CombatManager uses CheckForLevelUp() method
+        // CombatManager uses CheckForLevelUp() for level-ups; the cap follows the rogue choices
+        // running out.
+        if (RogueChoiceManager.Instance != null)
+        {
+            RogueChoiceManager.Instance.OnAllChoicesExhausted += HandleChoicesExhausted;
+        }
     }
 
     public void IncreaseExperience(int amount)
@@ -425,7 +430,6 @@ public class LevelingStat : MonoBehaviour
     {
         if (RogueChoiceManager.Instance != null)
         {
-            // Unsubscribes, although nothing shown here subscribes.
             RogueChoiceManager.Instance.OnAllChoicesExhausted -= HandleChoicesExhausted;
         }
     }

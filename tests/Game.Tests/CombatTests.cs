@@ -274,4 +274,20 @@ public class CombatTests
         Assert.Equal((4, 0, 25), (LevelingStat.Instance.level, LevelingStat.Instance.GetExperience(), LevelingStat.Instance.GetExperienceCap()));
         Assert.False(text.enabled);
     }
+
+    [Fact]
+    public void The_level_cap_is_set_once_the_rogue_choices_run_out()
+    {
+        Host.Boot(() =>
+        {
+            Battle().formation = Host.Add<LevelingStat>("Formation");
+            Host.Add<RogueChoiceManager>("RogueChoiceManager");
+        });
+        EngineHost.Step();
+        Assert.False(LevelingStat.Instance.IsLevelCapped);
+
+        RogueChoiceManager.Instance.AddToChosenRogue("S01");
+
+        Assert.True(LevelingStat.Instance.IsLevelCapped);
+    }
 }
