@@ -1,6 +1,5 @@
 // Jobs 6 (battle round), 7 (player units) and 10 (spawning).
 using System.Linq;
-using System.Reflection;
 using Rewired;
 using TMPro;
 using UnityEngine;
@@ -10,19 +9,10 @@ using UnityEngine.Localization;
 using UnityEngine.Localization.Settings;
 using UnityEngine.UI;
 using Xunit;
+using static Host;
 
 public class BattleTests
 {
-    static void Set(object target, string field, object value)
-    {
-        for (var t = target.GetType(); t != null; t = t.BaseType)
-        {
-            var f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (f != null) { f.SetValue(target, value); return; }
-        }
-        throw new System.MissingFieldException(target.GetType().Name, field);
-    }
-
     // The battle scene's core: Rewired with its player, a main camera, the CombatManager with its
     // Suspend and screens.
     static CombatManager Battle()

@@ -2,7 +2,6 @@
 // stage's scene holds it: CombatManager with its Suspend and screens, ScoreManager, EffectPooler, BaseStats.
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Rewired;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -10,19 +9,10 @@ using UnityEngine.Localization;
 using UnityEngine.UI;
 using TMPro;
 using Xunit;
+using static Host;
 
 public class CombatTests
 {
-    static T Set<T>(T target, string field, object value)
-    {
-        for (var t = target.GetType(); t != null; t = t.BaseType)
-        {
-            var f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (f != null) { f.SetValue(target, value); return target; }
-        }
-        throw new System.MissingFieldException(target.GetType().Name, field);
-    }
-
     static T Asset<T>(params (string field, object value)[] fields) where T : ScriptableObject
     {
         var asset = ScriptableObject.CreateInstance<T>();

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -30,4 +31,28 @@ static class Host
     }
 
     public static T Add<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
+
+    /// <summary>Sets a serialized field (declared on the class or a base class) as the inspector would.</summary>
+    public static T Set<T>(T target, string field, object value)
+    {
+        Field(target, field).SetValue(target, value);
+        return target;
+    }
+
+    /// <summary>Reads a field that the game keeps to itself.</summary>
+    public static T Get<T>(object target, string field) => (T)Field(target, field).GetValue(target);
+
+    static FieldInfo Field(object target, string field)
+    {
+        for (var t = target.GetType(); t != null; t = t.BaseType)
+        {
+            var f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null) return f;
+        }
+        throw new MissingFieldException(target.GetType().Name, field);
+    }
+
+    /// <summary>A left click on a UI object, as the pointer input module sends it.</summary>
+    public static void Click(Component target) =>
+        ExecuteEvents.Execute(target.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
 }

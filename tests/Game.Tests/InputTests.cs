@@ -1,16 +1,12 @@
 using System.Linq;
-using System.Reflection;
 using Rewired;
 using Rewired.Integration.UnityUI;
 using UnityEngine;
 using Xunit;
+using static Host;
 
 public class InputTests
 {
-    // Sets a serialized field as the inspector would.
-    static void Set(object target, string field, object value) =>
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
-
     // A scene with the Rewired Input Manager (and its one player) before the objects that read it.
     static void BootWithRewired(System.Action scene) => Host.Boot(() =>
     {

@@ -1,22 +1,15 @@
 // Jobs 4 (pause, title gallery, menu animator, focus), 5 (character and stage select), 13 (shop) and
 // 14 (gallery), through the game's own classes.
 using System.Collections.Generic;
-using System.Reflection;
 using Naninovel;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Host;
 
 public class MenuSelectShopGalleryTests
 {
-    // Sets a serialized field as the inspector would.
-    static void Set(object target, string field, object value) =>
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
-
-    static void Click(Component target) =>
-        ExecuteEvents.Execute(target.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
-
     static T Child<T>(Component parent, string name) where T : Component
     {
         var go = new GameObject(name);

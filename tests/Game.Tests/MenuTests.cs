@@ -3,13 +3,12 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Host;
 
 public class MenuTests
 {
     static EventSystem AddEventSystem() => Host.Add<EventSystem>("EventSystem");
 
-    static void Click(Component target) =>
-        ExecuteEvents.Execute(target.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
 
     static T AddChild<T>(GameObject parent, string name) where T : Component
     {

@@ -1,24 +1,14 @@
 // Job 9 (enemies) and the rules of the engine parts it rests on: camera view, wall queries with
 // layers and scale, trigger messages from moving bodies, tilemap bounds, animator state time.
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Tilemaps;
 using Xunit;
+using static Host;
 
 public class PhysicsAndRenderingTests
 {
-    static void Set(object target, string field, object value)
-    {
-        for (var t = target.GetType(); t != null; t = t.BaseType)
-        {
-            var f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (f != null) { f.SetValue(target, value); return; }
-        }
-        throw new System.MissingFieldException(target.GetType().Name, field);
-    }
-
     static GameObject Box(string name, Vector3 position, Vector2 size, int layer = 0)
     {
         var go = new GameObject(name) { layer = layer };

@@ -6,16 +6,10 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Host;
 
 public class SaveAndSettingsTests
 {
-    static void Click(Component target) =>
-        ExecuteEvents.Execute(target.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
-    static System.Reflection.FieldInfo Field(object target, string name) =>
-        target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-    static void SetField(object target, string name, object value) => Field(target, name).SetValue(target, value);
-    static T Get<T>(object target, string name) => (T)Field(target, name).GetValue(target);
-
     [Fact]
     public void A_load_with_fade_goes_through_the_loading_scene_to_the_target_and_keeps_the_persistent_managers()
     {
@@ -58,8 +52,8 @@ public class SaveAndSettingsTests
             Host.Add<CombatManager>("CombatManager");
             battleProp = new GameObject("Enemies");
             cutsceneTrigger = Host.Add<SceneSwitch>("CutsceneTrigger");
-            SetField(cutsceneTrigger, "overlaySceneName", "Cutscene");
-            SetField(cutsceneTrigger, "mainGameSceneName", "Battle");
+            Set(cutsceneTrigger, "overlaySceneName", "Cutscene");
+            Set(cutsceneTrigger, "mainGameSceneName", "Battle");
         }, "Battle");
         EngineHost.Step();
 
@@ -177,9 +171,9 @@ public class SaveAndSettingsTests
             existingSavePopup = new GameObject("ExistingSave");
             existingSavePopup.SetActive(false);
             title = Host.Add<TitleScreenManager>("Title");
-            SetField(title, "loadGameButton", loadButton.AddComponent<Button>());
-            SetField(title, "existingSaveUI", existingSavePopup);
-            SetField(title, "gameManagerSwitch", title.gameObject.AddComponent<GameManagerSwitch>());
+            Set(title, "loadGameButton", loadButton.AddComponent<Button>());
+            Set(title, "existingSaveUI", existingSavePopup);
+            Set(title, "gameManagerSwitch", title.gameObject.AddComponent<GameManagerSwitch>());
         }
 
         EngineHost.Reset();
@@ -225,18 +219,18 @@ public class SaveAndSettingsTests
             Host.Add<SafeModeManager>("SafeModeManager");
             Host.Add<VisibilitySettingsManager>("VisibilitySettingsManager");
             mixer = AudioHost.CreateMixer("Mixer", ("Master Volume", 0f), ("BGM Volume", 0f), ("SFX Volume", 0f), ("Voice Volume", 0f));
-            SetField(Host.Add<AudioSettingsBootstrapper>("AudioSettings"), "audioMixer", mixer);
+            Set(Host.Add<AudioSettingsBootstrapper>("AudioSettings"), "audioMixer", mixer);
             var sync = Host.Add<AudioSettingsSync>("AudioSettingsSync");
             hud = Host.Add<CanvasGroup>("Hud");
             hud.gameObject.AddComponent<CanvasGroupAlphaController>();
             menu = Host.Add<SettingsUI>("Settings");
-            SetField(menu, "resolutionDropdown", Host.Add<TMPro.TMP_Dropdown>("Resolution"));
+            Set(menu, "resolutionDropdown", Host.Add<TMPro.TMP_Dropdown>("Resolution"));
             foreach (var name in new[] { "fullscreenToggle", "safeModeToggle", "visibilityOffToggle", "visibilityBossOnlyToggle", "visibilityAlwaysOnToggle" })
-                SetField(menu, name, Host.Add<Toggle>(name));
+                Set(menu, name, Host.Add<Toggle>(name));
             foreach (var name in new[] { "masterVolumeSlider", "bgmVolumeSlider", "sfxVolumeSlider", "voiceVolumeSlider" })
-                SetField(menu, name, Host.Add<Slider>(name));
+                Set(menu, name, Host.Add<Slider>(name));
             Get<Slider>(menu, "bgmVolumeSlider").onValueChanged.AddListener(sync.SetBgmVolume);
-            SetField(menu, "audioMixer", mixer);
+            Set(menu, "audioMixer", mixer);
         }
         float bgmDecibels = 20f * Mathf.Log10(0.5f * 0.8f);
 

@@ -11,19 +11,10 @@ using UnityEngine.Localization;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;
 using Xunit;
+using static Host;
 
 public class StoryAndAudioTests
 {
-    /// <summary>Sets a serialized field as the inspector would (private ones too).</summary>
-    static void Set(object target, string field, object value)
-    {
-        var type = target.GetType();
-        FieldInfo info = null;
-        for (; info == null && type != null; type = type.BaseType)
-            info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-        info.SetValue(target, value);
-    }
-
     static IScriptPlayer Play(string text)
     {
         EngineHost.Step();
