@@ -278,21 +278,7 @@ public class EffectsRankingDebugTests
         EscalatingCameraShake shake = null;
         Host.Boot(() =>
         {
-            var grid = new GameObject("Grid").AddComponent<Grid>();
-            grid.transform.position = new Vector3(-20f, -10f, 0f);
-            var map = new GameObject("Ground");
-            map.transform.SetParent(grid.transform, false);
-            var generator = Host.Add<BaseMapGenerator>("Generator");
-            generator.tilemapObject = map;
-            generator.baseTile = ScriptableObject.CreateInstance<UnityEngine.Tilemaps.Tile>();
-            generator.mapSize = new Vector2Int(40, 20);
-            generator.GenerateTilemap();
-            var camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-            camera.orthographic = true;
-            camera.orthographicSize = 5f;
-            follow = camera.gameObject.AddComponent<CameraMovement>();
-            follow.target = new GameObject("Player").transform;
-            follow.tilemaps = new[] { map.GetComponent<UnityEngine.Tilemaps.Tilemap>() };
+            follow = Host.FollowCameraOverMap(new GameObject("Player").transform);
             shake = Host.Add<EscalatingCameraShake>("Quake");
         });
         EngineHost.Step(3);

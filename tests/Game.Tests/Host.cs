@@ -55,4 +55,28 @@ static class Host
     /// <summary>A left click on a UI object, as the pointer input module sends it.</summary>
     public static void Click(Component target) =>
         ExecuteEvents.Execute(target.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+
+    /// <summary>
+    /// A battle ground: BaseMapGenerator lays 40 x 20 tiles under a grid at (-20, -10), and the main
+    /// camera (orthographic, size 5) follows the player inside them.
+    /// </summary>
+    public static CameraMovement FollowCameraOverMap(Transform player)
+    {
+        var grid = new GameObject("Grid").AddComponent<Grid>();
+        grid.transform.position = new Vector3(-20f, -10f, 0f);
+        var map = new GameObject("Ground");
+        map.transform.SetParent(grid.transform, false);
+        var generator = Add<BaseMapGenerator>("Generator");
+        generator.tilemapObject = map;
+        generator.baseTile = ScriptableObject.CreateInstance<UnityEngine.Tilemaps.Tile>();
+        generator.mapSize = new Vector2Int(40, 20);
+        generator.GenerateTilemap();
+        var camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        camera.orthographic = true;
+        camera.orthographicSize = 5f;
+        var follow = camera.gameObject.AddComponent<CameraMovement>();
+        follow.target = player;
+        follow.tilemaps = new[] { map.GetComponent<UnityEngine.Tilemaps.Tilemap>() };
+        return follow;
+    }
 }

@@ -152,24 +152,9 @@ public class PhysicsAndRenderingTests
         Transform player = null;
         Host.Boot(() =>
         {
-            var grid = new GameObject("Grid").AddComponent<Grid>();
-            grid.transform.position = new Vector3(-20f, -10f, 0f);
-            var map = new GameObject("Ground");
-            map.transform.SetParent(grid.transform, false);
-            var generator = Host.Add<BaseMapGenerator>("Generator");
-            generator.tilemapObject = map;
-            generator.baseTile = ScriptableObject.CreateInstance<Tile>();
-            generator.mapSize = new Vector2Int(40, 20);
-            generator.GenerateTilemap();
             player = new GameObject("Player").transform;
             player.position = new Vector3(100f, 3f, 0f);
-            var cam = new GameObject("Main Camera") { tag = "MainCamera" };
-            var camera = cam.AddComponent<Camera>();
-            camera.orthographic = true;
-            camera.orthographicSize = 5f;
-            follow = cam.AddComponent<CameraMovement>();
-            follow.target = player;
-            follow.tilemaps = new[] { map.GetComponent<Tilemap>() };
+            follow = Host.FollowCameraOverMap(player);
         });
         EngineHost.Step(3);
         // Tiles cover -20..20 by -10..10; the view is 16/9 * 5 = 8.89 units wide each way.
