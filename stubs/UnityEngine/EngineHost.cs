@@ -385,19 +385,14 @@ namespace UnityEngine
                 SyncHierarchy(copy);
                 return map[original];
             }
-            var clone = (Object)RuntimeHelpers.GetUninitializedObject(original.GetType());
-            if (clone is ScriptableObject so)
-            {
-                clone = (Object)Activator.CreateInstance(original.GetType(), true);
-                CopyFields(original, clone, new Dictionary<Object, Object>());
-                clone.name = original.name + "(Clone)";
-                CallMessage(so = (ScriptableObject)clone, "Awake");
-                CallMessage(so, "OnEnable");
-                return clone;
-            }
-            clone = (Object)Activator.CreateInstance(original.GetType(), true);
+            var clone = (Object)Activator.CreateInstance(original.GetType(), true);
             CopyFields(original, clone, new Dictionary<Object, Object>());
             clone.name = original.name + "(Clone)";
+            if (clone is ScriptableObject so)
+            {
+                CallMessage(so, "Awake");
+                CallMessage(so, "OnEnable");
+            }
             return clone;
         }
 
