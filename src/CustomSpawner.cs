@@ -984,8 +984,8 @@ public class CustomSpawner : BaseEnemySpawner
         if (timeMonitorCoroutine != null)
         {
             Debug.Log($"⏸️ Pausing time monitoring for {gameObject.name}");
-            // Clearing the flag makes MonitorTimeLimit leave its loop. The handle is kept, and
-            // ResumeSpawning checks it to decide whether to re-arm.
+            // Clearing the flag makes MonitorTimeLimit leave its loop and clear its handle;
+            // ResumeSpawning starts it again.
             isTimeMonitoringActive = false;
         }
     }

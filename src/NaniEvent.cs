@@ -74,8 +74,14 @@ public class NaniEvent : Command
         {
             // Fire and forget delayed trigger; a negative index triggers every event, as it does
             // without a delay.
-            if (EventIndex < 0) eventTrigger.Invoke(nameof(CustomEventTrigger.TriggerAllEvents), delayAmount);
-            else eventTrigger.TriggerEventWithDelay(EventIndex, delayAmount);
+            if (EventIndex < 0)
+            {
+                eventTrigger.Invoke(nameof(CustomEventTrigger.TriggerAllEvents), delayAmount);
+            }
+            else
+            {
+                eventTrigger.TriggerEventWithDelay(EventIndex, delayAmount);
+            }
         }
         else
         {

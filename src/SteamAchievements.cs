@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Steam achievement unlock wrapper.
-/// All calls are no-ops so the game runs without Steamworks.
+/// Without Steamworks it unlocks nothing; Unlock logs each request.
 /// </summary>
 public static class SteamAchievements
 {

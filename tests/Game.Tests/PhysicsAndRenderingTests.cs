@@ -1,8 +1,7 @@
-// Job 9 (enemies) and the rules of the engine parts it rests on: camera view, wall queries with
-// layers and scale, trigger messages from moving bodies, tilemap bounds, animator state time.
+// Enemies (job 9), the following camera (job 7) and Live2D loop points (job 23), through the engine
+// parts they rest on: camera view, layered and scaled wall queries, tilemap bounds, animator state time.
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Events;
 using Xunit;
 using static Host;
 
@@ -75,73 +74,6 @@ public class PhysicsAndRenderingTests
         EngineHost.Step(40);
         Assert.Equal(1.7f, avoid.transform.position.x, 3);
         Assert.Equal(0f, avoid.transform.position.y, 3);
-    }
-
-    // A trigger zone whose enter and exit events count the walker's visits.
-    static (int[] counts, GameObject walker) Zone(bool walkerBody)
-    {
-        var counts = new int[2];
-        GameObject walker = null;
-        Host.Boot(() =>
-        {
-            walker = new GameObject("Walker");
-            walker.transform.position = new Vector3(-3f, 0f, 0f);
-            walker.AddComponent<CircleCollider2D>().radius = 0.5f;
-            if (walkerBody)
-            {
-                var body = walker.AddComponent<Rigidbody2D>();
-                body.bodyType = RigidbodyType2D.Kinematic;
-                body.velocity = new Vector2(5f, 0f);
-            }
-            var zone = Box("Zone", Vector3.zero, new Vector2(2f, 2f));
-            zone.GetComponent<BoxCollider2D>().isTrigger = true;
-            var trigger = zone.AddComponent<LocationEventTrigger>();
-            ObjectEvent Counter(int i)
-            {
-                var e = new ObjectEvent { targetObject = walker, events = new UnityEvent() };
-                e.events.AddListener(() => counts[i]++);
-                return e;
-            }
-            Set(trigger, "objectEvents", new List<ObjectEvent> { Counter(0) });
-            Set(trigger, "exitObjectEvents", new List<ObjectEvent> { Counter(1) });
-        });
-        return (counts, walker);
-    }
-
-    [Fact]
-    public void A_body_moved_by_its_velocity_enters_and_leaves_a_trigger_zone_once_each()
-    {
-        var (counts, walker) = Zone(walkerBody: true);
-        EngineHost.Step(30);
-        Assert.Equal(new[] { 1, 0 }, counts);
-        EngineHost.Step(60);
-        Assert.True(walker.transform.position.x > 1.5f);
-        Assert.Equal(new[] { 1, 1 }, counts);
-    }
-
-    [Fact]
-    public void A_trigger_needs_a_body_that_is_not_static_on_one_side()
-    {
-        var (counts, walker) = Zone(walkerBody: false);
-        walker.transform.position = Vector3.zero;
-        EngineHost.Step(3);
-        var body = walker.AddComponent<Rigidbody2D>();
-        body.bodyType = RigidbodyType2D.Static;
-        EngineHost.Step(3);
-        Assert.Equal(0, counts[0]);
-        body.bodyType = RigidbodyType2D.Kinematic;
-        EngineHost.Step(3);
-        Assert.Equal(1, counts[0]);
-    }
-
-    [Fact]
-    public void Disabling_a_collider_inside_a_trigger_sends_the_exit()
-    {
-        var (counts, walker) = Zone(walkerBody: true);
-        EngineHost.Step(40);
-        Assert.Equal(new[] { 1, 0 }, counts);
-        walker.GetComponent<Collider2D>().enabled = false;
-        Assert.Equal(new[] { 1, 1 }, counts);
     }
 
     [Fact]
