@@ -58,6 +58,7 @@ namespace UnityEngine
         static readonly List<Animator> all = new List<Animator>();
         RuntimeAnimatorController controller;
         [NonSerialized] readonly Dictionary<int, object> values = new Dictionary<int, object>();
+        [NonSerialized] readonly Dictionary<int, float> layerWeights = new Dictionary<int, float>();
         [NonSerialized] AnimationClip state;
         [NonSerialized] float stateTime;
         [NonSerialized] bool wasLive;
@@ -142,15 +143,17 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => state == null ? new AnimatorStateInfo() : new AnimatorStateInfo
             { time = stateTime, length = state.length, shortNameHash = StringToHash(state.name), fullPathHash = StringToHash("Base Layer." + state.name) };
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) => state == null ? new AnimatorClipInfo[0] : new[] { new AnimatorClipInfo { clip = state, weight = 1f } };
-        /// <summary>Only the base layer is modelled; other layers' weights have nothing to blend.</summary>
-        public void SetLayerWeight(int layerIndex, float weight) { }
+        /// <summary>Only the base layer has states; the weights set are kept (base layer 1, others 0 until set), though nothing blends.</summary>
+        public void SetLayerWeight(int layerIndex, float weight) => layerWeights[layerIndex] = weight;
+        public float GetLayerWeight(int layerIndex) => layerWeights.TryGetValue(layerIndex, out var w) ? w : layerIndex == 0 ? 1f : 0f;
 
         /// <summary>Advances the time spent in the current state.</summary>
         public void Update(float deltaTime) => stateTime += deltaTime * speed;
-        /// <summary>Back to the start: parameters cleared, the first state, no time spent.</summary>
+        /// <summary>Back to the start: parameters and layer weights cleared, the first state, no time spent.</summary>
         public void Rebind()
         {
             values.Clear();
+            layerWeights.Clear();
             state = controller?.states.FirstOrDefault();
             stateTime = 0f;
         }

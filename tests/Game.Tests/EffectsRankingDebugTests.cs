@@ -1,5 +1,5 @@
-// Jobs 20 (achievements), 23 (camera and screen effects), 24 (ranking, credits, showreel) and
-// 25 (debug tools and cheats), through the game's own classes.
+// Jobs 20 (achievements), 23 (camera and screen effects), 24 (ranking, credits, showreel),
+// 25 (debug tools and cheats) and 19's player timeline layer, through the game's own classes.
 using System.Collections.Generic;
 using System.Linq;
 using TMPro;
@@ -453,5 +453,25 @@ public class EffectsRankingDebugTests
         Assert.True(unit == null);
         Assert.Equal(new Vector3(1f, 2f, 0f), GameObject.Find("Awakened").transform.position);
         Assert.Equal(new[] { "Shu(Clone)" }, seen);
+    }
+
+    // ---------------- job 19: the player's timeline layer ----------------
+
+    [Fact]
+    public void PlayerTimelineController_turns_the_players_animator_layer_1_on_for_a_timeline_and_off_after()
+    {
+        PlayerTimelineController player = null;
+        Host.Boot(() => player = Host.Add<Animator>("Player").gameObject.AddComponent<PlayerTimelineController>());
+        EngineHost.Step();
+        var animator = player.GetComponent<Animator>();
+        Assert.Equal(0f, animator.GetLayerWeight(1));
+
+        // The timeline's signals call these as it starts and ends.
+        player.ActivateTimelineLayer();
+        EngineHost.Step();
+        Assert.Equal(1f, animator.GetLayerWeight(1));
+        player.DeactivateTimelineLayer();
+        EngineHost.Step();
+        Assert.Equal(0f, animator.GetLayerWeight(1));
     }
 }
