@@ -108,6 +108,16 @@ namespace UnityEngine
             Resources.Register(path, asset);
         }
 
+        /// <summary>Adds a listener as the inspector does (a public method of the target, by name): counted by GetPersistentEventCount, called before the run-time listeners, copied by Instantiate.</summary>
+        public static void AddPersistentListener(Events.UnityEventBase unityEvent, Object target, string methodName)
+        {
+            var type = unityEvent.GetType();
+            while (type.BaseType != typeof(Events.UnityEventBase)) type = type.BaseType;
+            if (target == null || Events.PersistentCall.Find(target, methodName, type.GetGenericArguments().Length) == null)
+                throw new ArgumentException($"{target?.GetType().Name} has no public method {methodName} that this event can call.");
+            unityEvent.persistentCalls.Add(new Events.PersistentCall { target = target, methodName = methodName });
+        }
+
         /// <summary>The display modes Screen.resolutions lists (reset to the one default mode on each new start).</summary>
         public static void SetDisplayModes(params Resolution[] modes) => Screen.SetModes(modes);
 

@@ -203,6 +203,36 @@ public class BattleTests
         SaveSystem.DeletePlayerData();
     }
 
+    [Fact]
+    public void A_win_event_set_in_the_inspector_replaces_the_default_win_and_the_results_Next_runs_the_win_actions()
+    {
+        CombatManager combat = null;
+        GameObject enemy = null;
+        Button next = null;
+        int winButton = 0;
+        Host.Boot(() =>
+        {
+            combat = Battle();
+            var win = Host.Add<WinCondition>("WinCondition");
+            var onWin = new UnityEvent();
+            EngineHost.AddPersistentListener(onWin, combat, nameof(CombatManager.DisplayResults));
+            var onWinButton = new UnityEvent();
+            onWinButton.AddListener(() => winButton++);
+            Set(Set(win, "onWin", onWin), "onWinButtonPressed", onWinButton);
+            enemy = new GameObject("Slime") { tag = "GroundEnemy" };
+            next = Host.Add<Button>("Next");
+            Set(combat.resultsScreen.AddComponent<GameOverScreen>(), "nextSceneButton", next);
+        });
+        EngineHost.Step();
+        WinCondition.Instance.TriggerWin();
+        EngineHost.Step();
+        Assert.True(enemy == null && combat.resultsScreen.activeSelf);
+        EngineHost.Step(60 * 5);
+        Assert.Equal(CombatManager.GameResult.None, combat.currentGameResult);
+        Click(next);
+        Assert.Equal(1, winButton);
+    }
+
     static UnitsStats Unit(string name, float maxHealth)
     {
         var data = ScriptableObject.CreateInstance<CharacterScriptableObject>();

@@ -172,7 +172,7 @@ public class BossAndWorldTests
     }
 
     [Fact]
-    public void FixedBossRoom_starts_when_the_player_walks_in_and_finishes_when_its_boss_is_gone()
+    public void FixedBossRoom_starts_when_the_player_walks_in_and_when_its_boss_is_gone_runs_its_event_sequence_and_finishes()
     {
         GameObject boss = null, minion = null, gate = null;
         Checkpoint point = null;
@@ -193,6 +193,12 @@ public class BossAndWorldTests
             room.existingEnemies = new List<GameObject> { boss };
             room.objectsToToggle = new List<GameObject> { gate };
             room.endBehavior = FixedBossRoom.EndBehavior.ResumeAllSpawners;
+            // The inspector's completion event: the game holds paused for its 1 s delay, then the
+            // listener signals that the sequence is done.
+            room.onBossRoomComplete = new UnityEngine.Events.UnityEvent();
+            EngineHost.AddPersistentListener(room.onBossRoomComplete, room, nameof(FixedBossRoom.SignalEventCompletion));
+            Set(room, "eventDelay", 1f);
+            Host.Add<Suspend>("CombatManager");
             Walker("Player", -6f, 5f, "Player");
         });
         EngineHost.Step(2);
@@ -210,7 +216,9 @@ public class BossAndWorldTests
         EngineHost.Step(70);
         Assert.False(gate.activeSelf);
         Assert.True(point.gameObject.activeSelf);
-        Assert.False(room.enabled);
+        Assert.True(Suspend.instance.IsSuspended() && room.enabled);
+        EngineHost.Step(60);
+        Assert.False(Suspend.instance.IsSuspended() || room.enabled);
     }
 
     [Fact]

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Rewired;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.Localization;
 using UnityEngine.UI;
 using TMPro;
@@ -156,12 +155,13 @@ public class CombatTests
         Assert.Equal(90f, unit.currentHealth, 3);
     }
 
-    // A rogue box prefab whose image and text fields each hold a child, as the card's prefab does.
-    static GameObject Box<T>() where T : BaseRogueBoxInteraction
+    // A rogue box prefab whose image and text fields each hold a child, as the card's prefab does,
+    // and whose button calls the card's pick method (set in the inspector).
+    static GameObject Box<T>(string pick) where T : BaseRogueBoxInteraction
     {
         var box = EngineHost.MarkPrefab(new GameObject(typeof(T).Name));
         var card = box.AddComponent<T>();
-        box.AddComponent<Button>();
+        EngineHost.AddPersistentListener(box.AddComponent<Button>().onClick, card, pick);
         foreach (var f in typeof(T).GetFields().Where(f => f.FieldType == typeof(Image) || f.FieldType == typeof(TextMeshProUGUI)))
         {
             var child = new GameObject(f.Name);
@@ -171,13 +171,12 @@ public class CombatTests
         return box;
     }
 
-    // Steps through a level-up's screen and clicks its one card, whose button calls pick.
-    static T Pick<T>(System.Func<T, UnityEngine.Events.UnityAction> pick) where T : BaseRogueBoxInteraction
+    // Steps through a level-up's screen and clicks its one card.
+    static T Pick<T>() where T : BaseRogueBoxInteraction
     {
         EngineHost.Step(60);
         var card = Assert.Single(Object.FindObjectsOfType<T>());
-        card.GetComponent<Button>().onClick.AddListener(pick(card));
-        ExecuteEvents.Execute(card.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        Click(card);
         EngineHost.Step(2);
         return card;
     }
@@ -214,7 +213,8 @@ public class CombatTests
             screen.transform.SetParent(combat.rogueChoice.transform);
             screen.SetActive(false);
             var choices = screen.AddComponent<RogueChoiceWeaponController>();
-            (choices.rogueBoxNewSkill, choices.rogueBoxSkillUpgrade) = (Box<NewSkillRogueBox>(), Box<SkillUpRogueBox>());
+            (choices.rogueBoxNewSkill, choices.rogueBoxSkillUpgrade) = (Box<NewSkillRogueBox>(nameof(NewSkillRogueBox.InstantiateSkillPrefab)),
+                Box<SkillUpRogueBox>(nameof(SkillUpRogueBox.UpdateSkillPrefab)));
             choices.rogueBoxParent = new GameObject("Cards").transform;
             choices.rogueBoxParent.SetParent(screen.transform);
             combat.rogueChoice.AddComponent<RogueInitializeRandomizer>().rogueChoiceScreen = screen;
@@ -224,14 +224,14 @@ public class CombatTests
         EngineHost.Step();
         Assert.Equal(CombatManager.GameState.Paused, combat.currentState);
 
-        Pick<NewSkillRogueBox>(card => card.InstantiateSkillPrefab);
+        Pick<NewSkillRogueBox>();
         Assert.Equal((2, 2), (LevelingStat.Instance.level, LevelingStat.Instance.GetExperience()));
         Assert.Equal(CombatManager.GameState.Gameplay, combat.currentState);
         Assert.False(combat.rogueChoice.activeSelf);
         Assert.Equal(2.2f, BaseStats.instance.currentMight, 3);
 
         LevelingStat.Instance.IncreaseExperience(8);
-        var upgrade = Pick<SkillUpRogueBox>(card => card.UpdateSkillPrefab);
+        var upgrade = Pick<SkillUpRogueBox>();
         Assert.Equal("Level 1 > 2", upgrade.skillLevel.text);
         Assert.Equal((3, 2), (LevelingStat.Instance.level, RogueChoiceManager.Instance.ChosenRogue["S01"]));
         Assert.Equal(2.3f, BaseStats.instance.currentMight, 3);
