@@ -1,6 +1,7 @@
 // This project's own stand-in for the story engine's runtime (Naninovel's Engine, RuntimeInitializer
-// and IEngineService), not that package's code. Initializing creates the services; each is a plain
-// object that holds and reports its state. NaninovelHost is the host's part, which the package lacks.
+// and IEngineService), not that package's code. Initializing creates the services (the script manager
+// gets the scripts registered so far); each is a plain object that holds and reports its state.
+// NaninovelHost is the host's part, which the package lacks.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,6 +18,7 @@ namespace Naninovel
     public static partial class Engine
     {
         static readonly List<IEngineService> services = new List<IEngineService>();
+        static readonly List<Script> scripts = new List<Script>();
 
         public static bool Initialized { get; private set; }
         public static bool Initializing { get; private set; }
@@ -33,6 +35,7 @@ namespace Naninovel
             foreach (var service in new IEngineService[] { new ScriptManager(), new ScriptPlayer(), new AudioManager(), new InputManager(),
                          new StateManager(), new CameraManager(), new UIManager(), new TextPrinterManager(), new CharacterManager(), new LocalizationManager() })
                 if (!services.Any(s => s.GetType() == service.GetType())) services.Add(service);
+            foreach (var script in scripts) GetService<ScriptManager>()?.Add(script);
             Initializing = false;
             Initialized = true;
             OnInitializationFinished?.Invoke();
@@ -44,10 +47,17 @@ namespace Naninovel
             services.Add(service);
         }
 
+        internal static void AddScript(Script script)
+        {
+            scripts.Add(script);
+            if (Initialized) GetService<ScriptManager>()?.Add(script);
+        }
+
         [ModuleInitializer]
         internal static void HookReset() => UnityEngine.EngineHost.Resetting += () =>
         {
             services.Clear();
+            scripts.Clear();
             Initialized = Initializing = false;
             OnInitializationFinished = null;
         };
@@ -119,12 +129,11 @@ namespace Naninovel
         /// <summary>Sets who wrote a backlog message.</summary>
         public static void SetAuthor(BacklogMessageUI message, string authorId) => message.AuthorId = authorId;
 
-        /// <summary>Registers a script, in the text the script files hold, under its name.</summary>
+        /// <summary>Registers a script, in the text the script files hold, under its name; like a script asset it does not start the engine.</summary>
         public static Script AddScript(string name, string text)
         {
-            Engine.Initialize();
             var script = Script.FromText(text, name);
-            Engine.GetService<ScriptManager>().Add(script);
+            Engine.AddScript(script);
             return script;
         }
     }

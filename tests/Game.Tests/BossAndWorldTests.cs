@@ -311,6 +311,7 @@ public class BossAndWorldTests
         Host.Boot(() => Host.Add<PlayerDataHolder>("PlayerData"));
         PlayerDataHolder.Instance.InitializeNewGame();
         NaninovelHost.AddScript("Camp", "@setRestorePoint scene:Forest");
+        NaninovelHost.Initialize();
         Engine.GetService<IScriptPlayer>().PreloadAndPlayAsync("Camp");
         EngineHost.Step();
 

@@ -24,6 +24,7 @@ public class MenuSelectShopGalleryTests
         SaveSystem.DeletePlayerData();
         Host.Boot(() => { Host.Add<GallerySave>("GallerySave"); Host.Add<PlayerDataHolder>("PlayerData"); });
         NaninovelHost.AddScript("Ending", "@saveGallery CG_Ending");
+        NaninovelHost.Initialize();
         Engine.GetService<IScriptPlayer>().PreloadAndPlayAsync("Ending");
         EngineHost.Step();
         PlayerDataHolder.Instance.AddCharacter("Beowulf");

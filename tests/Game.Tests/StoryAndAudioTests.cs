@@ -19,6 +19,7 @@ public class StoryAndAudioTests
     {
         EngineHost.Step();
         NaninovelHost.AddScript("Story", text);
+        NaninovelHost.Initialize();
         var player = Engine.GetService<IScriptPlayer>();
         player.PreloadAndPlayAsync("Story");
         EngineHost.Step();

@@ -18,6 +18,7 @@ public class StoryTests
     {
         BootWithoutSave();
         NaninovelHost.AddScript("Prologue", "@newGame\n@addProgress id:PrologueSeen");
+        NaninovelHost.Initialize();
         Engine.GetService<IScriptPlayer>().PreloadAndPlayAsync("Prologue");
         EngineHost.Step();
 
@@ -31,6 +32,7 @@ public class StoryTests
     {
         BootWithoutSave().InitializeNewGame();
         NaninovelHost.AddScript("ToBattle", "@changeScene Battle\n@addProgress id:Arrived");
+        NaninovelHost.Initialize();
         var player = Engine.GetService<IScriptPlayer>();
         player.PreloadAndPlayAsync("ToBattle");
         Assert.Empty(PlayerDataHolder.Instance.PlayerData.Story);
@@ -39,6 +41,25 @@ public class StoryTests
         Assert.Equal("Battle", SceneManager.GetActiveScene().name);
         Assert.Equal(new[] { "Arrived" }, PlayerDataHolder.Instance.PlayerData.Story);
         Assert.False(player.Playing);
+    }
+
+    [Fact]
+    public void SetupAVG_in_a_scene_where_the_story_engine_has_not_started_starts_it_and_plays_its_script()
+    {
+        SaveSystem.DeletePlayerData();
+        Host.Boot(() =>
+        {
+            Host.Add<PlayerDataHolder>("PlayerData");
+            NaninovelHost.AddScript("Opening", "@newGame\n@addProgress id:OpeningSeen");
+            var setup = Host.Add<SetupAVG>("Setup");
+            setup.ScriptName = "Opening";
+            Host.Set(setup, "dependencyWaitTimeout", 0.1f);
+            Host.Add<Camera>("NaniCamera(Clone)");
+        });
+        Assert.False(Engine.Initialized);
+
+        EngineHost.Step(480);
+        Assert.Equal(new[] { "OpeningSeen" }, PlayerDataHolder.Instance.PlayerData.Story);
     }
 
     [Fact]
@@ -65,6 +86,7 @@ public class StoryTests
     {
         BootWithoutSave().InitializeNewGame();
         NaninovelHost.AddScript("Fade", "@fadeBgm to:0 time:1 wait:true\n@addProgress id:Faded");
+        NaninovelHost.Initialize();
         Engine.GetService<IScriptPlayer>().PreloadAndPlayAsync("Fade");
         var audio = Engine.GetService<IAudioManager>();
 
