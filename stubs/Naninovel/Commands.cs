@@ -47,8 +47,7 @@ namespace Naninovel
         [AttributeUsage(AttributeTargets.Field)]
         public sealed class ParameterDefaultValueAttribute : Attribute
         {
-            public string Value { get; }
-            public ParameterDefaultValueAttribute(string value) { Value = value; }
+            public ParameterDefaultValueAttribute(string value) { }
         }
 
         /// <summary>Where in its script the command stands.</summary>

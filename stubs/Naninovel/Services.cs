@@ -70,7 +70,7 @@ namespace Naninovel
         public bool AutoPlayActive { get; private set; }
         public bool SkipActive { get; private set; }
         /// <summary>Kept as set (the host's); the player itself never synchronizes state.</summary>
-        public bool Synchronizing { get; set; }
+        public bool Synchronizing { get; }
         /// <summary>Commands executed since the service was reset.</summary>
         public int PlayedCommandsCount { get; private set; }
 
@@ -228,14 +228,14 @@ namespace Naninovel
     public interface IInputSampler
     {
         event Action OnStart;
-        bool Enabled { get; set; }
+        bool Enabled { get; }
         bool StartedDuringFrame { get; }
     }
 
     public partial class InputSampler : IInputSampler
     {
         public event Action OnStart;
-        public bool Enabled { get; set; } = true;
+        public bool Enabled { get; } = true;
         internal bool Active { get; private set; }
         public bool StartedDuringFrame => Active && startFrame == Time.frameCount;
         int startFrame = -1;
@@ -389,13 +389,13 @@ namespace Naninovel
     public interface ITextPrinterManager : IActorManager
     {
         event Action<PrintTextArgs> OnPrintTextStarted, OnPrintTextFinished;
-        string DefaultPrinterId { get; set; }
+        string DefaultPrinterId { get; }
     }
 
     public partial class TextPrinterManager : ActorManager, ITextPrinterManager
     {
         public event Action<PrintTextArgs> OnPrintTextStarted, OnPrintTextFinished;
-        public string DefaultPrinterId { get; set; } = "Dialogue";
+        public string DefaultPrinterId { get; } = "Dialogue";
 
         /// <summary>Shows the default printer with the text; the text is printed at once.</summary>
         internal void Print(string text)

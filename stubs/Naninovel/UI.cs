@@ -12,8 +12,8 @@ namespace Naninovel
     {
         event Action<string> OnFontNameChanged;
         event Action<int> OnFontSizeChanged;
-        string FontName { get; set; }
-        int FontSize { get; set; }
+        string FontName { get; }
+        int FontSize { get; }
         T GetUI<T>() where T : class, IManagedUI;
         IReadOnlyCollection<IManagedUI> GetManagedUIs();
         void SetUIVisibleWithToggle(bool visible, bool toggleModifiers = true);
@@ -22,14 +22,12 @@ namespace Naninovel
     public partial class UIManager : IUIManager
     {
         readonly List<IManagedUI> uis = new List<IManagedUI>();
-        string fontName;
-        int fontSize = -1;
 
         public event Action<string> OnFontNameChanged;
         public event Action<int> OnFontSizeChanged;
 
-        public string FontName { get => fontName; set { if (fontName == value) return; fontName = value; OnFontNameChanged?.Invoke(value); } }
-        public int FontSize { get => fontSize; set { if (fontSize == value) return; fontSize = value; OnFontSizeChanged?.Invoke(value); } }
+        public string FontName { get; }
+        public int FontSize { get; } = -1;
         /// <summary>Whether the player may toggle the UI back (set with the UI's visibility).</summary>
         internal bool UIToggleAllowed { get; private set; } = true;
 
@@ -66,7 +64,6 @@ namespace Naninovel.UI
         bool Visible { get; set; }
         void Show();
         void Hide();
-        UniTask ChangeVisibilityAsync(bool visible, float? duration = null, AsyncToken asyncToken = default);
     }
 
     public interface IPauseUI : IManagedUI { }
@@ -90,17 +87,7 @@ namespace Naninovel.UI
         }
         public void Show() => Visible = true;
         public void Hide() => Visible = false;
-        public async UniTask ChangeVisibilityAsync(bool visible, float? duration = null, AsyncToken asyncToken = default)
-        {
-            if (duration > 0f) await UniTask.Delay(TimeSpan.FromSeconds(duration.Value), cancellationToken: asyncToken.CancellationToken);
-            Visible = visible;
-        }
     }
-
-    public class PlainPauseUI : PlainUI, IPauseUI { }
-    public class PlainTitleUI : PlainUI, ITitleUI { }
-    public class PlainBacklogUI : PlainUI, IBacklogUI { }
-    public class PlainSaveLoadUI : PlainUI, ISaveLoadUI { }
 
     /// <summary>Shows the message and waits for the host's answer (NaninovelHost.Answer).</summary>
     public class PlainConfirmationUI : PlainUI, IConfirmationUI

@@ -34,7 +34,6 @@ namespace Naninovel
         public static UniTask WaitUntil(Func<bool> predicate, PlayerLoopTiming timing = PlayerLoopTiming.Update, CancellationToken cancellationToken = default)
             => new UniTask(FrameLoop.Until(predicate, cancellationToken, true));
         public static UniTask WhenAll(IEnumerable<UniTask> tasks) => new UniTask(Promise.FromAll(tasks.Select(t => t.promise)));
-        public static UniTask WhenAll(params UniTask[] tasks) => WhenAll((IEnumerable<UniTask>)tasks);
         public static IEnumerator ToCoroutine(Func<UniTask> taskFactory) => Promise.Coroutine(() => taskFactory().promise);
 
         public bool IsCompleted => promise == null || promise.Done;
