@@ -22,9 +22,9 @@ namespace Live2D.Cubism.Rendering
 
     public partial class CubismRenderController : MonoBehaviour
     {
-        public CubismSortingMode SortingMode { get; set; }
-        public int SortingLayerId { get; set; }
-        public int SortingOrder { get; set; }
+        public CubismSortingMode SortingMode { get; }
+        public int SortingLayerId { get; }
+        public int SortingOrder { get; }
     }
 
     /// <summary>One drawable's renderer: its colours and local sorting order are kept.</summary>

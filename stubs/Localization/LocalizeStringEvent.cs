@@ -15,7 +15,7 @@ namespace UnityEngine.Localization.Components
         [SerializeField] UnityEventString m_UpdateString = new UnityEventString();
         [NonSerialized] bool listening;
 
-        public UnityEventString OnUpdateString { get => m_UpdateString; set => m_UpdateString = value; }
+        public UnityEventString OnUpdateString { get => m_UpdateString; }
 
         public LocalizedString StringReference
         {

@@ -45,7 +45,6 @@ namespace TMPro
         {
             [SerializeField] string m_Text;
             public OptionData(string text) { m_Text = text; }
-            public string text { get => m_Text; set => m_Text = value; }
         }
         [Serializable] public class DropdownEvent : UnityEvent<int> { }
 
@@ -54,7 +53,7 @@ namespace TMPro
         [SerializeField] DropdownEvent m_OnValueChanged = new DropdownEvent();
         bool expanded;
 
-        public DropdownEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
+        public DropdownEvent onValueChanged { get => m_OnValueChanged; }
         public bool IsExpanded => expanded;
 
         /// <summary>Held among the options (0 when there are none).</summary>

@@ -31,8 +31,8 @@ namespace UnityEngine
 
     public partial class Grid : GridLayout
     {
-        public new Vector3 cellSize { get; set; } = new Vector3(1f, 1f, 0f);
-        public new Vector3 cellGap { get; set; }
+        public new Vector3 cellSize { get; } = new Vector3(1f, 1f, 0f);
+        public new Vector3 cellGap { get; }
     }
 }
 

@@ -1,6 +1,6 @@
 // This project's own stand-in for Unity's Playables and Timeline (not Unity's code): a director's
 // time runs with the frame loop (scaled game time) up to its asset's duration, where its wrap mode
-// holds, loops or stops it; it raises played, paused and stopped. Tracks animate nothing. See README.
+// holds, loops or stops it; it raises played and stopped. Tracks animate nothing. See README.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -49,7 +49,7 @@ namespace UnityEngine.Playables
         [NonSerialized] double clock;
         [NonSerialized] readonly Dictionary<Object, Object> bindings = new Dictionary<Object, Object>();
 
-        public event Action<PlayableDirector> played, paused, stopped;
+        public event Action<PlayableDirector> played, stopped;
 
         public PlayState state { get; private set; }
         public double time { get => clock; set => clock = value; }
@@ -68,7 +68,6 @@ namespace UnityEngine.Playables
         {
             if (!hasGraph || state != PlayState.Playing) return;
             state = PlayState.Paused;
-            paused?.Invoke(this);
         }
 
         public void Resume()

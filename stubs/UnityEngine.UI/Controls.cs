@@ -18,12 +18,12 @@ namespace UnityEngine.UI
         [SerializeField] bool m_WholeNumbers;
         [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
 
-        public Direction direction { get => m_Direction; set => m_Direction = value; }
+        public Direction direction { get => m_Direction; }
         public float minValue { get => m_MinValue; set { m_MinValue = value; Set(m_Value, true); } }
         public float maxValue { get => m_MaxValue; set { m_MaxValue = value; Set(m_Value, true); } }
-        public bool wholeNumbers { get => m_WholeNumbers; set { m_WholeNumbers = value; Set(m_Value, true); } }
+        public bool wholeNumbers { get => m_WholeNumbers; }
         public float value { get => m_Value; set => Set(value, true); }
-        public SliderEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
+        public SliderEvent onValueChanged { get => m_OnValueChanged; }
 
         void Set(float input, bool notify)
         {
@@ -60,9 +60,9 @@ namespace UnityEngine.UI
         [SerializeField] RectTransform m_Content, m_Viewport;
         [SerializeField] bool m_Vertical = true;
 
-        public RectTransform content { get => m_Content; set => m_Content = value; }
-        public RectTransform viewport { get => m_Viewport; set => m_Viewport = value; }
-        public bool vertical { get => m_Vertical; set => m_Vertical = value; }
+        public RectTransform content { get => m_Content; }
+        public RectTransform viewport { get => m_Viewport; }
+        public bool vertical { get => m_Vertical; }
         public Vector2 velocity { get; set; }
         public Vector2 normalizedPosition { get; set; }
         public float verticalNormalizedPosition

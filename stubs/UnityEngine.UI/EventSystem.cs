@@ -170,7 +170,7 @@ namespace UnityEngine.EventSystems
         }
 
         [SerializeField] List<Entry> m_Delegates = new List<Entry>();
-        public List<Entry> triggers { get => m_Delegates; set => m_Delegates = value; }
+        public List<Entry> triggers { get => m_Delegates; }
 
         void Run(EventTriggerType id, BaseEventData eventData)
         {

@@ -38,7 +38,7 @@ namespace UnityEngine.UI
 
         public Navigation navigation { get => m_Navigation; set => m_Navigation = value; }
         public Transition transition { get => m_Transition; set => m_Transition = value; }
-        public Graphic targetGraphic { get => m_TargetGraphic; set => m_TargetGraphic = value; }
+        public Graphic targetGraphic { get => m_TargetGraphic; }
 
         /// <summary>Switching it off while selected clears the selection.</summary>
         public bool interactable
@@ -82,7 +82,7 @@ namespace UnityEngine.UI
         [Serializable] public class ButtonClickedEvent : UnityEvent { }
 
         [SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
-        public ButtonClickedEvent onClick { get => m_OnClick; set => m_OnClick = value; }
+        public ButtonClickedEvent onClick { get => m_OnClick; }
 
         void Press()
         {
