@@ -49,7 +49,6 @@ namespace UnityEngine
     public abstract partial class StateMachineBehaviour : ScriptableObject
     {
         public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
     }
 
@@ -113,21 +112,13 @@ namespace UnityEngine
         }
         T Get<T>(int id) => values.TryGetValue(id, out var v) && v is T t ? t : default;
         public void SetBool(string name, bool value) => Set(StringToHash(name), value, name);
-        public void SetBool(int id, bool value) => Set(id, value, null);
         public bool GetBool(string name) => Get<bool>(StringToHash(name));
-        public bool GetBool(int id) => Get<bool>(id);
         public void SetFloat(string name, float value) => Set(StringToHash(name), value, name);
-        public void SetFloat(int id, float value) => Set(id, value, null);
         public float GetFloat(string name) => Get<float>(StringToHash(name));
-        public float GetFloat(int id) => Get<float>(id);
         public void SetInteger(string name, int value) => Set(StringToHash(name), value, name);
-        public void SetInteger(int id, int value) => Set(id, value, null);
         public int GetInteger(string name) => Get<int>(StringToHash(name));
-        public int GetInteger(int id) => Get<int>(id);
         public void SetTrigger(string name) => Set(StringToHash(name), true, name);
-        public void SetTrigger(int id) => Set(id, true, null);
         public void ResetTrigger(string name) => Set(StringToHash(name), false, name);
-        public void ResetTrigger(int id) => Set(id, false, null);
 
         AnimationClip FindState(int hash) => controller?.states.FirstOrDefault(s => StringToHash(s.name) == hash || StringToHash("Base Layer." + s.name) == hash);
         public bool HasState(int layerIndex, int stateID) => layerIndex == 0 && FindState(stateID) != null;

@@ -32,8 +32,8 @@ namespace UnityEngine
         public static bool isEditor => false;
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         public static string unityVersion => "stand-in";
-        public static string productName { get; set; } = "Game";
-        public static string companyName { get; set; } = "DefaultCompany";
+        public static string productName { get; } = "Game";
+        public static string companyName { get; } = "DefaultCompany";
         public static int targetFrameRate { get; set; } = -1;
 
         public static void Quit() => Quit(0);

@@ -4,7 +4,7 @@ namespace UnityEngine
 {
     public partial struct BoundsInt
     {
-        public int x { get => position.x; set => position = new Vector3Int(value, position.y, position.z); }
-        public int y { get => position.y; set => position = new Vector3Int(position.x, value, position.z); }
+        public int x { get => position.x; }
+        public int y { get => position.y; }
     }
 }

@@ -13,16 +13,14 @@ namespace UnityEngine
     {
         internal readonly MonoBehaviour owner;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal readonly IEnumerator Root;
-        internal string methodName;
         internal object waitingOn;
         internal float resumeAt;
         internal bool finished;
         internal int advancedFrame;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            this.owner = owner; Root = routine; this.methodName = methodName;
+            this.owner = owner;
             stack.Push(routine);
         }
 
@@ -126,7 +124,7 @@ namespace UnityEngine
         bool done;
         public bool isDone => done;
         public float progress { get; internal set; }
-        public bool allowSceneActivation { get; set; } = true;
+        public bool allowSceneActivation { get; } = true;
         public event Action<AsyncOperation> completed
         {
             add { if (done) value(this); else completedHandlers += value; }

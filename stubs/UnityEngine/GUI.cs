@@ -1,5 +1,5 @@
 // This project's own plain stand-in (not Unity's code) for the immediate-mode GUI: GUI, GUILayout,
-// GUIStyle, GUISkin and GUIContent keep their values; nothing is drawn and no control is pressed.
+// GUIStyle and GUISkin keep their values; nothing is drawn and no control is pressed.
 using System;
 
 namespace UnityEngine
@@ -10,8 +10,6 @@ namespace UnityEngine
     public partial class Font : Object
     {
         public Font() { }
-        public Font(string name) { this.name = name; }
-        public int fontSize { get; set; }
     }
 
     [Serializable]
@@ -51,7 +49,6 @@ namespace UnityEngine
         public TextAnchor alignment { get; set; }
         public bool wordWrap { get; set; }
         public bool richText { get; set; } = true;
-        public Font font { get; set; }
         public RectOffset padding { get; set; } = new RectOffset();
         public RectOffset margin { get; set; } = new RectOffset();
         public RectOffset border { get; set; } = new RectOffset();
@@ -59,23 +56,8 @@ namespace UnityEngine
 
     public partial class GUISkin : ScriptableObject
     {
-        public GUIStyle label { get; set; } = new GUIStyle();
-        public GUIStyle box { get; set; } = new GUIStyle();
-        public GUIStyle button { get; set; } = new GUIStyle();
-        public GUIStyle window { get; set; } = new GUIStyle();
-        public GUIStyle toggle { get; set; } = new GUIStyle();
-        public Font font { get; set; }
-    }
-
-    public partial class GUIContent
-    {
-        public GUIContent() { }
-        public GUIContent(string text) { this.text = text; }
-        public GUIContent(string text, string tooltip) { this.text = text; this.tooltip = tooltip; }
-        public GUIContent(Texture image) { this.image = image; }
-        public string text { get; set; } = "";
-        public string tooltip { get; set; } = "";
-        public Texture image { get; set; }
+        public GUIStyle label { get; } = new GUIStyle();
+        public GUIStyle box { get; } = new GUIStyle();
     }
 
     public sealed partial class GUILayoutOption { internal GUILayoutOption() { } }
@@ -84,24 +66,15 @@ namespace UnityEngine
     {
         public delegate void WindowFunction(int id);
         static GUISkin currentSkin;
-        public static GUISkin skin { get => currentSkin ??= ScriptableObject.CreateInstance<GUISkin>(); set => currentSkin = value; }
+        public static GUISkin skin { get => currentSkin ??= ScriptableObject.CreateInstance<GUISkin>(); }
         public static Color color { get; set; } = Color.white;
         public static Color backgroundColor { get; set; } = Color.white;
-        public static bool enabled { get; set; } = true;
-        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
         public static void Label(Rect position, string text) { }
         public static void Label(Rect position, string text, GUIStyle style) { }
-        public static void Label(Rect position, GUIContent content) { }
-        public static void Label(Rect position, GUIContent content, GUIStyle style) { }
         public static void Box(Rect position, string text) { }
         public static void Box(Rect position, string text, GUIStyle style) { }
-        public static void Box(Rect position, GUIContent content) { }
-        public static void Box(Rect position, GUIContent content, GUIStyle style) { }
         public static Rect Window(int id, Rect clientRect, WindowFunction func, string text) => clientRect;
-        public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style) => clientRect;
         public static void DragWindow() { }
-        public static void DragWindow(Rect position) { }
-        public static void EndScrollView() { }
     }
 
     public static partial class GUILayout
@@ -110,30 +83,18 @@ namespace UnityEngine
         public static GUILayoutOption Height(float height) => new GUILayoutOption();
         public static void Label(string text, params GUILayoutOption[] options) { }
         public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { }
-        public static void Label(GUIContent content, params GUILayoutOption[] options) { }
-        public static void Label(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { }
         public static bool Button(string text, params GUILayoutOption[] options) => false;
         public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) => false;
-        public static bool Button(GUIContent content, params GUILayoutOption[] options) => false;
         public static bool Toggle(bool value, string text, params GUILayoutOption[] options) => value;
-        public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) => value;
         public static void Space(float pixels) { }
         public static void BeginHorizontal(params GUILayoutOption[] options) { }
-        public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { }
-        public static void BeginHorizontal(string style, params GUILayoutOption[] options) { }
         public static void EndHorizontal() { }
         public static void BeginVertical(params GUILayoutOption[] options) { }
-        public static void BeginVertical(GUIStyle style, params GUILayoutOption[] options) { }
         public static void BeginVertical(string style, params GUILayoutOption[] options) { }
         public static void EndVertical() { }
         public static void BeginArea(Rect screenRect) { }
-        public static void BeginArea(Rect screenRect, GUIStyle style) { }
-        public static void BeginArea(Rect screenRect, string text) { }
-        public static void BeginArea(Rect screenRect, string text, GUIStyle style) { }
         public static void EndArea() { }
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options) => scrollPosition;
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle style, params GUILayoutOption[] options) => scrollPosition;
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, params GUILayoutOption[] options) => scrollPosition;
         public static void EndScrollView() { }
     }
 

@@ -22,7 +22,7 @@ namespace UnityEngine
             public float constantMin, constantMax;
             public MinMaxCurve(float constant) { constantMin = constantMax = constant; }
             public MinMaxCurve(float min, float max) { constantMin = min; constantMax = max; }
-            public float constant { get => constantMax; set => constantMin = constantMax = value; }
+            public float constant { get => constantMax; }
             public static implicit operator MinMaxCurve(float constant) => new MinMaxCurve(constant);
         }
 
@@ -38,7 +38,7 @@ namespace UnityEngine
         {
             internal float emitTime;
             public Vector3 position { get; set; }
-            public Vector3 velocity { get; set; }
+            public Vector3 velocity { get; }
             public float rotation { get; set; }
             public float startSize { get; set; }
             public float startLifetime { get; set; }
@@ -52,10 +52,10 @@ namespace UnityEngine
         [Serializable]
         public sealed partial class MainModule
         {
-            public float duration { get; set; } = 5f;
+            public float duration { get; } = 5f;
             public bool loop { get; set; } = true;
-            public bool playOnAwake { get; set; } = true;
-            public int maxParticles { get; set; } = 1000;
+            public bool playOnAwake { get; } = true;
+            public int maxParticles { get; } = 1000;
             public MinMaxCurve startLifetime { get; set; } = 5f;
             public MinMaxCurve startSpeed { get; set; } = 5f;
             public MinMaxCurve startSize { get; set; } = 1f;
@@ -68,13 +68,12 @@ namespace UnityEngine
         [Serializable]
         public sealed partial class EmissionModule
         {
-            public bool enabled { get; set; } = true;
             public MinMaxCurve rateOverTime { get; set; } = 10f;
         }
         [Serializable]
         public sealed partial class ShapeModule
         {
-            public bool enabled { get; set; } = true;
+            public bool enabled { get; } = true;
             public ParticleSystemShapeType shapeType { get; set; } = ParticleSystemShapeType.Cone;
             public float radius { get; set; } = 1f;
             public float arc { get; set; } = 360f;
@@ -178,7 +177,6 @@ namespace UnityEngine
     public partial struct ParticleCollisionEvent
     {
         public Vector3 intersection { get; internal set; }
-        public Vector3 normal { get; internal set; }
         public Vector3 velocity { get; internal set; }
     }
 }

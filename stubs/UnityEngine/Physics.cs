@@ -7,7 +7,6 @@ namespace UnityEngine
     public partial class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
         /// <summary>No 3D shape is kept: the bounds sit at the object's position with no size.</summary>
         public Bounds bounds => new Bounds(transform.position, Vector3.zero);
     }
@@ -15,7 +14,7 @@ namespace UnityEngine
     public partial class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
-        public float mass { get; set; } = 1f;
+        public float mass { get; } = 1f;
         public bool isKinematic { get; set; }
         /// <summary>Impulses and velocity changes apply at once; forces would need the 3D simulation, which does not run.</summary>
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
@@ -29,7 +28,6 @@ namespace UnityEngine
     public partial struct ContactPoint
     {
         public Vector3 point { get; internal set; }
-        public Vector3 normal { get; internal set; }
     }
 
     public partial class Collision
@@ -38,8 +36,5 @@ namespace UnityEngine
         public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
     }
 
-    public partial class ControllerColliderHit
-    {
-        public GameObject gameObject { get; internal set; }
-    }
+    public partial class ControllerColliderHit { }
 }

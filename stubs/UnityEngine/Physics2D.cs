@@ -12,7 +12,6 @@ namespace UnityEngine
     public enum ForceMode2D { Force = 0, Impulse = 1 }
     public enum RigidbodyInterpolation2D { None = 0, Interpolate = 1, Extrapolate = 2 }
     public enum CollisionDetectionMode2D { Discrete = 0, Continuous = 1 }
-    public enum CapsuleDirection2D { Vertical = 0, Horizontal = 1 }
     [Flags] public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezeRotation = 4, FreezePosition = 3, FreezeAll = 7 }
 
     public partial class Collider2D : Behaviour
@@ -89,28 +88,15 @@ namespace UnityEngine
         }
     }
 
-    public partial class CapsuleCollider2D : Collider2D
-    {
-        public Vector2 size { get; set; } = new Vector2(0.5f, 1f);
-        public CapsuleDirection2D direction { get; set; }
-        internal override Physics2D.Part[] Parts()
-        {
-            bool vertical = direction == CapsuleDirection2D.Vertical;
-            float r = (vertical ? size.x : size.y) * 0.5f, half = Mathf.Max(0f, (vertical ? size.y : size.x) * 0.5f - r);
-            var axis = vertical ? new Vector2(0f, half) : new Vector2(half, 0f);
-            return new[] { new Physics2D.Part(WorldRadius(r), false, World(-axis), World(axis)) };
-        }
-    }
-
     public partial class PolygonCollider2D : Collider2D
     {
-        public Vector2[] points { get; set; } = Array.Empty<Vector2>();
+        public Vector2[] points { get; } = Array.Empty<Vector2>();
         internal override Physics2D.Part[] Parts() => points.Length == 0 ? Array.Empty<Physics2D.Part>() : new[] { new Physics2D.Part(0f, true, points.Select(World).ToArray()) };
     }
 
     public partial class EdgeCollider2D : Collider2D
     {
-        public Vector2[] points { get; set; } = { new Vector2(-0.5f, 0f), new Vector2(0.5f, 0f) };
+        public Vector2[] points { get; } = { new Vector2(-0.5f, 0f), new Vector2(0.5f, 0f) };
         internal override Physics2D.Part[] Parts() => new[] { new Physics2D.Part(0f, false, points.Select(World).ToArray()) };
     }
 
@@ -143,7 +129,7 @@ namespace UnityEngine
     public partial class Rigidbody2D : Component
     {
         public Vector2 velocity { get; set; }
-        public float mass { get; set; } = 1f;
+        public float mass { get; } = 1f;
         public float drag { get; set; }
         public float angularDrag { get; set; } = 0.05f;
         public float gravityScale { get; set; } = 1f;
@@ -216,7 +202,6 @@ namespace UnityEngine
         public Collider2D collider { get; internal set; }
         public ContactPoint2D[] contacts { get; internal set; } = Array.Empty<ContactPoint2D>();
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
     }
 
     public partial struct ContactFilter2D

@@ -13,7 +13,6 @@ namespace UnityEngine
     public partial struct RefreshRate
     {
         public uint numerator, denominator;
-        public double value => denominator == 0 ? 0 : (double)numerator / denominator;
     }
 
     public partial struct Resolution
@@ -37,15 +36,13 @@ namespace UnityEngine
         public static Resolution currentResolution => current;
         /// <summary>The display's modes: those the host set (EngineHost.SetDisplayModes), else the resolution it has.</summary>
         public static Resolution[] resolutions => modes != null ? (Resolution[])modes.Clone() : new[] { current };
-        public static bool fullScreen { get => mode != FullScreenMode.Windowed; set => mode = value ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed; }
-        public static FullScreenMode fullScreenMode { get => mode; set => mode = value; }
+        public static bool fullScreen { get => mode != FullScreenMode.Windowed; }
         public static void SetResolution(int width, int height, bool fullscreen) => SetResolution(width, height, fullscreen ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed);
         public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate) => SetResolution(width, height, fullscreen);
         public static void SetResolution(int width, int height, FullScreenMode fullscreenMode)
         {
             current.width = width; current.height = height; mode = fullscreenMode;
         }
-        public static void SetResolution(int width, int height, FullScreenMode fullscreenMode, RefreshRate preferredRefreshRate) => SetResolution(width, height, fullscreenMode);
 
         internal static void SetModes(Resolution[] displayModes) => modes = displayModes;
 
@@ -80,10 +77,8 @@ namespace UnityEngine
     public static partial class Gizmos
     {
         public static Color color { get; set; } = Color.white;
-        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
         public static void DrawLine(Vector3 from, Vector3 to) { }
         public static void DrawRay(Vector3 from, Vector3 direction) { }
-        public static void DrawRay(Ray r) { }
         public static void DrawSphere(Vector3 center, float radius) { }
         public static void DrawWireSphere(Vector3 center, float radius) { }
         public static void DrawWireCube(Vector3 center, Vector3 size) { }

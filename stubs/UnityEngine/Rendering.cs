@@ -138,10 +138,8 @@ namespace UnityEngine
         public void SetFloat(string name, float value) => SetFloat(Shader.PropertyToID(name), value);
         public void SetFloat(int nameID, float value) => values[nameID] = value;
         public void SetInt(string name, int value) => SetFloat(name, value);
-        public void SetInt(int nameID, int value) => SetFloat(nameID, value);
         public void SetColor(string name, Color value) => SetColor(Shader.PropertyToID(name), value);
         public void SetColor(int nameID, Color value) => values[nameID] = value;
-        public void SetVector(string name, Vector4 value) => SetVector(Shader.PropertyToID(name), value);
         public void SetVector(int nameID, Vector4 value) => values[nameID] = value;
         public void EnableKeyword(string keyword) => keywords.Add(keyword);
         public void DisableKeyword(string keyword) => keywords.Remove(keyword);
@@ -272,7 +270,6 @@ namespace UnityEngine
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public RenderTexture targetTexture { get; set; }
         public DepthTextureMode depthTextureMode { get; set; }
-        float? fixedAspect;
 
         /// <summary>The first enabled camera tagged MainCamera.</summary>
         public static Camera main => EngineHost.LiveObjects().OfType<Camera>().FirstOrDefault(c => c.isActiveAndEnabled && !c.gameObject.IsAsset && c.CompareTag("MainCamera"));
@@ -281,15 +278,15 @@ namespace UnityEngine
 
         // The camera draws to the whole screen.
         Rect pixelRect => new Rect(0f, 0f, Screen.width, Screen.height);
-        /// <summary>Width over height of the camera's part of the screen, until set.</summary>
-        public float aspect { get => fixedAspect ?? (pixelRect.height > 0f ? pixelRect.width / pixelRect.height : 1f); set => fixedAspect = value; }
+        /// <summary>Width over height of the camera's part of the screen.</summary>
+        public float aspect { get => pixelRect.height > 0f ? pixelRect.width / pixelRect.height : 1f; }
 
         public void CopyFrom(Camera other)
         {
             orthographic = other.orthographic; orthographicSize = other.orthographicSize; fieldOfView = other.fieldOfView;
             nearClipPlane = other.nearClipPlane; farClipPlane = other.farClipPlane; depth = other.depth; cullingMask = other.cullingMask;
             clearFlags = other.clearFlags; backgroundColor = other.backgroundColor; targetTexture = other.targetTexture;
-            depthTextureMode = other.depthTextureMode; fixedAspect = other.fixedAspect;
+            depthTextureMode = other.depthTextureMode;
             transform.SetPositionAndRotation(other.transform.position, other.transform.rotation);
         }
 

@@ -20,14 +20,10 @@ namespace UnityEngine
 
         static IEnumerable<Object> At(string path) => assets.TryGetValue(path, out var list) ? list.Where(a => a) : Enumerable.Empty<Object>();
 
-        public static Object Load(string path) => At(path).FirstOrDefault();
         public static T Load<T>(string path) where T : Object => At(path).OfType<T>().FirstOrDefault();
-        public static Object Load(string path, Type systemTypeInstance) => At(path).FirstOrDefault(systemTypeInstance.IsInstanceOfType);
         public static T GetBuiltinResource<T>(string path) where T : Object => Load<T>(path);
         public static T[] FindObjectsOfTypeAll<T>() where T : Object
             => EngineHost.LiveObjects().OfType<T>().Concat(assets.Values.SelectMany(l => l).OfType<T>()).Where(a => a).Distinct().ToArray();
-        public static Object[] FindObjectsOfTypeAll(Type type)
-            => EngineHost.LiveObjects().Concat(assets.Values.SelectMany(l => l)).Where(a => a && type.IsInstanceOfType(a)).Distinct().ToArray();
         public static AsyncOperation UnloadUnusedAssets()
         {
             var op = new AsyncOperation();

@@ -17,7 +17,6 @@ namespace UnityEngine.SceneManagement
         static int nextHandle = 1;
         public readonly int handle = nextHandle++;
         public string name;
-        public int buildIndex;
         public bool isLoaded;
     }
 
@@ -28,8 +27,6 @@ namespace UnityEngine.SceneManagement
         internal SceneData Data => data;
 
         public string name => data?.name;
-        public string path => data == null ? "" : $"Assets/Scenes/{data.name}.unity";
-        public int buildIndex => data?.buildIndex ?? -1;
         public bool isLoaded => data != null && data.isLoaded;
         public int handle => data?.handle ?? 0;
         public bool IsValid() => data != null;
@@ -39,7 +36,6 @@ namespace UnityEngine.SceneManagement
             if (d == null) return Array.Empty<GameObject>();
             return EngineHost.LiveObjects().OfType<GameObject>().Where(g => !g.IsAsset && g.transform.parent == null && g.sceneData == d).ToArray();
         }
-        public void GetRootGameObjects(List<GameObject> rootGameObjects) { rootGameObjects.Clear(); rootGameObjects.AddRange(GetRootGameObjects()); }
 
         public static bool operator ==(Scene a, Scene b) => a.data == b.data;
         public static bool operator !=(Scene a, Scene b) => a.data != b.data;
@@ -60,14 +56,14 @@ namespace UnityEngine.SceneManagement
         public static event Action<Scene> sceneUnloaded;
 
         internal static SceneData ActiveSceneData => active ?? OpenFirstScene(null).Data;
-        internal static SceneData DontDestroyScene => dontDestroy ??= new SceneData { name = "DontDestroyOnLoad", buildIndex = -1, isLoaded = true };
+        internal static SceneData DontDestroyScene => dontDestroy ??= new SceneData { name = "DontDestroyOnLoad", isLoaded = true };
 
         internal static void SetBuildScenes(string[] names) { buildScenes.Clear(); buildScenes.AddRange(names); }
 
         internal static Scene OpenFirstScene(string name)
         {
             name ??= buildScenes.FirstOrDefault() ?? "Main";
-            active = new SceneData { name = name, buildIndex = buildScenes.IndexOf(name), isLoaded = true };
+            active = new SceneData { name = name, isLoaded = true };
             loaded.Add(active);
             Time.LevelLoaded();
             return new Scene(active);
@@ -100,12 +96,6 @@ namespace UnityEngine.SceneManagement
             if (found == null) Debug.LogError($"Scene '{sceneName}' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
             return found;
         }
-        static string Resolve(int buildIndex)
-        {
-            if (buildIndex >= 0 && buildIndex < buildScenes.Count) return buildScenes[buildIndex];
-            Debug.LogError($"Cannot load scene: Invalid scene name (empty string) and invalid build index {buildIndex}");
-            return null;
-        }
 
         static AsyncOperation Queue(string name, LoadSceneMode mode)
         {
@@ -117,12 +107,8 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName) => Queue(Resolve(sceneName), LoadSceneMode.Single);
         public static void LoadScene(string sceneName, LoadSceneMode mode) => Queue(Resolve(sceneName), mode);
-        public static void LoadScene(int sceneBuildIndex) => Queue(Resolve(sceneBuildIndex), LoadSceneMode.Single);
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => Queue(Resolve(sceneBuildIndex), mode);
         public static AsyncOperation LoadSceneAsync(string sceneName) => Queue(Resolve(sceneName), LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) => Queue(Resolve(sceneName), mode);
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => Queue(Resolve(sceneBuildIndex), LoadSceneMode.Single);
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) => Queue(Resolve(sceneBuildIndex), mode);
 
         public static AsyncOperation UnloadSceneAsync(string sceneName) => UnloadSceneAsync(GetSceneByName(sceneName));
         public static AsyncOperation UnloadSceneAsync(Scene scene)
@@ -152,7 +138,7 @@ namespace UnityEngine.SceneManagement
             foreach (var p in ready)
             {
                 pending.Remove(p);
-                var scene = new SceneData { name = p.name, buildIndex = buildScenes.IndexOf(p.name), isLoaded = true };
+                var scene = new SceneData { name = p.name, isLoaded = true };
                 if (p.mode == LoadSceneMode.Single)
                 {
                     foreach (var old in loaded.ToArray()) Unload(old);

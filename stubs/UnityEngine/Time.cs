@@ -11,7 +11,6 @@ namespace UnityEngine
         public static float deltaTime => inFixedTimeStep ? fixedDeltaTime : delta;
         public static float unscaledTime => unscaled;
         public static float unscaledDeltaTime => unscaledDelta;
-        public static float fixedTime => fixedClock;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float timeScale { get => scale; set => scale = value < 0f ? 0f : value; }
