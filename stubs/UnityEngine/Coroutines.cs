@@ -124,7 +124,6 @@ namespace UnityEngine
         bool done;
         public bool isDone => done;
         public float progress { get; internal set; }
-        public bool allowSceneActivation { get; } = true;
         public event Action<AsyncOperation> completed
         {
             add { if (done) value(this); else completedHandlers += value; }

@@ -133,9 +133,7 @@ namespace UnityEngine.SceneManagement
         /// <summary>Called by the host at the start of a frame: performs the loads asked for before it.</summary>
         internal static void ProcessPending()
         {
-            var ready = pending.Where(p => p.op.allowSceneActivation).ToArray();
-            foreach (var p in pending.Where(p => !p.op.allowSceneActivation)) p.op.progress = 0.9f;
-            foreach (var p in ready)
+            foreach (var p in pending.ToArray())
             {
                 pending.Remove(p);
                 var scene = new SceneData { name = p.name, isLoaded = true };
