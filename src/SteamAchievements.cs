@@ -16,7 +16,7 @@ public static class SteamAchievements
     }
 
     /// <summary>
-    /// Unlock an achievement by its API Name. No-op when Steamworks is not installed (dev).
+    /// Unlock an achievement by its API Name. Without Steamworks (dev) it only logs the request.
     /// </summary>
     public static bool Unlock(string achievementApiName)
     {
