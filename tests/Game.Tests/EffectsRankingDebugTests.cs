@@ -16,13 +16,6 @@ using static Host;
 
 public class EffectsRankingDebugTests
 {
-    static T Child<T>(Component parent, string name) where T : Component
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform);
-        return go.AddComponent<T>();
-    }
-
     /// <summary>A first start with a new game in the persistent data holder, built first in the scene.</summary>
     static PlayerDataHolder BootWithNewGame(System.Action scene = null, string sceneName = null)
     {

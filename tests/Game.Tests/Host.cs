@@ -32,6 +32,14 @@ static class Host
 
     public static T Add<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
 
+    /// <summary>A new child object of <paramref name="parent"/> holding a T.</summary>
+    public static T Child<T>(Component parent, string name) where T : Component
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent.transform);
+        return go.AddComponent<T>();
+    }
+
     /// <summary>Sets a serialized field (declared on the class or a base class) as the inspector would.</summary>
     public static T Set<T>(T target, string field, object value)
     {

@@ -10,13 +10,6 @@ using static Host;
 
 public class MenuSelectShopGalleryTests
 {
-    static T Child<T>(Component parent, string name) where T : Component
-    {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform);
-        return go.AddComponent<T>();
-    }
-
     [Fact]
     public void A_gallery_item_from_the_saveGallery_command_and_an_unlocked_character_are_read_back_on_the_next_start_and_shown()
     {
