@@ -1,5 +1,5 @@
 // This project's own stand-in for UnityEngine.Mathf and UnityEngine.Random (not Unity's code): plain
-// float maths and a seeded random source. See README.
+// float maths and a random source. See README.
 using System;
 
 namespace UnityEngine
@@ -103,11 +103,7 @@ namespace UnityEngine
     {
         static System.Random source = new System.Random();
 
-        [Serializable]
-        public partial struct State { public int draws; }
-        static State current;
-
-        static double Next() { current.draws++; return source.NextDouble(); }
+        static double Next() => source.NextDouble();
 
         public static float value => (float)Next();
         public static float Range(float minInclusive, float maxInclusive) => minInclusive + (float)Next() * (maxInclusive - minInclusive);
