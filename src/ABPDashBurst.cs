@@ -281,6 +281,11 @@ public class ABPDashBurst : AdvancedBossPattern
     {
         isDashing = false;
 
+        if (animator != null)
+        {
+            animator.SetBool("FlipFast", false);
+        }
+
         if (bossSprite != null)
         {
             bossSprite.flipX = originalFlipState;
