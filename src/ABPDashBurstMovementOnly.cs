@@ -204,6 +204,11 @@ public class ABPDashBurstMovementOnly : AdvancedBossPattern
     {
         isDashing = false;
         
+        if (animator != null)
+        {
+            animator.SetBool("FlipFast", false);
+        }
+        
         if (bossSprite != null)
         {
             bossSprite.flipX = originalFlipState;
