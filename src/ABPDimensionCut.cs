@@ -488,7 +488,7 @@ public class ABPDimensionCut : AdvancedBossPattern
     public void SetObjectsToEnable(GameObject[] objects)
     {
         // The pools are built only in OnPatternStart, so a new array takes effect on the next run.
-        objectsToEnable = objects;
+        objectsToEnable = objects ?? new GameObject[0];
         if (enableDebugLogs)
         {
             Debug.Log($"[{patternName}] Objects to enable set to {objects?.Length ?? 0} objects");

@@ -190,8 +190,6 @@ public class ABPObjectSwitch : AdvancedBossPattern
     /// <param name="index">Index of the object in the objectsToSwitch array</param>
     public void SwitchOnObject(int index)
     {
-        // A null array from SetObjectsToSwitch would fail at this Length check before any range
-        // test.
         if (index < 0 || index >= objectsToSwitch.Length)
         {
             Debug.LogError($"ABPObjectSwitch '{patternName}': Index {index} is out of range! Valid range: 0-{objectsToSwitch.Length - 1}");
@@ -233,8 +231,8 @@ public class ABPObjectSwitch : AdvancedBossPattern
     public void SetObjectsToSwitch(GameObject[] objects)
     {
         // The array is kept by reference, so later changes to the caller's array show up here. A
-        // null array breaks OnPatternStart's log and LogPatternConfiguration.
-        objectsToSwitch = objects;
+        // null array is kept as an empty one.
+        objectsToSwitch = objects ?? new GameObject[0];
         
         if (enableDebugLogs)
         {

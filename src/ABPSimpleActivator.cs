@@ -29,8 +29,6 @@ public class ABPSimpleActivator : AdvancedBossPattern
         
         if (enableDebugLogs)
         {
-            // This reads Length directly, so a null array throws here when debug logs are on.
-            // ActivateObjects runs first and only warns.
             Debug.Log($"[{patternName}] ABPSimpleActivator started - Duration: {patternDuration}s, Objects count: {objectsToActivate.Length}");
         }
     }
@@ -136,9 +134,8 @@ public class ABPSimpleActivator : AdvancedBossPattern
     public void SetObjectsToActivate(GameObject[] objects)
     {
         // The array is stored by reference, so later edits by the caller change what gets
-        // activated. A null array makes LogPatternConfiguration throw on .Length, while
-        // ActivateObjects handles null.
-        objectsToActivate = objects;
+        // activated. A null array is stored as an empty one.
+        objectsToActivate = objects ?? new GameObject[0];
         if (enableDebugLogs)
         {
             Debug.Log($"[{patternName}] Objects to activate set to {(objects != null ? objects.Length : 0)} objects");
