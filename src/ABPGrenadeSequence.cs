@@ -799,6 +799,7 @@ public class ABPGrenadeSequence : AdvancedBossPattern
             // The gap between grenades is fixed, so one sequence lasts
             // firingTimeBetweenGrenades*(grenadeCount-1). For example, 5 grenades at 0.5s take 2s.
             // A grenadeCount of 0 or less throws nothing.
+            currentGrenadeIndex = i;
             ThrowGrenade(throwPoint, pointName);
 
             // Wait between grenades (except after the last one)
@@ -844,6 +845,7 @@ public class ABPGrenadeSequence : AdvancedBossPattern
         // Throw grenades in sequence
         for (int i = 0; i < grenadeCount; i++)
         {
+            currentGrenadeIndex = i;
             ThrowGrenade(throwPoint, pointName);
 
             // Wait between grenades (except after the last one)
@@ -877,9 +879,9 @@ public class ABPGrenadeSequence : AdvancedBossPattern
             
         // Calculate target position with spread from player location
         Vector2 playerPos = targetTransform.position;
-        // currentGrenadeIndex is shared by every running sequence. It is reset to 0 each time a
-        // sequence starts, so several sequences running at once (as with LaunchFromAll) step
-        // through the pattern positions together rather than each getting its own run of indices.
+        // currentGrenadeIndex is shared by every running sequence. Each sequence sets it to its
+        // own loop index just before this call, so several sequences running at once (as with
+        // LaunchFromAll) each step through their own run of pattern positions.
         Vector2 spreadOffset = CalculateSpreadOffset(currentGrenadeIndex);
         Vector2 targetPosition = playerPos + spreadOffset;
 
