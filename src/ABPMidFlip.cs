@@ -69,9 +69,9 @@ public class ABPMidFlip : AdvancedBossPattern
         
         if (spriteTransform == null)
         {
-            // Without an explicit sprite transform the animator's transform is used, and failing
-            // that the boss itself, which would then be moved by both the lerp and the arc.
-            spriteTransform = animator != null ? animator.transform : transform;
+            // Without an explicit sprite transform the animator's transform is used when it is not
+            // the boss itself; otherwise no sprite arc is drawn and only the body moves.
+            spriteTransform = animator != null && animator.transform != transform ? animator.transform : null;
         }
         
         if (shootPoint == null)
@@ -359,6 +359,10 @@ public class ABPMidFlip : AdvancedBossPattern
     protected override void OnPatternInterrupt()
     {
         isJumping = false;
+        if (spriteTransform != null)
+        {
+            spriteTransform.localPosition = spriteOffset;
+        }
         if (animator != null)
         {
             animator.ResetTrigger("jump");
