@@ -31,8 +31,8 @@ public class ABPMidFlipMovementOnly : AdvancedBossPattern
     private bool isJumping;
 
     /// <summary>
-    /// Runs at every pattern start, so the sprite offset is captured again each time. If a jump
-    /// were cut off mid-arc before this, the offset read here would include that arc height.
+    /// Runs at every pattern start, so the sprite offset is captured again each time. An
+    /// interrupt puts the sprite back at its offset first, so no arc height is read here.
     /// </summary>
     private void ValidateComponents()
     {
@@ -43,8 +43,8 @@ public class ABPMidFlipMovementOnly : AdvancedBossPattern
 
         if (spriteTransform == null)
         {
-            // Falls back to the boss's own transform, in which case the arc moves the root itself
-            // and the straight-line move overwrites it on the next frame.
+            // Falls back to the boss's own transform, in which case the root moves in a straight
+            // line with no arc.
             spriteTransform = animator != null ? animator.transform : transform;
         }
 
@@ -222,7 +222,7 @@ public class ABPMidFlipMovementOnly : AdvancedBossPattern
             transform.position = Vector3.Lerp(mainStartPos, mainTargetPos, progress);
 
             // Move sprite in arc (relative to main position)
-            if (spriteTransform != null)
+            if (spriteTransform != null && spriteTransform != transform)
             {
                 Vector3 basePosition = transform.position; // This is now our current position
                 // Sine of progress times pi is 0 at both ends and 1 at the midpoint. With
@@ -238,7 +238,7 @@ public class ABPMidFlipMovementOnly : AdvancedBossPattern
 
         // Ensure final position is exactly where we want
         transform.position = mainTargetPos;
-        if (spriteTransform != null)
+        if (spriteTransform != null && spriteTransform != transform)
         {
             spriteTransform.localPosition = spriteOffset;
         }
@@ -270,6 +270,10 @@ public class ABPMidFlipMovementOnly : AdvancedBossPattern
     protected override void OnPatternInterrupt()
     {
         isJumping = false;
+        if (spriteTransform != null && spriteTransform != transform)
+        {
+            spriteTransform.localPosition = spriteOffset;
+        }
         if (animator != null)
         {
             animator.ResetTrigger("jump");
