@@ -16,7 +16,7 @@ public class ABPRightLaser : AdvancedBossPattern
     [SerializeField, Tooltip("Laser prefab to spawn")] private GameObject laserPrefab;
     [SerializeField, Tooltip("Initial angle offset from player direction (in degrees). Laser will start at this angle to the left or right of player.")] private float initialAngleOffset = 45f; // Degrees left or right of player direction
     [SerializeField, Tooltip("Total time for the laser sweep (in seconds)")] private float sweepTime = 2f; // Total time for the laser sweep (half acceleration, half deceleration)
-    [SerializeField, Tooltip("Acceleration/deceleration rate for the sweep (degrees per second squared)")] private float sweepAcceleration = 90f; // Rotation acceleration (degrees per second squared)
+    [SerializeField, Tooltip("Only logged: the sweep uses the rate that ends it on the target at sweepTime (degrees per second squared)")] private float sweepAcceleration = 90f; // Logged beside the rate the sweep uses
     
     [Header("Cycle Configuration")]
     [SerializeField, Tooltip("Number of times to repeat the VFX + laser cycle")] private int numberOfCycles = 2; // How many times to repeat the VFX + laser cycle
@@ -219,8 +219,8 @@ public class ABPRightLaser : AdvancedBossPattern
         // Therefore: a = total_angle / (t/2)^2
         float requiredAcceleration = Mathf.Abs(angleDifference) / (halfSweepTime * halfSweepTime);
         
-        // Use the required acceleration for proper timing, or user's acceleration if it's higher
-        float actualAcceleration = Mathf.Max(sweepAcceleration, requiredAcceleration);
+        // Use the required acceleration so the sweep ends on the target exactly at sweepTime
+        float actualAcceleration = requiredAcceleration;
         
         // Determine direction of rotation (positive for counter-clockwise, negative for clockwise)
         float rotationDirection = Mathf.Sign(angleDifference);
