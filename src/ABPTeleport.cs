@@ -84,9 +84,9 @@ public class ABPTeleport : AdvancedBossPattern
   protected override void OnPatternInterrupt()
   {
     // If interrupted, ensure boss stays at original position (don't teleport)
-    if (teleportSuccessful && transform.position != originalPosition && transform.position != teleportDestination)
+    if (teleportSuccessful && transform.position != originalPosition)
     {
-      // Boss is in intermediate state, restore to original position
+      // Boss has left its original position, restore it
       transform.position = originalPosition;
       if (enableDebugLogs)
       {

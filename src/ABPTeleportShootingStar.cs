@@ -96,7 +96,7 @@ public class ABPTeleportShootingStar : AdvancedBossPattern
         isCurrentlyActivePattern = false;
 
         // Restore boss to original position if interrupted
-        if (teleportSuccessful && transform.position != originalPosition && transform.position != teleportDestination)
+        if (teleportSuccessful && transform.position != originalPosition)
         {
             transform.position = originalPosition;
             if (enableDebugLogs)
