@@ -86,7 +86,7 @@ public class ABPDashBurst : AdvancedBossPattern
 
         while (currentDashCount < dashCount)
         {
-            yield return StartCoroutine(ExecuteSingleDash()); // Perform a single dash
+            yield return ExecuteSingleDash(); // Perform a single dash
             currentDashCount++;
 
             if (currentDashCount < dashCount)
@@ -196,7 +196,7 @@ public class ABPDashBurst : AdvancedBossPattern
                 transform.position = targetPos;
                 // The burst is awaited, so the next dash and the inter-dash delay only start after
                 // every shot has been fired.
-                yield return StartCoroutine(ShootBurst()); // Fire the burst of projectiles
+                yield return ShootBurst(); // Fire the burst of projectiles
                 isDashing = false;
             }
 

@@ -167,7 +167,7 @@ public class ABPDimensionCut : AdvancedBossPattern
     protected override IEnumerator ExecutePatternCoroutine()
     {
         // Step 1: Fade in dim image
-        yield return StartCoroutine(FadeImageAlpha(dimImage, dimFadeInAlpha, dimFadeInTime));
+        yield return FadeImageAlpha(dimImage, dimFadeInAlpha, dimFadeInTime);
         
         if (enableDebugLogs)
         {

@@ -96,7 +96,7 @@ public class ABPLeftTrackingMissiles : AdvancedBossPattern
             }
             
             // Execute one cycle
-            yield return StartCoroutine(ExecuteCycle());
+            yield return ExecuteCycle();
             
             // If not the last cycle, wait for cooldown before next cycle
             if (cycle < numberOfCycles - 1)

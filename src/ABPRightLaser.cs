@@ -94,7 +94,7 @@ public class ABPRightLaser : AdvancedBossPattern
                 Debug.Log($"Starting cycle {cycle + 1}/{numberOfCycles}");
             
             // Execute one cycle (VFX + Laser)
-            yield return StartCoroutine(ExecuteCycle());
+            yield return ExecuteCycle();
             
             // Wait for cooldown between cycles (except after the last cycle)
             if (cycle < numberOfCycles - 1)

@@ -130,7 +130,7 @@ public class ABPShootingStarBurst : AdvancedBossPattern
             }
 
             // Spawn burst of shooting stars
-            yield return StartCoroutine(SpawnBurst());
+            yield return SpawnBurst();
             
             // Wait cooldown between cycles (not after the last one)
             if (cycle < cycleCount - 1)

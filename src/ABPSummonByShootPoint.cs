@@ -119,7 +119,7 @@ public class ABPSummonByShootPoint : AdvancedBossPattern
 
             // The wait between waves starts only after the whole wave has finished, including its
             // own spawn delays.
-            yield return StartCoroutine(SpawnWave());
+            yield return SpawnWave();
 
             // Wait before next wave (except after the last wave)
             if (wave < numberOfWaves - 1)
@@ -146,13 +146,13 @@ public class ABPSummonByShootPoint : AdvancedBossPattern
         switch (spawnMode)
         {
             case SpawnMode.Simultaneous:
-                yield return StartCoroutine(SpawnWaveSimultaneous());
+                yield return SpawnWaveSimultaneous();
                 break;
             case SpawnMode.Sequential:
-                yield return StartCoroutine(SpawnWaveSequential());
+                yield return SpawnWaveSequential();
                 break;
             case SpawnMode.Random:
-                yield return StartCoroutine(SpawnWaveRandom());
+                yield return SpawnWaveRandom();
                 break;
         }
     }

@@ -152,7 +152,7 @@ public class ABPTripleSlash : AdvancedBossPattern
         }
         
         // Spawn 3 prefabs with delay and deviation
-        yield return StartCoroutine(PerformTripleSlash());
+        yield return PerformTripleSlash();
         
         // Cleared on normal completion so OnPatternEnd and OnPatternInterrupt don't try to stop a
         // finished coroutine.

@@ -229,7 +229,7 @@ public class ABPZigzagDashSpawn : AdvancedBossPattern
             lastPosition = transform.position;
 
             // Phase 1: Zigzag dash toward player
-            yield return StartCoroutine(ExecuteZigzagDashPhase());
+            yield return ExecuteZigzagDashPhase();
 
             lastPosition = transform.position;
 
