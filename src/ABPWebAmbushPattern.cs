@@ -35,6 +35,8 @@ public class ABPWebAmbushPattern : AdvancedBossPattern
     private bool shouldManageFirstObject = true; // Whether pattern should manage firstDesignatedObject's state
     private bool firstObjectInitialState = false; // Track initial state of firstDesignatedObject
     private bool firstObjectInitialStateSet = false; // Whether we've captured the initial state
+    private bool firstObjectDisabledByPattern = false; // Whether this pattern itself last disabled firstDesignatedObject
+    private bool manualEndRequested = false; // Whether EndPatternManually was called during this run
     
     protected override void OnPatternStart()
     {
@@ -76,6 +78,7 @@ public class ABPWebAmbushPattern : AdvancedBossPattern
         // Initialize state
         webAmbushFinished = false;
         waitingForManualEnd = false;
+        manualEndRequested = false;
         hasEnabledFirstObject = false;
         // Manual control detected in an earlier run is cleared here, so management is decided
         // again on each start.
@@ -151,10 +154,11 @@ public class ABPWebAmbushPattern : AdvancedBossPattern
             
             // Check if user has changed it from initial state - if so, don't override
             bool currentState = firstDesignatedObject.activeSelf;
-            // The baseline is captured only on the first start and is never reset, so every later
-            // run compares against the state seen on that first run, not the state left by the
-            // previous run.
-            bool userHasChangedState = (currentState != firstObjectInitialState);
+            // The baseline is captured only on the first start and is never reset. A disable left
+            // by this pattern's previous run is not counted as a manual change.
+            bool userHasChangedState = (currentState != firstObjectInitialState)
+                && !(firstObjectDisabledByPattern && !currentState);
+            firstObjectDisabledByPattern = false;
             
             if (!userHasChangedState)
             {
@@ -261,16 +265,16 @@ public class ABPWebAmbushPattern : AdvancedBossPattern
         }
         
         // Wait for WebAmbush to finish
-        while (!webAmbushFinished && isPatternRunning)
+        while (!webAmbushFinished && isPatternRunning && !manualEndRequested)
         {
             // Polling every 0.1 s means the reaction to the event ending or the pattern stopping
             // can lag by up to 0.1 s.
             yield return new WaitForSeconds(0.1f);
         }
         
-        // This is false when the wait loop ended because the pattern stopped running. In that case
-        // the teleport and the object changes are skipped.
-        if (webAmbushFinished)
+        // This is false when the wait loop ended because the pattern stopped running or an end was
+        // requested manually. In that case the teleport and the object changes are skipped.
+        if (webAmbushFinished && !manualEndRequested)
         {
             
             // Teleport to player before enabling the final object
@@ -286,6 +290,7 @@ public class ABPWebAmbushPattern : AdvancedBossPattern
                 if (hasEnabledFirstObject || firstObjectInitialState)
                 {
                     firstDesignatedObject.SetActive(false);
+                    firstObjectDisabledByPattern = true;
                     if (enableDebugLogs)
                     {
                         Debug.Log($"[{patternName}] Disabled first designated object: {firstDesignatedObject.name} (we enabled it or it was enabled initially)");
@@ -505,6 +510,7 @@ public class ABPWebAmbushPattern : AdvancedBossPattern
         
         // Signal to end the wait loop
         waitingForManualEnd = false;
+        manualEndRequested = true;
         
         if (enableDebugLogs)
         {
