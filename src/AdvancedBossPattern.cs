@@ -102,7 +102,7 @@ public abstract class AdvancedBossPattern : MonoBehaviour
     IEnumerator PatternWorkflow()
     {
         // Execute the specific pattern logic
-        yield return StartCoroutine(ExecutePatternCoroutine());
+        yield return ExecutePatternCoroutine();
 
         // Pattern completed
         isPatternRunning = false;
