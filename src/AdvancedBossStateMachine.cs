@@ -1301,7 +1301,15 @@ public class AdvancedBossStateMachine : MonoBehaviour
         if (currentPattern != null && currentPattern.IsPatternRunning)
         {
             Debug.Log($"Stopping forced pattern: {currentPattern.PatternName}");
-            currentPattern.StopPattern();
+            if (currentState == BossState.ExecutePattern)
+            {
+                // Leaving ExecutePattern unsubscribes and stops the running pattern
+                ChangeState(BossState.Cooldown);
+            }
+            else
+            {
+                currentPattern.StopPattern();
+            }
             // currentPattern is cleared only if the pattern was running. A finished pattern stays
             // referenced.
             currentPattern = null;
