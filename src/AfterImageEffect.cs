@@ -55,6 +55,8 @@ public class AfterImageEffect : MonoBehaviour
     private float lastSpawnTime;
     /// <summary>Logs the invalid layer name warning once per component instead of every spawn.</summary>
     private bool afterImageLayerNameInvalidLogged;
+    /// <summary>True when the parent was created in Awake and belongs to this component.</summary>
+    private bool ownsAfterImageParent;
 
     private void Awake()
     {
@@ -74,7 +76,13 @@ public class AfterImageEffect : MonoBehaviour
         {
             GameObject parentObj = new GameObject("AfterImageParent_" + gameObject.name);
             afterImageParent = parentObj.transform;
+            // UI copies must live under a canvas to render at the source position.
+            if (spriteRenderer == null && imageComponent != null && imageComponent.canvas != null)
+            {
+                afterImageParent.SetParent(imageComponent.canvas.transform);
+            }
             afterImageParent.position = Vector3.zero;
+            ownsAfterImageParent = true;
         }
 
         // Initialize object pool if enabled
@@ -488,9 +496,18 @@ public class AfterImageEffect : MonoBehaviour
 
     private void OnDestroy()
     {
-        // This only covers copies still in activeAfterImages; pooled objects and the parent
-        // created in Awake are not destroyed here.
+        // Active copies go back to the pool first; pooled objects and the parent created in
+        // Awake are then destroyed here.
         ClearAllAfterImages();
+        while (objectPool.Count > 0)
+        {
+            GameObject pooled = objectPool.Dequeue();
+            if (pooled != null) Destroy(pooled);
+        }
+        if (ownsAfterImageParent && afterImageParent != null)
+        {
+            Destroy(afterImageParent.gameObject);
+        }
     }
 
     /// <summary>
