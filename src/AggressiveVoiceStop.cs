@@ -120,8 +120,7 @@ public class AggressiveVoiceStop : MonoBehaviour
     }
     
     /// <summary>
-    /// Unsubscribing here means the listener does not come back after re-enabling, because
-    /// isInitialized stays true.
+    /// Unsubscribing here clears isInitialized, so OnEnable subscribes the listener again.
     /// </summary>
     void OnDisable()
     {
@@ -130,5 +129,11 @@ public class AggressiveVoiceStop : MonoBehaviour
         {
             scriptPlayer.OnCommandExecutionStart -= OnCommandExecutionStart;
         }
+        isInitialized = false;
+    }
+    
+    void OnEnable()
+    {
+        InitializeServices();
     }
 }

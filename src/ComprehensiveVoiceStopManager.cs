@@ -159,8 +159,8 @@ public class ComprehensiveVoiceStopManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Disabling unsubscribes for good; re-enabling does not subscribe again because isInitialized
-    /// stays true.
+    /// Disabling unsubscribes and clears isInitialized, so re-enabling subscribes again in
+    /// OnEnable.
     /// </summary>
     void OnDisable()
     {
@@ -171,6 +171,12 @@ public class ComprehensiveVoiceStopManager : MonoBehaviour
             scriptPlayer.OnPlay -= OnScriptPlay;
             scriptPlayer.OnStop -= OnScriptStop;
         }
+        isInitialized = false;
+    }
+
+    void OnEnable()
+    {
+        InitializeServices();
     }
 
     // Public method to manually stop voice from other scripts

@@ -139,7 +139,7 @@ public class ConservativeVoiceStop : MonoBehaviour
     }
 
     /// <summary>
-    /// Disabling unsubscribes for good; Update keeps no effect on stopping once unsubscribed.
+    /// Disabling unsubscribes and clears isInitialized, so OnEnable subscribes again.
     /// </summary>
     void OnDisable()
     {
@@ -147,5 +147,11 @@ public class ConservativeVoiceStop : MonoBehaviour
         {
             scriptPlayer.OnWaitingForInput -= OnWaitingForInputChanged;
         }
+        isInitialized = false;
+    }
+
+    void OnEnable()
+    {
+        InitializeServices();
     }
 }

@@ -153,8 +153,7 @@ public class ForceVoiceStopOnPrint : MonoBehaviour
     }
 
     /// <summary>
-    /// Handlers are removed on disable but InitializeServices is not run again on enable, so a
-    /// re-enabled component stays unsubscribed.
+    /// Unsubscribing here clears isInitialized, so OnEnable subscribes the handlers again.
     /// </summary>
     void OnDisable()
     {
@@ -164,5 +163,11 @@ public class ForceVoiceStopOnPrint : MonoBehaviour
             scriptPlayer.OnCommandExecutionStart -= OnCommandExecutionStart;
             scriptPlayer.OnWaitingForInput -= OnWaitingForInputChanged;
         }
+        isInitialized = false;
+    }
+
+    void OnEnable()
+    {
+        InitializeServices();
     }
 }

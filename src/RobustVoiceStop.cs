@@ -187,8 +187,8 @@ public class RobustVoiceStop : MonoBehaviour
     void OnDestroy()
     {
         // Stopping the coroutine and unsubscribing happen on disable as well as destroy.
-        // isInitialized stays true, so enabling the component again does not resubscribe or
-        // restart monitoring.
+        // OnDisable also clears isInitialized, so enabling the component again resubscribes and
+        // restarts monitoring.
         if (voiceCheckCoroutine != null)
         {
             StopCoroutine(voiceCheckCoroutine);
@@ -215,6 +215,12 @@ public class RobustVoiceStop : MonoBehaviour
             scriptPlayer.OnCommandExecutionFinish -= OnCommandExecutionFinish;
             scriptPlayer.OnWaitingForInput -= OnWaitingForInputChanged;
         }
+        isInitialized = false;
+    }
+
+    void OnEnable()
+    {
+        InitializeServices();
     }
 
     [ContextMenu("Force Stop Voice")]

@@ -130,5 +130,11 @@ public class StopVoiceDebugger : MonoBehaviour
             scriptPlayer.OnCommandExecutionStart -= OnCommandExecutionStart;
             scriptPlayer.OnCommandExecutionFinish -= OnCommandExecutionFinish;
         }
+        isInitialized = false;
+    }
+
+    private void OnEnable()
+    {
+        InitializeServices();
     }
 }

@@ -127,8 +127,8 @@ public class StopVoiceOnEveryPrint : MonoBehaviour
 
     /// <summary>
     /// Unsubscribing here as well as in OnDestroy is harmless because removing an absent handler
-    /// does nothing; note Start does not run again on re-enable, so a disabled then re-enabled
-    /// component stays unsubscribed.
+    /// does nothing; Start does not run again on re-enable, so isInitialized is cleared here and
+    /// OnEnable subscribes again.
     /// </summary>
     private void OnDisable()
     {
@@ -137,6 +137,12 @@ public class StopVoiceOnEveryPrint : MonoBehaviour
         {
             scriptPlayer.OnCommandExecutionStart -= OnCommandExecutionStart;
         }
+        isInitialized = false;
+    }
+
+    private void OnEnable()
+    {
+        InitializeServices();
     }
 
     #endregion

@@ -116,8 +116,8 @@ public class VoiceStopDebugger : MonoBehaviour
     }
 
     /// <summary>
-    /// Unsubscribing here while isInitialized stays true means re-enabling does not subscribe
-    /// again.
+    /// Unsubscribing here also clears isInitialized, so re-enabling subscribes again in
+    /// OnEnable.
     /// </summary>
     void OnDisable()
     {
@@ -127,6 +127,12 @@ public class VoiceStopDebugger : MonoBehaviour
             scriptPlayer.OnCommandExecutionStart -= OnCommandExecutionStart;
             scriptPlayer.OnCommandExecutionFinish -= OnCommandExecutionFinish;
         }
+        isInitialized = false;
+    }
+
+    void OnEnable()
+    {
+        InitializeServices();
     }
 
     /// <summary>

@@ -89,5 +89,11 @@ public class VoiceStopOnDismissal : MonoBehaviour
         {
             scriptPlayer.OnWaitingForInput -= OnWaitingForInputChanged;
         }
+        isInitialized = false;
+    }
+
+    void OnEnable()
+    {
+        InitializeServices();
     }
 }

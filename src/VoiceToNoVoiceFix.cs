@@ -154,12 +154,18 @@ public class VoiceToNoVoiceFix : MonoBehaviour
     void OnDisable()
     {
         // The handlers are removed here and again in OnDestroy. Removing a delegate that is absent
-        // does nothing, so calling both is harmless. The component does not resubscribe on
-        // re-enable, because isInitialized stays true.
+        // does nothing, so calling both is harmless. Clearing isInitialized lets OnEnable
+        // subscribe again on re-enable.
         if (scriptPlayer != null)
         {
             scriptPlayer.OnCommandExecutionStart -= OnCommandExecutionStart;
             scriptPlayer.OnCommandExecutionFinish -= OnCommandExecutionFinish;
         }
+        isInitialized = false;
+    }
+
+    void OnEnable()
+    {
+        InitializeServices();
     }
 }
