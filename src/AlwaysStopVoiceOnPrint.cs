@@ -98,8 +98,17 @@ public class AlwaysStopVoiceOnPrint : MonoBehaviour
     }
 
     /// <summary>
-    /// Re-enabling does not subscribe again, because isInitialized stays true once set.
+    /// Re-enabling subscribes again in OnEnable, since isInitialized stays true once set.
     /// </summary>
+    void OnEnable()
+    {
+        if (isInitialized && scriptPlayer != null)
+        {
+            scriptPlayer.OnCommandExecutionStart -= OnCommandExecutionStart;
+            scriptPlayer.OnCommandExecutionStart += OnCommandExecutionStart;
+        }
+    }
+
     void OnDisable()
     {
         if (scriptPlayer != null)
