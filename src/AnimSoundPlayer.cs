@@ -103,9 +103,9 @@ public class AnimSoundPlayer : MonoBehaviour
             Debug.Log($"[AnimSoundPlayer] Sounds list count: {sounds?.Count ?? 0}");
             Debug.Log($"[AnimSoundPlayer] GameObject: {gameObject.name}");
             
-            // Update also sees this new value on its next frame. Since lastSoundIndex is not
-            // synced here, a change made through this setter can play the clip a second time.
+            // lastSoundIndex is synced here so Update does not play this change a second time.
             soundIndex = value;
+            lastSoundIndex = value;
             
             // Play sound for positive indices only
             if (value >= 0 && sounds != null && value < sounds.Count)
