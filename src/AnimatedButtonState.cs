@@ -93,6 +93,7 @@ public class AnimatedButtonState : MonoBehaviour, IPointerEnterHandler, IPointer
     /// </summary>
     public void OnPointerDown(PointerEventData eventData)
     {
+        if (!ShouldBeInteractable()) return;
         isPointerDown = true;
         SetAnimationState(pressedStateName);
     }
@@ -120,6 +121,7 @@ public class AnimatedButtonState : MonoBehaviour, IPointerEnterHandler, IPointer
     /// </summary>
     public void OnPointerClick(PointerEventData eventData)
     {
+        if (!ShouldBeInteractable()) return;
         if (isToggleButton)
         {
             ToggleButton();
