@@ -26,6 +26,20 @@ public class AnimatedImage : MonoBehaviour
         StartAnimationIndefinitely();
     }
 
+    // Unity stops coroutines when the object is deactivated; the handles kept from before
+    // mark which animations were running, so they are started again here.
+    void OnEnable()
+    {
+        if (animateSpriteIndefiniteCoroutine != null)
+        {
+            animateSpriteIndefiniteCoroutine = StartCoroutine(AnimateSpriteIndefinitely());
+        }
+        if (animateSpriteCoroutine != null)
+        {
+            animateSpriteCoroutine = StartCoroutine(AnimateSprite());
+        }
+    }
+
     public void StartAnimation()
     {
         // A one-shot request is ignored while the indefinite loop owns the image, so two
