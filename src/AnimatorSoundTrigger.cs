@@ -86,8 +86,7 @@ public class AnimatorSoundTrigger : MonoBehaviour
             Int,
             Float,
             /// <summary>
-            /// Trigger conditions pass whenever the parameter exists, regardless of whether it is
-            /// set.
+            /// Trigger conditions pass while the trigger is set.
             /// </summary>
             Trigger
         }
@@ -126,6 +125,7 @@ public class AnimatorSoundTrigger : MonoBehaviour
     private AudioSource[] audioSources;
     private Dictionary<string, SoundTriggerRule> ruleLookup;
     private Dictionary<string, bool> lastConditionStates;
+    private Dictionary<SoundTriggerRule, Coroutine> pendingDelayedPlays = new Dictionary<SoundTriggerRule, Coroutine>();
     /// <summary>
     /// Round-robin cursor into audioSources, always kept within the pool bounds by the modulo in
     /// GetNextAudioSource.
@@ -354,8 +354,8 @@ public class AnimatorSoundTrigger : MonoBehaviour
                 return CompareValues(floatValue, condition.floatValue, condition.comparisonType);
 
             case ParameterCondition.ParameterType.Trigger:
-                // Trigger parameters only need to exist
-                return animator.HasParameter(condition.parameterName);
+                // Trigger parameters pass while the trigger is set
+                return animator.GetBool(condition.parameterName);
         }
 
         return false;
@@ -489,7 +489,7 @@ public class AnimatorSoundTrigger : MonoBehaviour
         // Play with delay if specified
         if (rule.delay > 0)
         {
-            StartCoroutine(PlayWithDelay(audioSource, rule));
+            pendingDelayedPlays[rule] = StartCoroutine(PlayWithDelay(audioSource, rule));
         }
         else
         {
@@ -520,6 +520,15 @@ public class AnimatorSoundTrigger : MonoBehaviour
     /// </summary>
     private void StopRule(SoundTriggerRule rule)
     {
+        if (pendingDelayedPlays.TryGetValue(rule, out var pending))
+        {
+            if (pending != null)
+            {
+                StopCoroutine(pending);
+            }
+            pendingDelayedPlays.Remove(rule);
+        }
+
         if (rule.currentAudioSource != null && rule.currentAudioSource.isPlaying)
         {
             rule.currentAudioSource.Stop();
@@ -625,6 +634,7 @@ public class AnimatorSoundTrigger : MonoBehaviour
     private IEnumerator PlayWithDelay(AudioSource audioSource, SoundTriggerRule rule)
     {
         yield return new WaitForSeconds(rule.delay);
+        pendingDelayedPlays.Remove(rule);
         PlaySound(audioSource, rule);
         
         // Verify sound is playing after delay
