@@ -64,7 +64,7 @@ public class AreaBombardier : MonoBehaviour
         
         if (attackOnStart)
         {
-            attackTimer = 0f; // Attack immediately
+            attackTimer = attackInterval; // Attack immediately
         }
         else
         {
@@ -128,6 +128,12 @@ public class AreaBombardier : MonoBehaviour
     {
         isAttacking = true;
         StartCoroutine(ThrowBombardment());
+    }
+
+    private void OnDisable()
+    {
+        // Coroutines stop when the object is deactivated, so the sequence cannot finish on its own.
+        isAttacking = false;
     }
 
     private IEnumerator ThrowBombardment()

@@ -151,6 +151,17 @@ public class FlameThrowerController : WeaponController
         breath.GetComponent<DragonBreathBehaviour>().DirectionChecker(forward);
     }
 
+    private void OnDisable()
+    {
+        // Coroutines stop when the object is deactivated, so the burst cannot clear the flag itself.
+        if (attackCoroutine != null)
+        {
+            StopCoroutine(attackCoroutine);
+            attackCoroutine = null;
+        }
+        isAttacking = false;
+    }
+
     void OnDestroy()
     {
         // Unsubscribing stops the static events from calling into a destroyed controller.

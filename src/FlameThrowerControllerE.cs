@@ -40,6 +40,18 @@ public class FlameThrowerControllerE : WeaponController
         Suspend.OnResume += HandleResume;
     }
 
+    private void OnDisable()
+    {
+        // Coroutines stop when the object is deactivated, so the burst cannot clear the flag itself.
+        if (attackCoroutine != null)
+        {
+            StopCoroutine(attackCoroutine);
+            attackCoroutine = null;
+        }
+        CleanupJet();
+        isAttacking = false;
+    }
+
     private void OnDestroy()
     {
         Suspend.OnSuspend -= HandleSuspend;
