@@ -19,6 +19,7 @@ public class AudioDuckingManager : MonoBehaviour
     public float fadeTime = 0.5f; // Time for fading in and out
 
     private bool isDucking = false;
+    private bool manualDucking = false;
     private bool previousVoicePlaying = false;
     private List<Coroutine> activeFadeCoroutines = new List<Coroutine>();
 
@@ -55,7 +56,7 @@ public class AudioDuckingManager : MonoBehaviour
         // Check all audio groups that can trigger ducking
         bool voicePlaying = IsAudioPlayingInGroup(voiceGroup);
         bool additionalGroupsPlaying = IsAnyAudioPlayingInGroups(additionalTriggerGroups);
-        bool anyTriggerPlaying = voicePlaying || additionalGroupsPlaying;
+        bool anyTriggerPlaying = voicePlaying || additionalGroupsPlaying || manualDucking;
         
         // previousVoicePlaying is only written here and never read, so ducking decisions rest on
         // isDucking alone.
@@ -241,11 +242,13 @@ public class AudioDuckingManager : MonoBehaviour
     // Public methods for manual control if needed
     public void ManualStartDucking()
     {
+        manualDucking = true;
         StartDucking();
     }
 
     public void ManualStopDucking()
     {
+        manualDucking = false;
         StopDucking();
     }
 
