@@ -23,6 +23,9 @@ public class AudioGroupController : MonoBehaviour
     // Track active fade coroutines
     private Dictionary<AudioEnums.SoundCategory, Coroutine> activeFadeCoroutines = new Dictionary<AudioEnums.SoundCategory, Coroutine>();
     
+    // Volumes saved by the running fade of each category
+    private Dictionary<AudioEnums.SoundCategory, Dictionary<AudioSource, float>> fadeSavedVolumes = new Dictionary<AudioEnums.SoundCategory, Dictionary<AudioSource, float>>();
+    
     // Events
     public System.Action<AudioEnums.SoundCategory> OnCategoryStopped;
     public System.Action<AudioEnums.SoundCategory> OnCategoryFadeStarted;
@@ -54,6 +57,7 @@ public class AudioGroupController : MonoBehaviour
         if (activeFadeCoroutines.ContainsKey(category) && activeFadeCoroutines[category] != null)
         {
             StopCoroutine(activeFadeCoroutines[category]);
+            RestoreFadeVolumes(category);
             activeFadeCoroutines.Remove(category);
         }
 
@@ -90,8 +94,7 @@ public class AudioGroupController : MonoBehaviour
         {
             if (source != null && source.isPlaying)
             {
-                // Stop does not reset volume, so sources a cancelled fade left quiet stay quiet on
-                // their next play.
+                // Stop does not reset volume; a cancelled fade puts back its saved volumes itself.
                 source.Stop();
                 stoppedCount++;
                 LogDebug($"Stopped audio source: {source.name}");
@@ -116,6 +119,7 @@ public class AudioGroupController : MonoBehaviour
         if (activeFadeCoroutines.ContainsKey(category) && activeFadeCoroutines[category] != null)
         {
             StopCoroutine(activeFadeCoroutines[category]);
+            RestoreFadeVolumes(category);
         }
 
         // Start new fade coroutine
@@ -309,6 +313,7 @@ public class AudioGroupController : MonoBehaviour
                 originalVolumes[source] = source.volume;
             }
         }
+        fadeSavedVolumes[category] = originalVolumes;
 
         float elapsedTime = 0f;
         while (elapsedTime < fadeDuration)
@@ -352,6 +357,7 @@ public class AudioGroupController : MonoBehaviour
 
         // Removing the entry here lets StopCategory know this category has no fade running.
         activeFadeCoroutines.Remove(category);
+        fadeSavedVolumes.Remove(category);
         OnCategoryFadeCompleted?.Invoke(category);
         LogDebug($"Fade out completed for category: {category}");
     }
@@ -366,7 +372,25 @@ public class AudioGroupController : MonoBehaviour
             if (coroutine != null)
                 StopCoroutine(coroutine);
         }
+        foreach (var category in fadeSavedVolumes.Keys.ToList())
+        {
+            RestoreFadeVolumes(category);
+        }
         activeFadeCoroutines.Clear();
+    }
+
+    private void RestoreFadeVolumes(AudioEnums.SoundCategory category)
+    {
+        Dictionary<AudioSource, float> savedVolumes;
+        if (fadeSavedVolumes.TryGetValue(category, out savedVolumes))
+        {
+            foreach (var kvp in savedVolumes)
+            {
+                if (kvp.Key != null)
+                    kvp.Key.volume = kvp.Value;
+            }
+            fadeSavedVolumes.Remove(category);
+        }
     }
 
     void OnDestroy()
