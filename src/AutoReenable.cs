@@ -22,11 +22,10 @@ public class AutoReenable : MonoBehaviour
 
     void Start()
     {
-        if (enableAutoReenable)
+        if (enableAutoReenable && pingCoroutine == null)
         {
             // On the first enable, OnEnable runs before Start, so pingCoroutine is already set
-            // when Start runs. This call then starts a second loop and drops the handle to the
-            // first.
+            // when Start runs. A loop is started here only if none is running yet.
             pingCoroutine = StartCoroutine(PingReenable());
         }
     }
