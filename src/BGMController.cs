@@ -214,6 +214,11 @@ public class BGMController : MonoBehaviour
         if (bgmSource != null)
         {
             bgmSource.Pause();
+            if (loopCoroutine != null)
+            {
+                StopCoroutine(loopCoroutine);
+                loopCoroutine = null;
+            }
         }
     }
 
@@ -221,8 +226,7 @@ public class BGMController : MonoBehaviour
     {
         if (bgmSource != null && !bgmSource.isPlaying)
         {
-            // The coroutine is restarted because the loop check may have stopped or replaced the
-            // source while paused.
+            // The coroutine is restarted because pausing stopped it.
             bgmSource.UnPause();
             // Restart looping since it was paused
             StartLooping();
