@@ -145,6 +145,7 @@ public class BacklogAvatarDisplay : MonoBehaviour
             {
                 Debug.Log($"[BacklogAvatarDisplay] ✓ Avatar texture found for '{characterId}', size: {avatarTexture.width}x{avatarTexture.height}");
                 avatarImage.texture = avatarTexture;
+                avatarImage.enabled = true;
                 avatarImage.gameObject.SetActive(true);
             }
             else
@@ -161,6 +162,12 @@ public class BacklogAvatarDisplay : MonoBehaviour
                 if (!string.IsNullOrEmpty(avatarPath))
                 {
                     Debug.Log($"[BacklogAvatarDisplay] Texture path exists but texture not loaded yet, starting retry coroutine");
+                    if (avatarImage.gameObject == gameObject && !gameObject.activeSelf)
+                    {
+                        // The coroutine needs an active object; keep the image invisible until it loads.
+                        avatarImage.enabled = false;
+                        gameObject.SetActive(true);
+                    }
                     StartCoroutine(RetryAvatarLoading(charManager));
                 }
                 else
@@ -193,6 +200,7 @@ public class BacklogAvatarDisplay : MonoBehaviour
             {
                 Debug.Log($"[BacklogAvatarDisplay] ✓ Avatar texture loaded on retry {retry + 1} for '{characterId}', size: {avatarTexture.width}x{avatarTexture.height}");
                 avatarImage.texture = avatarTexture;
+                avatarImage.enabled = true;
                 avatarImage.gameObject.SetActive(true);
                 yield break;
             }
