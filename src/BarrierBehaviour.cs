@@ -193,9 +193,9 @@ public class BarrierBehaviour : MeleeWeaponBehaviour
         const float eps = 1e-6f;
         // eps guards against dividing by zero: a lossy X of 0 is treated as 1e-6.
         target.localScale = Vector3.Scale(target.localScale, new Vector3(
-            refLossy.x / Mathf.Max(selfLossy.x, eps),
-            refLossy.y / Mathf.Max(selfLossy.y, eps),
-            refLossy.z / Mathf.Max(selfLossy.z, eps)));
+            refLossy.x / (Mathf.Abs(selfLossy.x) < eps ? eps : selfLossy.x),
+            refLossy.y / (Mathf.Abs(selfLossy.y) < eps ? eps : selfLossy.y),
+            refLossy.z / (Mathf.Abs(selfLossy.z) < eps ? eps : selfLossy.z)));
     }
 
     private void UpdateMaterial()
