@@ -65,6 +65,10 @@ public class BarrierController : WeaponController
         {
             Debug.LogWarning("[BarrierController] Too many barrier instances; backup will not have a full cooldown bar.");
         }
+        else
+        {
+            spawnSlot = newSlot;
+        }
 
         SpawnAtActiveCooldownIndicator(spawnSlot);
         // The slot's indicator is now tied to the live barrier; its entry is cleared until the
