@@ -334,6 +334,10 @@ public abstract class BaseEnemySpawner : MonoBehaviour, IEnemySpawner
 
             // After completing all waves, start over
             currentWaveIndex = 0;
+            if (waves.Length == 0)
+            {
+                yield return null;
+            }
             Debug.Log($"[SPAWN_DEBUG] BaseEnemySpawner {gameObject.name} (ID:{GetInstanceID()}) - All waves completed, restarting cycle");
         }
 
