@@ -239,6 +239,7 @@ public class BossDebugGUI : MonoBehaviour
         if (!showDebugGUI || bossStateMachine == null) return;
         
         // Update styles with current colors
+        if (headerStyle == null) InitializeGUIStyles();
         UpdateGUIStyles();
         
         // Position GUI on the right side of screen
@@ -306,13 +307,16 @@ public class BossDebugGUI : MonoBehaviour
         
         // The box only shows a background once a texture is assigned. MakeTexture supplies a 2x2
         // tile filled with a single colour.
-        boxStyle.normal.background = MakeTexture(2, 2, new Color(0, 0, 0, 0.8f));
+        if (boxStyle.normal.background == null)
+            boxStyle.normal.background = MakeTexture(2, 2, new Color(0, 0, 0, 0.8f));
         boxStyle.border = new RectOffset(2, 2, 2, 2);
         
         buttonStyle.fontSize = 11;
         buttonStyle.normal.textColor = Color.white;
-        buttonStyle.normal.background = MakeTexture(2, 2, new Color(0.3f, 0.3f, 0.3f, 0.8f));
-        buttonStyle.hover.background = MakeTexture(2, 2, new Color(0.5f, 0.5f, 0.5f, 0.8f));
+        if (buttonStyle.normal.background == null)
+            buttonStyle.normal.background = MakeTexture(2, 2, new Color(0.3f, 0.3f, 0.3f, 0.8f));
+        if (buttonStyle.hover.background == null)
+            buttonStyle.hover.background = MakeTexture(2, 2, new Color(0.5f, 0.5f, 0.5f, 0.8f));
         buttonStyle.padding = new RectOffset(5, 5, 3, 3);
     }
     
