@@ -115,7 +115,10 @@ public class BossDebugGUISetup : MonoBehaviour
         createdDebugGUI = debugGUIObject.AddComponent<BossDebugGUI>();
         
         // Keep it persistent across scenes
-        DontDestroyOnLoad(debugGUIObject);
+        if (Application.isPlaying)
+        {
+            DontDestroyOnLoad(debugGUIObject);
+        }
         
         return createdDebugGUI;
     }
