@@ -205,8 +205,8 @@ public class BossFightSetup : MonoBehaviour
         // Find all weapon controllers (including children)
         WeaponController[] weaponControllers = playerObject.GetComponentsInChildren<WeaponController>();
         
-        // Clear previous list
-        disabledWeapons.Clear();
+        // Drop destroyed entries but keep weapons still held off by an earlier setup call
+        disabledWeapons.RemoveAll(w => w == null);
         
         // Disable each weapon controller and store reference
         foreach (WeaponController weapon in weaponControllers)
@@ -238,8 +238,8 @@ public class BossFightSetup : MonoBehaviour
     {
         if (playerObject == null) return;
         
-        // Clear previous lists
-        disabledColliders.Clear();
+        // Drop destroyed entries but keep colliders still held off by an earlier setup call
+        disabledColliders.RemoveAll(c => c == null);
         
         // Disable colliders on player and all children
         Collider2D[] playerColliders = playerObject.GetComponentsInChildren<Collider2D>();
