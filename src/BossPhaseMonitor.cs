@@ -32,6 +32,7 @@ public class BossPhaseMonitor : MonoBehaviour
     /// </summary>
     private BossState stateBeforeSuspension;
     private Coroutine currentTransitionCoroutine;
+    private bool bossWasSuspended = false;
     
     // Events
     public event Action<int, int> OnPhaseTransitionStarted; // oldPhase, newPhase
@@ -78,6 +79,7 @@ public class BossPhaseMonitor : MonoBehaviour
         
         // Initialize with current phase
         lastPhaseIndex = bossSM.CurrentPhaseIndex;
+        bossWasSuspended = bossSM.CurrentState == BossState.Suspend;
         
         if (enableDebugLogs)
         {
@@ -149,12 +151,15 @@ public class BossPhaseMonitor : MonoBehaviour
             Debug.Log($"BossPhaseMonitor: Boss state changed to {newState}");
         }
         
+        bool wasSuspended = bossWasSuspended;
+        bossWasSuspended = newState == BossState.Suspend;
+        
         // Track if boss is manually suspended vs during phase transition
         if (newState == BossState.Suspend && !isTransitionInProgress)
         {
             OnBossSuspended?.Invoke();
         }
-        else if (stateBeforeSuspension != BossState.Suspend && newState != BossState.Suspend && isTransitionInProgress)
+        else if (wasSuspended && newState != BossState.Suspend)
         {
             OnBossResumed?.Invoke();
         }
@@ -183,6 +188,8 @@ public class BossPhaseMonitor : MonoBehaviour
         // Wait for transition delay
         yield return new WaitForSeconds(transitionDelay);
         
+        if (!isTransitionInProgress) yield break;
+        
         // Store current state before suspension
         stateBeforeSuspension = bossSM.CurrentState;
         
@@ -193,7 +200,7 @@ public class BossPhaseMonitor : MonoBehaviour
         OnPhaseTransitionStarted?.Invoke(oldPhase, newPhase);
         
         // Execute phase-specific actions
-        yield return StartCoroutine(ExecutePhaseActions(oldPhase, newPhase));
+        yield return ExecutePhaseActions(oldPhase, newPhase);
         
         if (enableDebugLogs)
         {
@@ -229,7 +236,7 @@ public class BossPhaseMonitor : MonoBehaviour
             // GetActionsForPhase already filters on enabled, so this check only repeats it.
             if (action.enabled)
             {
-                yield return StartCoroutine(ExecuteSinglePhaseAction(action));
+                yield return ExecuteSinglePhaseAction(action);
             }
         }
 
