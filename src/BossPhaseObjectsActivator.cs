@@ -69,9 +69,13 @@ public class BossPhaseObjectsActivator : MonoBehaviour
 
         bool active = IsBossFightActive();
         // Only acts on changes of fight activity; phase changes inside an active fight arrive
-        // through the event.
+        // through the event, but one missed while this component was off is applied here.
         if (active == _bossFightWasActive)
         {
+            if (active && bossStateMachine.CurrentPhaseIndex != _lastPhaseIndex)
+            {
+                ApplyPhase(bossStateMachine.CurrentPhaseIndex, false);
+            }
             return;
         }
 
