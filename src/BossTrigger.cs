@@ -14,6 +14,7 @@ public class BossTrigger : MonoBehaviour
     private bool isRegisteredToBossUI = false;
     private bool hasInitialized = false;
     private bool activationStateVerified = false;
+    private bool isQuitting = false;
 
     [Header("Multi-Boss Behavior")]
     [Tooltip("Should this boss join existing boss fights when activated?")]
@@ -124,6 +125,9 @@ public class BossTrigger : MonoBehaviour
         // Remove this boss from tracking
         activeBosses.Remove(this);
         Debug.Log($"📝 {gameObject.name} removed from active bosses list. Remaining: {activeBosses.Count}");
+
+        // Allow UI initialization to run again when re-enabled
+        hasInitialized = false;
 
         // Re-check overtime spawning if no more bosses exist
         if (activeBosses.Count == 0 && CombatManager.instance != null)
@@ -305,10 +309,15 @@ public class BossTrigger : MonoBehaviour
         }
     }
 
+    void OnApplicationQuit()
+    {
+        isQuitting = true;
+    }
+
     void OnDestroy()
     {
-        // Fallback cleanup if bosses are destroyed directly
-        if (!hasTriggeredWin)
+        // Fallback cleanup if bosses are destroyed directly (not on scene unload or quit)
+        if (!hasTriggeredWin && !isQuitting && gameObject.scene.isLoaded)
         {
             // Destruction of a boss is treated as a defeat, so destroying any win-condition boss
             // directly can still fire the win.
