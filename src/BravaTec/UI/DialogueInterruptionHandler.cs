@@ -3,6 +3,7 @@ using Naninovel;
 using Naninovel.Commands;
 using BravaTec.UI;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 
 namespace BravaTec.UI
@@ -34,6 +35,7 @@ namespace BravaTec.UI
         private NaninovelUIEventListener uiListener;
         private IScriptPlayer scriptPlayer;
         private bool isTransitioning = false;
+        private readonly List<GameObject> menusDisabledForTransition = new List<GameObject>();
 
         public enum InterruptionHandling
         {
@@ -296,6 +298,7 @@ namespace BravaTec.UI
                 if (menu != null && menu.activeInHierarchy)
                 {
                     menu.SetActive(false);
+                    menusDisabledForTransition.Add(menu);
                     Debug.Log($"[DialogueInterruptionHandler] Disabled transition-sensitive menu: {menu.name}");
                 }
             }
@@ -307,14 +310,15 @@ namespace BravaTec.UI
             
             foreach (var menu in transitionSensitiveMenus)
             {
-                // Any inactive entry is re-enabled, including one that was already off before the
-                // transition began.
-                if (menu != null && !menu.activeInHierarchy)
+                // Only entries that this handler disabled for the transition are re-enabled.
+                if (menu != null && !menu.activeInHierarchy && menusDisabledForTransition.Contains(menu))
                 {
                     menu.SetActive(true);
                     Debug.Log($"[DialogueInterruptionHandler] Re-enabled transition-sensitive menu: {menu.name}");
                 }
             }
+            
+            menusDisabledForTransition.Clear();
         }
 
         [ContextMenu("Force Restore UI State")]
