@@ -130,7 +130,7 @@ namespace Naninovel
         public string Name { get; }
         internal Script(string name) { Name = name; }
 
-        public static Script FromText(string scriptText, string scriptName)
+        public static Script FromText(string scriptName, string scriptText)
         {
             var script = new Script(scriptName);
             var lines = (scriptText ?? "").Split('\n');

@@ -132,7 +132,7 @@ namespace Naninovel
         /// <summary>Registers a script, in the text the script files hold, under its name; like a script asset it does not start the engine.</summary>
         public static Script AddScript(string name, string text)
         {
-            var script = Script.FromText(text, name);
+            var script = Script.FromText(name, text);
             Engine.AddScript(script);
             return script;
         }

@@ -75,7 +75,7 @@ namespace BravaTec.UI
             var scriptPlayer = Engine.GetService<IScriptPlayer>();
             
             // Create a script that goes to main menu
-            var mainMenuScript = Script.FromText("@title", "ReturnToMainMenu");
+            var mainMenuScript = Script.FromText("ReturnToMainMenu", "@title");
             scriptPlayer.PreloadAndPlayAsync(mainMenuScript);
         }
 
@@ -90,7 +90,7 @@ namespace BravaTec.UI
             // relies on the service being null instead.
             if (scriptPlayer != null)
             {
-                var mainMenuScript = Script.FromText("@title", "ReturnToMainMenuScript");
+                var mainMenuScript = Script.FromText("ReturnToMainMenuScript", "@title");
                 scriptPlayer.PreloadAndPlayAsync(mainMenuScript);
             }
         }
