@@ -239,7 +239,8 @@ public class ButtonOnOff : MonoBehaviour, IPointerEnterHandler, IPointerExitHand
         allButtons.Remove(this);
 
         if (buttonImage != null && currentMaterial != null &&
-            currentMaterial != defaultMaterial && currentMaterial != hoverMaterial)
+            currentMaterial != defaultMaterial && currentMaterial != hoverMaterial &&
+            currentMaterial != selectedMaterial)
         {
             Destroy(currentMaterial);
         }
