@@ -119,6 +119,8 @@ public class ButtonStateManager : MonoBehaviour, IPointerEnterHandler, IPointerE
     /// </summary>
     public void OnPointerDown(PointerEventData eventData)
     {
+        if (!button.interactable) return;
+        
         isPointerDown = true;
         
         if (useAnimator)
@@ -161,6 +163,8 @@ public class ButtonStateManager : MonoBehaviour, IPointerEnterHandler, IPointerE
     /// </summary>
     public void OnPointerClick(PointerEventData eventData)
     {
+        if (!button.interactable) return;
+        
         if (isToggleButton)
         {
             ToggleButton();
