@@ -72,7 +72,7 @@ public class CameraMovement : MonoBehaviour
         cameraHalfExtents = new Vector2(cameraHalfWidth, cameraHalfHeight);
 
         // Set the initial tilemap and calculate bounds
-        if (defaultTilemapIndex >= 0 && defaultTilemapIndex < tilemaps.Length)
+        if (currentTilemap == null && defaultTilemapIndex >= 0 && defaultTilemapIndex < tilemaps.Length)
         {
             currentTilemap = tilemaps[defaultTilemapIndex];
             trueTilemapBounds = CalculateTilemapUsedBounds(currentTilemap);
