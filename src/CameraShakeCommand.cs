@@ -28,10 +28,10 @@ public class CameraShakeCommand : Command
 
     [Header("Continuous Shake Parameters")]
     [ParameterAlias("intensity")]
-    public DecimalParameter Intensity = 0.2f;
+    public DecimalParameter Intensity;
     
     [ParameterAlias("frequency")]
-    public DecimalParameter Frequency = 1.0f;
+    public DecimalParameter Frequency;
     
     [ParameterAlias("transition")]
     public DecimalParameter TransitionDuration = 0.5f;
@@ -104,12 +104,16 @@ public class CameraShakeCommand : Command
 
     private async UniTask ExecuteContinuousShake(CameraShake cameraShake, AsyncToken asyncToken)
     {
-        // Set parameters if provided
-        if (Intensity.HasValue)
+        // Set parameters, using defaults when not provided
+        if (Intensity != null && Intensity.HasValue)
             cameraShake.ContinuousIntensity = Intensity.Value;
+        else
+            cameraShake.ContinuousIntensity = 0.2f;
         
-        if (Frequency.HasValue)
+        if (Frequency != null && Frequency.HasValue)
             cameraShake.ContinuousFrequency = Frequency.Value;
+        else
+            cameraShake.ContinuousFrequency = 1.0f;
 
         // Start continuous shake
         cameraShake.SetContinuousShake(true);
@@ -139,8 +143,8 @@ public class CameraShakeCommand : Command
     /// </summary>
     private async UniTask ExecuteSetParameters(CameraShake cameraShake, AsyncToken asyncToken)
     {
-        float newIntensity = Intensity.HasValue ? Intensity.Value : cameraShake.ContinuousIntensity;
-        float newFrequency = Frequency.HasValue ? Frequency.Value : cameraShake.ContinuousFrequency;
+        float newIntensity = Intensity != null && Intensity.HasValue ? Intensity.Value : cameraShake.ContinuousIntensity;
+        float newFrequency = Frequency != null && Frequency.HasValue ? Frequency.Value : cameraShake.ContinuousFrequency;
         // Defaults to a 0.5 second transition when none is given, which also means this case
         // always waits 500 ms unless transition is 0.
         float transitionDur = TransitionDuration.HasValue ? TransitionDuration.Value : 0.5f;
