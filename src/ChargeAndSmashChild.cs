@@ -299,8 +299,10 @@ public class ChargeAndSmashChild : BossPattern
             }
 
             // A 0.1 tolerance is used because a fixed step of chargeSpeed * deltaTime rarely lands
-            // exactly on the target; at speed 10 and 60 fps each step is about 0.17.
-            if(Vector2.Distance(transform.position, committedTargetPosition) < 0.1f)
+            // exactly on the target; at speed 10 and 60 fps each step is about 0.17, so a step
+            // that passes the target counts as reaching it too.
+            if(Vector2.Distance(transform.position, committedTargetPosition) < 0.1f ||
+                Vector2.Dot((Vector2)(committedTargetPosition - transform.position), committedChargeDirection) <= 0f)
             {
                 ExecuteSmash();
                 break;
@@ -308,8 +310,7 @@ public class ChargeAndSmashChild : BossPattern
 
             // Add a charge time limit to prevent infinite charging
             chargeTimer += Time.deltaTime;
-            // maxChargeTime bounds the charge when the target is overshot and never comes within
-            // 0.1, which can happen with large frame steps.
+            // maxChargeTime bounds the charge when neither the target nor a wall is ever reached.
             if (chargeTimer >= maxChargeTime)
             {
                 DebugLog("Charge time limit reached! Stopping charge.");

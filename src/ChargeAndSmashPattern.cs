@@ -57,6 +57,7 @@ public class ChargeAndSmashPattern : BossPattern
     private Vector3 chargeStartPosition;
     private Vector2 chargeDirection;
     private bool hasReachedTarget;
+    private Coroutine chargeCoroutine;
 
     private void DebugLog(string message)
     {
@@ -73,12 +74,12 @@ public class ChargeAndSmashPattern : BossPattern
 
     private void ValidateComponents()
     {
-        // Unity objects override == but not ??, so a destroyed yet non-null serialized reference
-        // is kept rather than replaced by GetComponent.
-        spriteRenderer = spriteRenderer ?? GetComponent<SpriteRenderer>();
-        animator = animator ?? GetComponent<Animator>();
-        bossCollider = bossCollider ?? GetComponent<Collider2D>();
-        mainCamera = mainCamera ?? Camera.main;
+        // Unity objects override == but not ??, so == null is used to replace destroyed or
+        // unassigned serialized references with GetComponent.
+        if (spriteRenderer == null) spriteRenderer = GetComponent<SpriteRenderer>();
+        if (animator == null) animator = GetComponent<Animator>();
+        if (bossCollider == null) bossCollider = GetComponent<Collider2D>();
+        if (mainCamera == null) mainCamera = Camera.main;
         // The material is captured on enable so EndPattern and OnDisable can restore it after the
         // charge material is swapped in.
         originalMaterial = spriteRenderer?.material;
@@ -124,7 +125,7 @@ public class ChargeAndSmashPattern : BossPattern
 
         // The coroutine runs only after the first yield, so the material set below is already in
         // place when preparation begins.
-        StartCoroutine(ExecuteChargePattern());
+        chargeCoroutine = StartCoroutine(ExecuteChargePattern());
 
         // Set charge material at the start
         if (spriteRenderer != null && chargeMaterial != null)
@@ -163,6 +164,7 @@ public class ChargeAndSmashPattern : BossPattern
 
         // The direction is fixed once; the boss does not steer toward the player while charging.
         Vector2 committedChargeDirection = (committedTargetPosition - transform.position).normalized;
+        chargeDirection = committedChargeDirection;
         DebugLog($"🎯 Committed to charge target at: {committedTargetPosition}");
 
         // Charging phase
@@ -201,7 +203,8 @@ public class ChargeAndSmashPattern : BossPattern
             }
 
             // Check if we've reached the target
-            if (Vector2.Distance(transform.position, committedTargetPosition) < 0.1f)
+            if (Vector2.Distance(transform.position, committedTargetPosition) < 0.1f ||
+                Vector2.Dot((Vector2)(committedTargetPosition - transform.position), committedChargeDirection) <= 0f)
             {
                 ExecuteSmash();
                 break;
@@ -496,6 +499,12 @@ public class ChargeAndSmashPattern : BossPattern
 
     public override void EndPattern()
     {
+        if (chargeCoroutine != null)
+        {
+            StopCoroutine(chargeCoroutine);
+            chargeCoroutine = null;
+        }
+
         // 恢复原始材质
         if (spriteRenderer != null && originalMaterial != null)
         {
@@ -505,6 +514,7 @@ public class ChargeAndSmashPattern : BossPattern
         // Reset all animator parameters
         if (animator != null)
         {
+            animator.SetBool("preparing", false);
             animator.SetBool("charge", false);
             animator.SetBool("smash", false);
         }
