@@ -122,7 +122,6 @@ public class CircularOrbiting : BossPattern
             
             // Set velocity along orbit direction
             currentVelocity = tangent * orbitSpeed * 
-                (clockwiseRotation ? -1f : 1f) * 
                 (orbitRadiusX + orbitRadiusY) / 2f; // Scale speed for ellipse average circumference
         }
         
