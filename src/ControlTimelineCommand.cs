@@ -41,6 +41,8 @@ public class ControlTimelineCommand : Command
                 director = ResolveDirectorFromAllowList(names, controlLower, preferActiveOnly: false, out reason);
                 if (director != null)
                     Debug.LogWarning($"controlTimeline: No active/enabled match; using fallback ({reason}).");
+                if (director == null && controlLower == "pause")
+                    director = ResolveDirectorFromAllowList(names, "pause-wait", preferActiveOnly: false, out reason);
             }
 
             if (director == null)
@@ -146,6 +148,8 @@ public class ControlTimelineCommand : Command
         {
             case "pause":
                 return d.state == PlayState.Playing;
+            case "pause-wait":
+                return true;
             case "play":
             case "resume":
                 return d.state == PlayState.Paused;
