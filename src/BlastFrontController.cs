@@ -41,7 +41,8 @@ public class BlastFrontController : WeaponController
     {
         base.Start(); // Call the parent Start method
 
-        ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
+        if (weaponData != null)
+            ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
 
         // Throws if no object is tagged "Formation" when the weapon starts.
         formation = GameObject.FindWithTag("Formation").transform;

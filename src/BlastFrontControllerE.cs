@@ -37,7 +37,8 @@ public class BlastFrontControllerE : WeaponController
     protected override void Start()
     {
         base.Start();
-        ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
+        if (weaponData != null)
+            ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
         formation = GameObject.FindWithTag("Formation").transform;
     }
 

@@ -9,6 +9,7 @@ public class CorruptController : WeaponController
     private Transform formationTransform;
     private GameObject currentEffectInstance;
     private MeleeWeaponBehaviour[] _effectMeleeBehaviours;
+    private bool recordCreated;
 
     protected override void Start()
     {
@@ -24,7 +25,18 @@ public class CorruptController : WeaponController
             Debug.LogError("Formation object not found!");
         }
 
+        TryCreateRecord();
+    }
+
+    private void TryCreateRecord()
+    {
+        if (recordCreated || weaponData == null)
+        {
+            return;
+        }
+
         ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
+        recordCreated = true;
     }
 
     protected override void Update()
@@ -35,6 +47,8 @@ public class CorruptController : WeaponController
             // controller can be set up after Start has run.
             EnsureInitialized();
         }
+
+        TryCreateRecord();
 
         if (!initialized)
         {

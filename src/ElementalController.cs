@@ -14,7 +14,8 @@ public class ElementalController : WeaponController
     {
         base.Start();
 
-        ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
+        if (weaponData != null)
+            ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
     }
 
     protected override void Update()

@@ -25,7 +25,8 @@ public class FlameThrowerController : WeaponController
     protected override void Start()
     {
         base.Start();
-         ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
+        if (weaponData != null)
+            ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
         // Throws if no object carries the "Formation" tag, since .transform is read on the result.
         formation = GameObject.FindWithTag("Formation").transform;
         Suspend.OnSuspend += HandleSuspend;

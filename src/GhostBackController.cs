@@ -16,7 +16,8 @@ public class GhostBackController : WeaponController
     protected override void Start()
     {
         base.Start();
-        ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
+        if (weaponData != null)
+            ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
     }
     protected override void Update()
     {

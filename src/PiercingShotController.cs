@@ -28,7 +28,8 @@ public class PiercingShotController : WeaponController
         base.Start();
 
         // Create a new record in the ScoreManager for this weapon.
-        ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon,weaponData.OwnerPortrait,weaponData.WeaponLevel);
+        if (weaponData != null)
+            ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon,weaponData.OwnerPortrait,weaponData.WeaponLevel);
         // The projectile and laser direction come from this transform. Attack and the laser update
         // need it, so an object tagged "Formation" must exist before Start runs.
         formation = GameObject.FindWithTag("Formation").transform;

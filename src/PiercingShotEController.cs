@@ -38,7 +38,8 @@ public class PiercingShotEController : WeaponController
         base.Start();
 
         // Create a new record in the ScoreManager for this weapon.
-        ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon,weaponData.OwnerPortrait,weaponData.WeaponLevel);
+        if (weaponData != null)
+            ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon,weaponData.OwnerPortrait,weaponData.WeaponLevel);
         // An object tagged "Formation" must exist before the first Attack or laser update, because
         // both read it.
         formation = GameObject.FindWithTag("Formation").transform;

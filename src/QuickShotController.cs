@@ -18,7 +18,8 @@ public class QuickShotController : WeaponController
         base.Start();
         // `amount` counts down during a burst. This saved value is what every reset puts back.
         initialAmount = amount; // Store the initial amount for reset purposes
-        ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon,weaponData.OwnerPortrait,weaponData.WeaponLevel); // Create a new record in the ScoreManager for this weapon
+        if (weaponData != null)
+            ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon,weaponData.OwnerPortrait,weaponData.WeaponLevel); // Create a new record in the ScoreManager for this weapon
     }
 
     protected override void Update()

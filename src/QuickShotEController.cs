@@ -26,7 +26,8 @@ public class QuickShotEController : WeaponController
     {
         base.Start();
         initialAmount = amount; // Store the initial amount for reset purposes
-        ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
+        if (weaponData != null)
+            ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
     }
 
     protected override void Update()

@@ -14,7 +14,8 @@ public class UmbrellaController : WeaponController
     {
         base.Start(); // Call the parent Start method
 
-        ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
+        if (weaponData != null)
+            ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
 
         // Instantiate the umbrella orbit as a child of the player
         GameObject orbitObj = Instantiate(umbrellaOrbitPrefab, transform.position, Quaternion.identity);
