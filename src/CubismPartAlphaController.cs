@@ -104,6 +104,10 @@ public class CubismPartAlphaController : MonoBehaviour
             cubismRenderController = GetComponentInChildren<CubismRenderController>();
         }
         FindOrCreateOverlay();
+        if (overlayRenderer != null)
+        {
+            overlayRenderer.enabled = true;
+        }
         // OnEnable runs after Awake on first load; the count check stops a second discovery from
         // replacing the list.
         if (autoDiscoverOnStart && allRenderers.Count == 0)
@@ -119,8 +123,12 @@ public class CubismPartAlphaController : MonoBehaviour
     void OnDisable()
     {
         // Removes alpha, sort and colour changes from the model while disabled; the overlay object
-        // itself stays in place.
+        // stays in place with its renderer turned off.
         RestoreOriginalValues();
+        if (overlayRenderer != null)
+        {
+            overlayRenderer.enabled = false;
+        }
     }
 
     void OnDestroy()
@@ -437,6 +445,23 @@ public class CubismPartAlphaController : MonoBehaviour
         float linearMultiply = Mathf.Clamp01(1f - darkness);
         Color target = new Color(linearMultiply, linearMultiply, linearMultiply, 1f);
 
+        foreach (CubismRenderer r in originalMultiplyColors.Keys.ToList())
+        {
+            if (r == null || aboveCherryPickedObjects.Contains(r))
+            {
+                continue;
+            }
+            r.MultiplyColor = originalMultiplyColors[r];
+            r.LastMultiplyColor = originalMultiplyColors[r];
+            if (originalOverwriteMultiplyFlags.TryGetValue(r, out bool flag))
+            {
+                r.OverwriteFlagForDrawableMultiplyColors = flag;
+            }
+            r.ApplyMultiplyColor();
+            originalMultiplyColors.Remove(r);
+            originalOverwriteMultiplyFlags.Remove(r);
+        }
+
         foreach (CubismRenderer r in aboveCherryPickedObjects)
         {
             if (r == null)
@@ -567,6 +592,10 @@ public class CubismPartAlphaController : MonoBehaviour
     {
         if (cherryPickedObjects.Remove(renderer))
         {
+            if (renderer != null && originalAlphas.TryGetValue(renderer, out float alpha))
+            {
+                ApplyAlphaToRenderer(renderer, alpha);
+            }
             UpdateSortingOrders();
             ApplyAlphaValues();
         }
@@ -574,6 +603,13 @@ public class CubismPartAlphaController : MonoBehaviour
 
     public void ClearCherryPickedObjects()
     {
+        foreach (CubismRenderer r in cherryPickedObjects)
+        {
+            if (r != null && originalAlphas.TryGetValue(r, out float alpha))
+            {
+                ApplyAlphaToRenderer(r, alpha);
+            }
+        }
         cherryPickedObjects.Clear();
         UpdateSortingOrders();
         ApplyAlphaValues();
