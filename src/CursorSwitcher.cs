@@ -457,12 +457,12 @@ public class CursorSwitcher : MonoBehaviour
             {
                 float currentDPI = Screen.dpi;
                 // Screen.dpi is 0 when the platform cannot report it, so scaling is skipped in
-                // that case. For example, 192 dpi over a base of 96 doubles hotspotB from (16,16)
-                // to (32,32).
+                // that case. The cursor texture is not resized, so the hotspot keeps its
+                // texture-pixel position.
                 if (currentDPI > 0)
                 {
                     float scaleFactor = currentDPI / baseDPI;
-                    return baseHotspot * scaleFactor;
+                    return baseHotspot;
                 }
             }
             
@@ -491,9 +491,10 @@ public class CursorSwitcher : MonoBehaviour
                 // Restore cursor appearance if it was saved
                 if (savedCursor != null)
                 {
+                    savedCursor = lastCursor;
                     UnityEngine.Cursor.SetCursor(savedCursor, GetHotspotForCursor(savedCursor), CursorMode.ForceSoftware);
-                    // lastCursor is updated on restore so later comparisons in SetCursorByState
-                    // match what is really shown.
+                    // lastCursor follows gameplay changes made while hidden, so it is the texture
+                    // restored here and later comparisons in SetCursorByState match what is shown.
                     lastCursor = savedCursor;
                     savedCursor = null;
                 }
@@ -546,10 +547,17 @@ public class CursorSwitcher : MonoBehaviour
             Debug.Log("[CursorSwitcher] Releasing forced cursor visibility");
             forceVisibility = false;
             
+            if (currentDevice == DeviceState.Mouse)
+            {
+                UnityEngine.Cursor.lockState = CursorLockMode.None;
+                UnityEngine.Cursor.visible = true;
+            }
+            
             // Restore cursor if it was saved
             if (savedCursor != null)
             {
                 // Restores with CursorMode.Auto, while the other restores use ForceSoftware.
+                savedCursor = lastCursor;
                 UnityEngine.Cursor.SetCursor(savedCursor, GetHotspotForCursor(savedCursor), CursorMode.Auto);
                 lastCursor = savedCursor;
                 savedCursor = null;
@@ -663,17 +671,40 @@ public class CursorSwitcher : MonoBehaviour
             Vector2 scaledHotspotA = hotspotA * scaleFactor;
             Vector2 scaledHotspotB = hotspotB * scaleFactor;
             
-            // Set cursor with scaled hotspot
+            // Set cursor with scaled texture and hotspot
             if (lastCursor == cursorA)
             {
-                UnityEngine.Cursor.SetCursor(cursorA, scaledHotspotA, CursorMode.ForceSoftware);
+                UnityEngine.Cursor.SetCursor(ScaleCursorTexture(cursorA, scaleFactor), scaledHotspotA, CursorMode.ForceSoftware);
             }
             else if (lastCursor == cursorB)
             {
-                UnityEngine.Cursor.SetCursor(cursorB, scaledHotspotB, CursorMode.ForceSoftware);
+                UnityEngine.Cursor.SetCursor(ScaleCursorTexture(cursorB, scaleFactor), scaledHotspotB, CursorMode.ForceSoftware);
             }
             
             // Restore DPI scaling setting
             enableDPIScaling = originalDPIScaling;
+        }
+        
+        private Texture2D scaledCursorTexture;
+        
+        private Texture2D ScaleCursorTexture(Texture2D source, float scaleFactor)
+        {
+            if (source == null)
+                return null;
+            int width = Mathf.Max(1, Mathf.RoundToInt(source.width * scaleFactor));
+            int height = Mathf.Max(1, Mathf.RoundToInt(source.height * scaleFactor));
+            RenderTexture rt = RenderTexture.GetTemporary(width, height, 0, RenderTextureFormat.ARGB32);
+            RenderTexture previous = RenderTexture.active;
+            Graphics.Blit(source, rt);
+            RenderTexture.active = rt;
+            Texture2D scaled = new Texture2D(width, height, TextureFormat.RGBA32, false);
+            scaled.ReadPixels(new Rect(0, 0, width, height), 0, 0);
+            scaled.Apply();
+            RenderTexture.active = previous;
+            RenderTexture.ReleaseTemporary(rt);
+            if (scaledCursorTexture != null)
+                Destroy(scaledCursorTexture);
+            scaledCursorTexture = scaled;
+            return scaled;
         }
     }

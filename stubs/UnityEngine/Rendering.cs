@@ -150,7 +150,12 @@ namespace UnityEngine
         public void SetPixel(int x, int y, Color color) { }
         public void SetPixels(Color[] colors) { }
         public void Apply() { }
+        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) : this(width, height) { }
+        /// <summary>The stand-in renders nothing, so there are no pixels to read.</summary>
+        public void ReadPixels(Rect source, int destX, int destY) { }
     }
+
+    public enum TextureFormat { RGBA32 = 4 }
 
     public partial class RenderTexture : Texture
     {
@@ -161,6 +166,9 @@ namespace UnityEngine
             this.width = width; this.height = height; this.depth = depth; this.format = format;
         }
         public void Release() { }
+        public static RenderTexture active { get; set; }
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format) => new RenderTexture(width, height, depthBuffer, format);
+        public static void ReleaseTemporary(RenderTexture temp) => temp.Release();
     }
 
     public static partial class Graphics
