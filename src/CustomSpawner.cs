@@ -209,10 +209,11 @@ public class CustomSpawner : BaseEnemySpawner
         }
 
         // All spawned miniboss instances are gone.
-        if (aliveCount == 0)
+        if (aliveCount == 0 && totalMiniBossesSpawned >= totalMiniBossesToSpawn
+            && (endCondition != EndCondition.Both || Time.time - startTime >= timeLimit))
         {
-            // This ends the encounter once every tracked instance is gone, even if the OnDeath
-            // counts were missed. Because of this, Both ends on kills before the time limit.
+            // This ends the encounter once every boss has spawned and every tracked instance is
+            // gone, even if the OnDeath counts were missed. Under Both it also waits for the time limit.
             Debug.Log("🔍 CustomSpawner: all miniboss instances destroyed (aggressive check) - triggering end workflow");
             StopAllSpawning();
             StartCoroutine(HandleSpawnerEnd());
@@ -447,7 +448,7 @@ public class CustomSpawner : BaseEnemySpawner
                 
             case EndCondition.Both:
                 // Under Both, ShouldEndSpawning needs the time limit and all kills together.
-                // Update and OnMiniBossDefeat can still end the encounter sooner.
+                // Update also waits for the time limit under Both.
                 if (hasReachedTimeLimit && hasDefeatedAllBosses)
                 {
                     Debug.Log($"🎯 Both conditions met - Time: {elapsedTime:F2}/{timeLimit}, Bosses: {miniBossesDefeated}/{totalMiniBossesToSpawn}");
