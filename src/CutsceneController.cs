@@ -272,8 +272,8 @@ public class CutsceneController : MonoBehaviour
             // Subscribe to timeline events
             timeline.played += OnTimelineStarted;
             // The stopped event is also raised when the director is stopped early, so ending or
-            // skipping a cutscene both go through EndCutscene; the handlers are removed again at
-            // the end of that sequence.
+            // skipping a cutscene both go through EndCutscene; EndCutscene removes the stopped
+            // handler and the played handler is removed at the end of that sequence.
             timeline.stopped += OnTimelineCompleted;
 
             // Play the timeline
@@ -410,8 +410,10 @@ public class CutsceneController : MonoBehaviour
     /// </summary>
     public void EndCutscene()
     {
-        // Each call starts a separate sequence; a manual call plus the timeline's stopped event
-        // can therefore run the end sequence twice.
+        // The stopped handler is removed first, so the director stopping when the cutscene
+        // object is hidden does not start a second end sequence.
+        if (timeline != null)
+            timeline.stopped -= OnTimelineCompleted;
         StartCoroutine(EndCutsceneSequence());
     }
 
