@@ -4,8 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// One per enemy, added on demand by BurnEffect. Burn, poison, triple, curse and corpse-explode
-/// each keep their own coroutine, but triple and curse share extraDamage and vfxPrefab, so the last
-/// one applied sets both.
+/// each keep their own coroutine. Triple and curse keep their own extra damage and VFX prefab.
 /// </summary>
 public class DamageOverTimeHandler : MonoBehaviour
 {
@@ -19,6 +18,8 @@ public class DamageOverTimeHandler : MonoBehaviour
     private int curseHitCount;
     private float extraDamage;
     private GameObject vfxPrefab;
+    private float curseExtraDamage;
+    private GameObject curseVfxPrefab;
     private Coroutine tripleEffectCoroutine;
     private Coroutine curseEffectCoroutine;
     private Coroutine corpseExplodeCoroutine;
@@ -365,9 +366,9 @@ public class DamageOverTimeHandler : MonoBehaviour
             StopCoroutine(curseEffectCoroutine);
         }
 
-        // This overwrites the values the triple effect will use for its own burst.
-        this.extraDamage = extraDamage;
-        this.vfxPrefab = vfxPrefab;
+        // Kept apart from the values the triple effect uses for its own burst.
+        this.curseExtraDamage = extraDamage;
+        this.curseVfxPrefab = vfxPrefab;
 
         Debug.Log($"Applying curse effect with extraDamage: {extraDamage}");
 
@@ -413,9 +414,9 @@ public class DamageOverTimeHandler : MonoBehaviour
     }
     private void ApplyCurseDamage(EnemyStats enemy, CurseEffect curseEffect)
     {
-        Debug.Log($"Applying Curse damage to {enemy.name} with extraDamage: {extraDamage}");
+        Debug.Log($"Applying Curse damage to {enemy.name} with extraDamage: {curseExtraDamage}");
         enemy.TakeDamage(
-              extraDamage,
+              curseExtraDamage,
               Vector2.zero,
               0f,
               false,
@@ -425,21 +426,21 @@ public class DamageOverTimeHandler : MonoBehaviour
 
         ScoreManager.instance.RecordDamage(
             curseEffect.effectName,
-            extraDamage,
+            curseExtraDamage,
             curseEffect.Icon,
             curseEffect.OwnerSprite
         );
 
-        Debug.Log($"Curse effect activated on {enemy.name}, dealing {extraDamage} damage.");
+        Debug.Log($"Curse effect activated on {enemy.name}, dealing {curseExtraDamage} damage.");
 
         if (curseEffect.SFX != null)
         {
             SoundManager.Instance.PlaySound(curseEffect.SFX, AudioEnums.SoundCategory.SFX, 0.7f);
         }
 
-        if (vfxPrefab != null)
+        if (curseVfxPrefab != null)
         {
-            Instantiate(vfxPrefab, enemy.transform.position, Quaternion.identity);
+            Instantiate(curseVfxPrefab, enemy.transform.position, Quaternion.identity);
             Debug.Log($"Instantiated VFX for {enemy.name}");
         }
     }
