@@ -89,7 +89,8 @@ public class DamageOverTimeObject : MonoBehaviour
     private void ApplyDamageAndEffects(Collider2D col)
     {
         UnitsStats target = col.GetComponent<UnitsStats>();
-        if (target != null)
+        if (target != null && (!lastDamageTimes.TryGetValue(target, out float lastDamageTime) ||
+            Time.time - lastDamageTime >= tickRate))
         {
             // Apply damage without any knockback
             target.TakeDamage(damagePerTick);
