@@ -89,6 +89,7 @@ public class DashBurst : BossPattern {
             StartCoroutine(ExecuteDashSequence());
         } else {
             Debug.LogWarning("⚠️ No valid dash direction found! Skipping pattern.");
+            currentDashCount = dashCount;
             EndPattern();
         }
     }
@@ -254,7 +255,7 @@ public class DashBurst : BossPattern {
     }
 
     /// <summary>
-    /// Done only once every dash ran and the last burst ended.
+    /// Done once every dash ran and the last burst ended, or at once when no dash side was clear.
     /// </summary>
     public override bool IsPatternComplete() {
         return !isDashing && currentDashCount >= dashCount;
