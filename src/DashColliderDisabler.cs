@@ -223,10 +223,22 @@ public class DashColliderDisabler : MonoBehaviour
         Debug.Log($"DashColliderDisabler: Ignoring Player vs {restoredCollisionState.Count} layer(s) for {disableDuration}s.");
 
         // This uses scaled time, so a timeScale of 0 holds the ignore state and the phase material
-        // until time runs again. If the object is disabled or destroyed here, the coroutine stops
-        // and the restore below never runs.
+        // until time runs again. If the object is disabled or destroyed here, OnDisable performs
+        // the restore instead.
         yield return new WaitForSeconds(disableDuration);
 
+        RestoreDashState();
+    }
+
+    private void OnDisable()
+    {
+        if (!isDisabling) return;
+        StopAllCoroutines();
+        RestoreDashState();
+    }
+
+    private void RestoreDashState()
+    {
         // Restore collision matrix first
         foreach (var entry in restoredCollisionState)
         {
