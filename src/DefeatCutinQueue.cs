@@ -68,7 +68,8 @@ public class DefeatCutinQueue : MonoBehaviour
             // Wait for cut-in duration (uses real time, not affected by Time.timeScale)
             yield return new WaitForSecondsRealtime(cutinDuration);
 
-            unit.BeginKillRecover();
+            if (unit != null)
+                unit.BeginKillRecover();
         }
         // If this object is disabled mid-wait the coroutine stops with this still true, and later
         // requests only queue.
