@@ -57,9 +57,9 @@ public class DiagonalBounceBossPattern : BossPattern
     {
         // Get or add Rigidbody2D
         rb2d = GetComponent<Rigidbody2D>();
-        // These lookups replace any inspector assignment with components on this same object.
-        bossCollider = GetComponent<BoxCollider2D>();
-        baseAnimator = GetComponent<Animator>();
+        // These lookups fill only fields left unassigned in the inspector, using components on this same object.
+        if (bossCollider == null) bossCollider = GetComponent<BoxCollider2D>();
+        if (baseAnimator == null) baseAnimator = GetComponent<Animator>();
         if (rb2d == null)
         {
             // ConfigureRigidbody runs only on a body added here; an existing Rigidbody2D keeps its
