@@ -21,6 +21,7 @@ public class DialogueTrigger : MonoBehaviour
     [SerializeField] private float replayDelay = 0f;
     
     private bool hasTriggered = false;
+    private bool isTriggering = false;
     /// <summary>
     /// Starts far in the past so the first trigger is never held back by the cooldown.
     /// </summary>
@@ -58,8 +59,9 @@ public class DialogueTrigger : MonoBehaviour
     public async void TriggerDialogue()
     {
         // Check if we can trigger
-        if (!isReplayable && hasTriggered)
+        if (isTriggering || (!isReplayable && hasTriggered))
             return;
+        isTriggering = true;
             
         // Change game state to Dialogue when entering dialogue mode
         if (CombatManager.instance != null)
@@ -104,6 +106,9 @@ public class DialogueTrigger : MonoBehaviour
         {
             Debug.LogError("Failed to get InputManager service after retries!");
         }
+
+        // The waits are over; nothing below yields, so a second call can no longer overlap this one.
+        isTriggering = false;
 
         // Listeners are notified before the script starts to play.
         OnDialogueTriggered?.Invoke();
