@@ -53,6 +53,10 @@ public class Dog : EnemyMovement
                 return;
             }
         }
+        // Dash and rest drive the dog themselves, so base movement waits until both end; a
+        // knockback received meanwhile still plays out through the base Update.
+        if ((isDashing || isResting) && knockbackDuration <= 0f)
+            return;
         base.Update();
     }
 
