@@ -216,9 +216,9 @@ public class DropdownScrollRectGamepadNavigator : MonoBehaviour
         // Calculate current scroll bounds
         float scrollRange = contentHeight - viewportHeight;
         float currentScrollPosition = dropdownScrollRect.verticalNormalizedPosition;
-        // Treats normalized position as distance from the top, e.g. 0.5 over a range of 200 gives
-        // 100.
-        float currentScrollTop = currentScrollPosition * scrollRange;
+        // Normalized position 1 is the top, so distance from the top is (1 - position) * range,
+        // e.g. 0.25 over a range of 200 gives 150.
+        float currentScrollTop = (1f - currentScrollPosition) * scrollRange;
         float currentScrollBottom = currentScrollTop + viewportHeight;
         
         // Calculate target bounds
@@ -234,15 +234,15 @@ public class DropdownScrollRectGamepadNavigator : MonoBehaviour
         {
             needsScroll = true;
             // The 5 units leave a small margin so the entry is not flush with the viewport edge.
-            newScrollPosition = Mathf.Clamp01((targetTop - 5f) / scrollRange);
+            newScrollPosition = 1f - Mathf.Clamp01((targetTop - 5f) / scrollRange);
         }
         // If the target is below the current view
         else if (targetTop > currentScrollBottom)
         {
             needsScroll = true;
             // Aligns the entry's bottom plus the 5-unit margin with the viewport bottom, e.g.
-            // bottom 300, viewport 200, range 400 gives (305-200)/400 = 0.2625.
-            newScrollPosition = Mathf.Clamp01((targetBottom + 5f - viewportHeight) / scrollRange);
+            // bottom 300, viewport 200, range 400 gives 1 - (305-200)/400 = 0.7375.
+            newScrollPosition = 1f - Mathf.Clamp01((targetBottom + 5f - viewportHeight) / scrollRange);
         }
         
         // Apply scroll ONLY if needed
