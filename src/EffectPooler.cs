@@ -28,6 +28,7 @@ public class EffectPooler : MonoBehaviour
 
     private void Start()
     {
+        if (pool != null) return;
         pool = new Queue<ParticleSystem>();
         for (int i = 0; i < poolSize; i++)
         {
@@ -39,6 +40,7 @@ public class EffectPooler : MonoBehaviour
 
     public ParticleSystem GetPooledObject()
     {
+        if (pool == null) Start();
         if (pool.Count > 0)
         {
             ParticleSystem obj = pool.Dequeue();
