@@ -23,6 +23,7 @@ public class ElementalBehaviour : MeleeWeaponBehaviour
     private Vector3 originalScale;
     private float originalSpeed;
     private bool isCounted;
+    private bool hasOriginalScale;
 
     protected override void Start()
     {
@@ -35,7 +36,8 @@ public class ElementalBehaviour : MeleeWeaponBehaviour
         isCounted = true;
 
         // Initialize properties without needing direction
-        originalScale = Vector3.one;
+        if (!hasOriginalScale)
+            originalScale = Vector3.one;
         originalSpeed = speed;
         // Start runs after the spawner's DirectionChecker call, so the initial heading comes from
         // the transform, not that direction.
@@ -52,6 +54,7 @@ public class ElementalBehaviour : MeleeWeaponBehaviour
     public void SetOriginalScale(Vector3 scale)
     {
         originalScale = scale;
+        hasOriginalScale = true;
     }
 
     private void Update()

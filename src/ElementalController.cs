@@ -55,6 +55,7 @@ public class ElementalController : WeaponController
 
             Vector2 direction = (targetEnemy.transform.position - elemental.transform.position).normalized;
             elemental.GetComponent<ElementalBehaviour>().DirectionChecker(direction);
+            elemental.GetComponent<ElementalBehaviour>().SetOriginalScale(originalScale);
 
             spawnedElementals.Add(elemental);
 
