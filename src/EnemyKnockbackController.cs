@@ -72,9 +72,8 @@ public class EnemyKnockbackController : MonoBehaviour
     
     private void Start()
     {
-        // Also called from OnEnable, which runs before Start, so handlers added twice fire twice
-        // per player hit; the per-enemy interval in ApplyContactHitFromPlayerDamage absorbs the
-        // repeat.
+        // Also called from OnEnable, which runs before Start; each handler is removed before it is
+        // added, so it fires once per player hit.
         SubscribeToPlayerDamageEvents();
         // Register default contact weapon record so it appears in score UI (icon, portrait, max level)
         if (contactWeapon != null && ScoreManager.instance != null)
@@ -114,6 +113,7 @@ public class EnemyKnockbackController : MonoBehaviour
         // subscribed until the next OnEnable or Start.
         foreach (var stats in FindObjectsOfType<UnitsStats>())
         {
+            stats.OnTakeDamage -= OnPlayerTookDamage;
             stats.OnTakeDamage += OnPlayerTookDamage;
         }
     }
