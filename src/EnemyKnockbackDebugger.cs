@@ -17,6 +17,7 @@ public class EnemyKnockbackDebugger : MonoBehaviour
     
     private EnemyKnockbackController knockbackController;
     private bool debugInfoVisible = false;
+    private bool knockbackEnabledState = true; // Default state
     
     /// <summary>
     /// Turns itself off when no knockback controller instance exists, so Update and input handling
@@ -85,9 +86,10 @@ public class EnemyKnockbackDebugger : MonoBehaviour
     {
         if (knockbackController == null) return;
         
-        // The current state is fixed at true, so every press sends false and logs false; the key
-        // cannot switch knockback back on.
-        bool currentState = true; // Default state
+        // The current state is the one this key last set, starting from enabled; each press
+        // flips it.
+        bool currentState = knockbackEnabledState;
+        knockbackEnabledState = !currentState;
         knockbackController.SetKnockbackEnabled(!currentState);
         Debug.Log($"🎯 Knockback system toggled to: {!currentState}");
     }
