@@ -290,6 +290,7 @@ public abstract class EnemyMovement : MonoBehaviour
             // Collider2D.Cast sweeps from the collider's current pose, so the transform is placed
             // at from before each cast.
             transform.position = new Vector3(from.x, from.y, z);
+            Physics2D.SyncTransforms();
             int hitCount = _wallClampCollider.Cast(dir, _wallClampFilter, _wallClampHitBuffer, mag);
             // Nothing blocks the current working vector, so it is applied in full.
             if (hitCount <= 0)
@@ -333,8 +334,8 @@ public abstract class EnemyMovement : MonoBehaviour
             }
         }
 
-        // If the second pass still hits, the remaining vector is returned without a further cast.
-        return from + working;
+        // If the second pass still hits, the remaining vector is clamped with one more cast.
+        return ClampMoveSingleCastWall(from, from + working, z);
     }
 
     private Vector2 ClampMoveSingleCastWall(Vector2 from, Vector2 to, float z)
@@ -346,6 +347,7 @@ public abstract class EnemyMovement : MonoBehaviour
 
         Vector2 dir = delta / len;
         transform.position = new Vector3(from.x, from.y, z);
+        Physics2D.SyncTransforms();
         int hitCount = _wallClampCollider.Cast(dir, _wallClampFilter, _wallClampHitBuffer, len);
         float allowed = hitCount == 0 ? len : GetWallClampAllowedDistance(hitCount, len);
         return from + dir * allowed;
@@ -375,6 +377,7 @@ public abstract class EnemyMovement : MonoBehaviour
 
         Vector2 dir = d / len;
         transform.position = new Vector3(from.x, from.y, z);
+        Physics2D.SyncTransforms();
         int hitCount = _wallClampCollider.Cast(dir, _wallClampFilter, _wallClampHitBuffer, len);
         float allowed = hitCount == 0 ? len : GetWallClampAllowedDistance(hitCount, len);
         return from + dir * allowed;

@@ -235,6 +235,9 @@ namespace UnityEngine
             };
         }
 
+        /// <summary>The stand-in's queries read the transforms as they stand, so there is nothing to sync.</summary>
+        public static void SyncTransforms() { }
+
         // ---------------- queries ----------------
 
         public static Collider2D OverlapPoint(Vector2 point, int layerMask = DefaultRaycastLayers) => OverlapPointAll(point, layerMask).FirstOrDefault();
