@@ -37,8 +37,11 @@ public class EnemyScaler : MonoBehaviour
         // Only higher wave numbers add a stack, so repeated or lower numbers change nothing.
         if (waveNumber > currentWave)
         {
-            currentWave = waveNumber;
-            AddScalingStack();
+            while (currentWave < waveNumber)
+            {
+                currentWave++;
+                AddScalingStack();
+            }
             Debug.Log($"EnemyScaler: New wave {currentWave}. Added scaling stack.");
         }
     }
@@ -51,8 +54,8 @@ public class EnemyScaler : MonoBehaviour
         speedMultipliers.Add(1 + speedScalingFactor * currentWave);
         expMultipliers.Add(1 + expScalingFactor * currentWave);
         Debug.Log($"EnemyScaler: Added scaling stack for wave {currentWave}");
-        // Indexing by currentWave - 1 assumes waves arrive one at a time from 1; skipping a wave
-        // number throws here.
+        // Indexing by currentWave - 1 relies on one stack per wave from 1; OnNewWave adds a stack
+        // for every skipped wave number.
         Debug.Log($"Health Multiplier: {healthMultipliers[currentWave - 1]}");
         Debug.Log($"Damage Multiplier: {damageMultipliers[currentWave - 1]}");
         Debug.Log($"Speed Multiplier: {speedMultipliers[currentWave - 1]}");

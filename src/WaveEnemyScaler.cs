@@ -33,12 +33,15 @@ public class WaveEnemyScaler : MonoBehaviour, IEnemyScaler
 
     public void OnNewWave(int waveNumber)
     {
-        // Waves are assumed to arrive one at a time. A jump, say from 1 to 3, adds only one entry,
-        // and the lookup at currentWave - 1 then fails the bounds check.
+        // A jump, say from 1 to 3, adds an entry for every wave number passed, so the lookup at
+        // currentWave - 1 stays in range.
         if (waveNumber > currentWave)
         {
-            currentWave = waveNumber;
-            AddScalingStack();
+            while (currentWave < waveNumber)
+            {
+                currentWave++;
+                AddScalingStack();
+            }
             Debug.Log($"🌊 Wave {currentWave}: Scaling applied");
         }
     }
