@@ -21,20 +21,19 @@ public class Event1 : MonoBehaviour
 
         GameObject warrior = Instantiate(warriorPrefab, spawnPosition1.position, Quaternion.identity);
         GameObject wall1 = Instantiate(wallCollider, spawnPosition1.position, Quaternion.identity);
-        // Units are parented with worldPositionStays false, so their local position becomes the
-        // prefab's own position relative to the slot; walls keep the world position they were
-        // created at.
-        warrior.transform.SetParent(spawnPosition1, false);
+        // Units and walls are parented with worldPositionStays true, so they keep the world
+        // position they were created at.
+        warrior.transform.SetParent(spawnPosition1, true);
         wall1.transform.SetParent(spawnPosition1, true); 
 
         GameObject rogue = Instantiate(roguePrefab, spawnPosition2.position, Quaternion.identity);
         GameObject wall2 = Instantiate(wallCollider, spawnPosition2.position, Quaternion.identity);
-        rogue.transform.SetParent(spawnPosition2, false);
+        rogue.transform.SetParent(spawnPosition2, true);
         wall2.transform.SetParent(spawnPosition2, true);
 
         GameObject wizard = Instantiate(wizardPrefab, spawnPosition3.position, Quaternion.identity);
         GameObject wall3 = Instantiate(wallCollider, spawnPosition3.position, Quaternion.identity);
-        wizard.transform.SetParent(spawnPosition3, false);
+        wizard.transform.SetParent(spawnPosition3, true);
         wall3.transform.SetParent(spawnPosition3, true);
 
         // Placeholders are found by name; missing ones are skipped rather than causing an error.
