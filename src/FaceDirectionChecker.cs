@@ -25,7 +25,7 @@ public class FaceDirectionChecker : MonoBehaviour
     void Awake()
     {
         // Store the original local scale
-        originalScale = transform.localScale;
+        originalScale = new Vector3(Mathf.Abs(transform.localScale.x), transform.localScale.y, transform.localScale.z);
 
         // Get SpriteRenderer if not assigned
         if (spriteRenderer == null)
@@ -179,8 +179,8 @@ public class FaceDirectionChecker : MonoBehaviour
     {
         flipMethod = method;
         // Abs stores the magnitude so a transform that is already flipped when switching does not
-        // invert the facing logic. Awake stores the raw scale instead, so a negative starting x
-        // reverses the TransformScale result until this is called.
+        // invert the facing logic. Awake stores the magnitude the same way, so a negative starting
+        // x does not reverse the TransformScale result.
         if (method == FlipMethod.TransformScale)
         {
             // Capture current scale as original for transform-based flipping
