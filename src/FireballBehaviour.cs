@@ -36,7 +36,7 @@ public class FireballBehaviour : ProjectileWeaponBehaviour
             effectPos.z = -1f; // Force effect to display behind
             effect.transform.position = effectPos;
             effect.Play();
-            StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
 
             // Any enemy hit ends the fireball; there is no pierce.
             Explode();
