@@ -43,18 +43,24 @@ public class FlashEffectCommand : Command
         switch (flashType)
         {
             case "white":
-                await ExecuteWhiteFlash(duration, intensity, asyncToken);
+                await RunFlash(ExecuteWhiteFlash(duration, intensity, asyncToken));
                 break;
             case "color":
-                await ExecuteColorFlash(duration, intensity, color, asyncToken);
+                await RunFlash(ExecuteColorFlash(duration, intensity, color, asyncToken));
                 break;
             case "custom":
-                await ExecuteCustomFlash(duration, intensity, color, asyncToken);
+                await RunFlash(ExecuteCustomFlash(duration, intensity, color, asyncToken));
                 break;
             default:
                 Debug.LogError($"FlashEffectCommand: Unknown flash type '{flashType}'. Valid types: white, color, custom");
                 break;
         }
+    }
+
+    private async UniTask RunFlash(UniTask flash)
+    {
+        if (WaitForCompletion.HasValue && !WaitForCompletion.Value) flash.Forget();
+        else await flash;
     }
 
     private async UniTask ExecuteWhiteFlash(float duration, float intensity, AsyncToken asyncToken)
@@ -77,17 +83,22 @@ public class FlashEffectCommand : Command
         // Show flash
         flashCanvas.SetActive(true);
         
-        // Fade in quickly
-        await FlashIn(duration * 0.3f, asyncToken);
-        
-        // Hold at full intensity briefly
-        await UniTask.Delay((int)(duration * 0.4f * 1000), cancellationToken: asyncToken.CancellationToken);
-        
-        // Fade out
-        await FlashOut(duration * 0.3f, asyncToken);
-        
-        // Hide flash
-        flashCanvas.SetActive(false);
+        try
+        {
+            // Fade in quickly
+            await FlashIn(duration * 0.3f, asyncToken);
+            
+            // Hold at full intensity briefly
+            await UniTask.Delay((int)(duration * 0.4f * 1000), cancellationToken: asyncToken.CancellationToken);
+            
+            // Fade out
+            await FlashOut(duration * 0.3f, asyncToken);
+        }
+        finally
+        {
+            // Hide flash
+            flashCanvas.SetActive(false);
+        }
     }
 
     /// <summary>
@@ -102,14 +113,19 @@ public class FlashEffectCommand : Command
         
         flashCanvas.SetActive(true);
         
-        // Custom timing: quick in, hold, gradual out
-        await FlashIn(duration * 0.2f, asyncToken);
-        // If the token is cancelled here the delay throws, so SetActive(false) below is skipped
-        // and the overlay stays visible.
-        await UniTask.Delay((int)(duration * 0.6f * 1000), cancellationToken: asyncToken.CancellationToken);
-        await FlashOut(duration * 0.2f, asyncToken);
-        
-        flashCanvas.SetActive(false);
+        try
+        {
+            // Custom timing: quick in, hold, gradual out
+            await FlashIn(duration * 0.2f, asyncToken);
+            // If the token is cancelled here the delay throws; the finally below still hides
+            // the overlay.
+            await UniTask.Delay((int)(duration * 0.6f * 1000), cancellationToken: asyncToken.CancellationToken);
+            await FlashOut(duration * 0.2f, asyncToken);
+        }
+        finally
+        {
+            flashCanvas.SetActive(false);
+        }
     }
 
     /// <summary>
