@@ -21,15 +21,23 @@ public class FollowChild : MonoBehaviour
     {
         if (childToFollow == null) return;
 
+        Vector3 childPosition = childToFollow.position;
+        Quaternion childRotation = childToFollow.rotation;
+
         if (followPosition)
         {
             // The offset is in world space and is not rotated with the child.
-            transform.position = childToFollow.position + offset;
+            transform.position = childPosition + offset;
         }
 
         if (followRotation)
         {
-            transform.rotation = childToFollow.rotation;
+            transform.rotation = childRotation;
+        }
+
+        if (childToFollow.IsChildOf(transform))
+        {
+            childToFollow.SetPositionAndRotation(childPosition, childRotation);
         }
     }
 }
