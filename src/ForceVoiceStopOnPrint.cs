@@ -87,21 +87,21 @@ public class ForceVoiceStopOnPrint : MonoBehaviour
             string currentVoicePath = audioManager.GetPlayedVoicePath();
             LogDebug($"@print command detected - Current voice: {(string.IsNullOrEmpty(currentVoicePath) ? "None" : currentVoicePath)}");
             
-            // Only stop voice if:
-            // 1. There's a different voice playing than before (new dialogue line)
-            // 2. OR if we were waiting for input and now executing new command (line dismissed)
+            // Only stop voice if the voice seen at the previous @print is still playing and we
+            // were not waiting for input. A different voice belongs to the new dialogue line and
+            // is kept.
             bool shouldStopVoice = false;
             
-            // Stops when the voice path has changed since the previous @print; an empty previous
-            // path never triggers this branch.
+            // Keeps the new voice when the voice path has changed since the previous @print, as it
+            // already replaced the previous one; an empty previous path never triggers this branch.
             if (!string.IsNullOrEmpty(lastVoicePath) && lastVoicePath != currentVoicePath)
             {
-                LogDebug($"Different voice detected - stopping previous voice: {lastVoicePath}");
-                shouldStopVoice = true;
+                LogDebug($"Different voice detected - previous voice already replaced: {lastVoicePath}");
+                shouldStopVoice = false;
             }
-            else if (!string.IsNullOrEmpty(currentVoicePath) && !wasWaitingForInput)
+            else if (!string.IsNullOrEmpty(currentVoicePath) && currentVoicePath == lastVoicePath && !wasWaitingForInput)
             {
-                // This means a @print is happening while no voice should be playing
+                // This means a @print is happening while the previous line's voice still plays
                 // This indicates the line was dismissed without new input
                 LogDebug($"Line was dismissed - stopping current voice: {currentVoicePath}");
                 shouldStopVoice = true;
