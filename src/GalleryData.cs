@@ -6,9 +6,9 @@ using UnityEngine;
 [Serializable]
 public class GalleryData
 {
-    [SerializeField]
+    [field: SerializeField]
     public List<string> GalleryItems { get; set; }
-    [SerializeField]
+    [field: SerializeField]
     public List<string> GalleryMenu { get; set; }
     
     // Constructor to initialize lists
