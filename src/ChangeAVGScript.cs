@@ -19,7 +19,7 @@ public class ChangeAVGScript : Command
 
         // Use GameManager's ChangeScriptWithAsync method for proper script loading
         var loadSceneAsync = GameManager.Instance.ChangeScriptWithAsync(ScriptName);
-        // The script runs on until the returned load operation reports isDone.
-        await UniTask.WaitUntil(() => loadSceneAsync.isDone);
+        // GameManager loads AVG in its own transition and returns no load operation to wait on.
+        if (loadSceneAsync != null) await UniTask.WaitUntil(() => loadSceneAsync.isDone);
     }
 }

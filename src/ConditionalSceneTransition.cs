@@ -46,7 +46,7 @@ public class ConditionalSceneTransition : Command
             if (GameManager.Instance != null)
             {
                 var loadSceneAsync = GameManager.Instance.ChangeScriptWithAsync(ScriptName);
-                await UniTask.WaitUntil(() => loadSceneAsync.isDone);
+                if (loadSceneAsync != null) await UniTask.WaitUntil(() => loadSceneAsync.isDone);
             }
             else
             {

@@ -316,8 +316,8 @@ public class GameManager : ResettableManager
         // Store script name for when the scene loads
         ScriptNameToLoad = scriptName;
         
-        // Return async operation for compatibility - but this is now just for compatibility
-        return SceneManager.LoadSceneAsync("AVG");
+        // The coroutine above loads AVG itself, so no separate load operation is returned
+        return null;
     }
     
     // ================== NANINOVEL-AWARE METHODS ==================
@@ -397,6 +397,10 @@ public class GameManager : ResettableManager
     /// </summary>
     public void EmergencyChangeSceneWithFade(string sceneName)
     {
+        // StopAllCoroutines halts every coroutine on this component, including pending safety
+        // timers and any transition already in progress. This stops a competing transition from
+        // loading a different scene.
+        StopAllCoroutines();
         StartCoroutine(EmergencyChangeSceneWithFadeCoroutine(sceneName));
     }
 
@@ -659,10 +663,6 @@ public class GameManager : ResettableManager
     private IEnumerator EmergencyChangeSceneWithFadeCoroutine(string sceneName)
     {
         Debug.LogWarning($"GameManager: EMERGENCY scene change with fade to {sceneName}");
-        // StopAllCoroutines halts every coroutine on this component, including pending safety
-        // timers and any transition already in progress. This stops a competing transition from
-        // loading a different scene.
-        StopAllCoroutines();
 
         // Stop Naninovel first
         if (IsNaninovelInitialized())
@@ -1433,10 +1433,14 @@ public class GameManager : ResettableManager
         bool isComplete = false;
         System.Exception exception = null;
         
-        // exception is never assigned in this method, so the callback reports success = true
-        // whenever ExecuteAsync completes. A faulted task does not set isComplete, so in that case
-        // the loop below keeps waiting.
-        command.ExecuteAsync().ContinueWith(() => {
+        // A fault from ExecuteAsync is captured into exception, and isComplete is set either way,
+        // so the callback reports the outcome.
+        async UniTask RunCommandAsync()
+        {
+            try { await command.ExecuteAsync(); }
+            catch (System.Exception e) { exception = e; }
+        }
+        RunCommandAsync().ContinueWith(() => {
             isComplete = true;
         });
         
