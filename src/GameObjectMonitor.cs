@@ -212,6 +212,10 @@ public class GameObjectMonitor : MonoBehaviour
         
         targetObject = newTarget;
         targetObjectName = newTarget != null ? newTarget.name : "None";
+        if (targetComponent != null && targetComponent.gameObject != newTarget)
+        {
+            targetComponent = newTarget != null ? newTarget.GetComponent(targetComponent.GetType()) as MonoBehaviour : null;
+        }
         
         if (wasMonitoring && newTarget != null)
         {
