@@ -223,6 +223,10 @@ public class GameObjectStackTracer : MonoBehaviour
     /// </summary>
     private void OnAnimatorMove()
     {
+        // Defining this callback hands root motion to the script, so apply it here.
+        Animator rootMotionAnimator = GetComponent<Animator>();
+        if (rootMotionAnimator != null && rootMotionAnimator.applyRootMotion) rootMotionAnimator.ApplyBuiltinRootMotion();
+
         if (!enableTracing || !trackAnimatorMoves) return;
         
         // Use the root motion position, or the transform position when there is no animator

@@ -37,7 +37,8 @@ public class MovementInterceptor : MonoBehaviour
 
     /// <summary>
     /// Assumes an Animator is present, because animator is used without a check. Having this
-    /// callback also takes over root motion from the Animator.
+    /// callback also takes over root motion from the Animator, so the root motion is applied at
+    /// its end.
     /// </summary>
     void OnAnimatorMove()
     {
@@ -50,6 +51,8 @@ public class MovementInterceptor : MonoBehaviour
         UnityEngine.Debug.Log($"Animator Root Rotation: {rootRotation.eulerAngles}");
         UnityEngine.Debug.Log($"Animator Delta Rotation: {animator.deltaRotation.eulerAngles}");
         UnityEngine.Debug.Log($"Stack Trace: {new StackTrace(true)}");
+
+        if (animator.applyRootMotion) animator.ApplyBuiltinRootMotion();
     }
 
     void OnControllerColliderHit(ControllerColliderHit hit)

@@ -153,6 +153,9 @@ namespace UnityEngine
         public Vector3 rootPosition => transform.position;
         public Quaternion rootRotation => transform.rotation;
         public Vector3 deltaPosition => Vector3.zero;
+        public bool applyRootMotion { get; set; }
+        /// <summary>The stand-in's clips carry no root motion, so this adds the zero delta.</summary>
+        public void ApplyBuiltinRootMotion() { transform.position += deltaPosition; }
         public Quaternion deltaRotation => Quaternion.identity;
     }
 
