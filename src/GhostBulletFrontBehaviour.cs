@@ -19,7 +19,7 @@ public class GhostBulletFrontBehaviour : ProjectileWeaponBehaviour
     private void Update()
     {
         // Gradually increase speed over time
-        currentSpeed += weaponData.Speed + acceleration * Time.deltaTime;
+        currentSpeed += acceleration * Time.deltaTime;
 
         // Move the projectile forward in its direction based on its current speed
         transform.position += direction * (currentSpeed * BaseStats.instance.CurrentProjectileSpeed) * Time.deltaTime;
