@@ -6,8 +6,8 @@ public class HealthPotion : Pickup
 
     public override void Collect(GameObject player)
     {
-        // This heals the first UnitsStats found in the scene, not one taken from the player
+        // This heals the UnitsStats taken from the player
         // argument.
-        FindObjectOfType<UnitsStats>().RestoreHealth(healthToRestore);
+        player.GetComponent<UnitsStats>().RestoreHealth(healthToRestore);
     }
 }
