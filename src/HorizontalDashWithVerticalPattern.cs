@@ -277,13 +277,15 @@ public class HorizontalDashWithVerticalPattern : BossPattern
             if (bossCollider != null)
                 bossCollider.enabled = false;
             currentState = DashState.Complete;
-            // If no EnemyAnimator was found during SetStartPosition, this throws.
-            enemyAnimator.SetMove(false);
+            // No EnemyAnimator may have been found during SetStartPosition.
+            if (enemyAnimator != null)
+                enemyAnimator.SetMove(false);
         }
     }
     public override void EndPattern()
     {
-        enemyAnimator.SetMove(false);
+        if (enemyAnimator != null)
+            enemyAnimator.SetMove(false);
     }
     public override bool IsPatternComplete()
     {
