@@ -250,7 +250,7 @@ public class HotkeyToggle : MonoBehaviour
     public void TryToggle()
     {
         // Check cooldown
-        if (Time.time - lastToggleTime < toggleCooldown)
+        if (Time.unscaledTime - lastToggleTime < toggleCooldown)
         {
             if (enableDebugLogs)
             {
@@ -273,7 +273,7 @@ public class HotkeyToggle : MonoBehaviour
         bool newState = !targetObject.activeInHierarchy;
         SetTargetState(newState);
         
-        lastToggleTime = Time.time;
+        lastToggleTime = Time.unscaledTime;
         
         if (enableDebugLogs)
         {
@@ -423,7 +423,7 @@ public class HotkeyToggle : MonoBehaviour
     {
         isTargetEnabled = targetObject != null && targetObject.activeInHierarchy;
         // This mirrors the checks in TryToggle, for inspector display only.
-        canToggle = CanToggleNow() && (Time.time - lastToggleTime >= toggleCooldown);
+        canToggle = CanToggleNow() && (Time.unscaledTime - lastToggleTime >= toggleCooldown);
     }
     
     // Public methods for external control
@@ -487,7 +487,7 @@ public class HotkeyToggle : MonoBehaviour
                  $"  Alternative Key: {alternativeKey}\n" +
                  $"  Gamepad Action: {gamepadActionName}\n" +
                  $"  Toggle Condition: {toggleCondition}\n" +
-                 $"  Time Since Last Toggle: {(Time.time - lastToggleTime):F2}s");
+                 $"  Time Since Last Toggle: {(Time.unscaledTime - lastToggleTime):F2}s");
     }
     
     private void OnDestroy()
