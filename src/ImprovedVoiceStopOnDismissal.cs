@@ -150,9 +150,16 @@ public class ImprovedVoiceStopOnDismissal : MonoBehaviour
         }
     }
 
+    void OnEnable()
+    {
+        InitializeServices();
+    }
+
     void OnDisable()
     {
         // Also clean up when disabled
+        CancelInvoke(nameof(InitializeServices));
+        isInitialized = false;
         if (scriptPlayer != null)
         {
             scriptPlayer.OnWaitingForInput -= OnWaitingForInputChanged;
