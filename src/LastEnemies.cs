@@ -15,6 +15,7 @@ public class LastEnemies : MonoBehaviour
 
     private Suspend suspendComponent;
     private DialogueTrigger dialogueTriggerComponent;
+    private bool sceneEnded;
 
     void Start()
     {
@@ -53,7 +54,8 @@ public class LastEnemies : MonoBehaviour
 
     void Update()
     {
-        // Nothing stops this from repeating. Once enemies are gone, EndScene runs every frame.
+        // Once enemies are gone, EndScene runs a single time and checking stops.
+        if (sceneEnded) return;
         CheckForEnemiesAndLoadScene();
     }
 
@@ -93,6 +95,7 @@ public class LastEnemies : MonoBehaviour
         if (airEnemy == null && groundEnemy == null)
         {
             Debug.Log("No active enemies found. Ending scene.");
+            sceneEnded = true;
             EndScene();
         }
         else
