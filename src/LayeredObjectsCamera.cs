@@ -607,6 +607,8 @@ public class LayeredObjectsCamera : MonoBehaviour
     private void LateUpdate()
     {
         // Following stops until Initialize succeeds. A failed init also disables the component.
+        if (isInitialized && mainCamera == null)
+            mainCamera = Camera.main;
         if (!isInitialized || mainCamera == null || passStates.Count == 0)
             return;
 
