@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 // Live2D Animation Loop Controller
 // Attach this script to a GameObject with an Animator component
@@ -92,7 +93,20 @@ public class Live2DAnimationLoopController : MonoBehaviour
     void Start()
     {
         // Start detecting animation state changes
-        detectionCoroutine = StartCoroutine(DetectAnimationStateChanges());
+        if (detectionCoroutine == null)
+        {
+            detectionCoroutine = StartCoroutine(DetectAnimationStateChanges());
+        }
+    }
+    
+    void OnEnable()
+    {
+        // Resume detecting animation state changes after being disabled
+        if (detectionCoroutine == null)
+        {
+            currentStateHash = 0;
+            detectionCoroutine = StartCoroutine(DetectAnimationStateChanges());
+        }
     }
     
     /// <summary>
@@ -122,9 +136,14 @@ public class Live2DAnimationLoopController : MonoBehaviour
                 // Stop current loop if any
                 if (isLooping)
                 {
-                    // StopLooping also marks the state as stopped, so leaving a looping state
-                    // keeps it from looping again until it is cleared.
-                    StopLooping();
+                    // Leaving a looping state ends its loop without marking it stopped, so it
+                    // can loop again when it is entered later.
+                    if (loopCoroutine != null)
+                    {
+                        StopCoroutine(loopCoroutine);
+                        loopCoroutine = null;
+                    }
+                    isLooping = false;
                 }
                 
                 // Update current state hash
@@ -186,40 +205,22 @@ public class Live2DAnimationLoopController : MonoBehaviour
         // Fallback: Check if we have a current loop that matches
         if (currentLoop != null && !string.IsNullOrEmpty(currentLoop.animationStateName))
         {
-            int stateHash = Animator.StringToHash(currentLoop.animationStateName);
-            if (targetAnimator.HasState(0, stateHash))
+            if (stateInfo.IsName(currentLoop.animationStateName))
             {
                 return currentLoop.animationStateName;
             }
         }
         
         // Last resort: Try to match by checking all loop settings
-        float currentTime = stateInfo.normalizedTime;
-        int originalHash = stateInfo.fullPathHash;
-        
         foreach (var kvp in loopDictionary)
         {
-            int stateHash = Animator.StringToHash(kvp.Key);
-            if (targetAnimator.HasState(0, stateHash))
+            if (stateInfo.IsName(kvp.Key))
             {
-                // Temporarily play this state to check if it matches
-                targetAnimator.Play(kvp.Key, 0, 0f);
-                targetAnimator.Update(0f); // Force update to get actual state
-                
-                AnimatorStateInfo testState = targetAnimator.GetCurrentAnimatorStateInfo(0);
-                if (testState.fullPathHash == originalHash)
-                {
-                    // Found the match! Restore the original state
-                    targetAnimator.Play(originalHash, 0, currentTime);
-                    targetAnimator.Update(0f);
-                    return kvp.Key;
-                }
+                return kvp.Key;
             }
         }
         
-        // Can't determine state name, restore original and return empty
-        targetAnimator.Play(originalHash, 0, currentTime);
-        targetAnimator.Update(0f);
+        // Can't determine state name, return empty
         return "";
     }
     
@@ -304,7 +305,7 @@ public class Live2DAnimationLoopController : MonoBehaviour
         // If using normalized time, parse directly
         if (currentLoop.useNormalizedTime)
         {
-            if (float.TryParse(currentLoop.loopStartTime, out float normalizedStart))
+            if (TryParseNormalized(currentLoop.loopStartTime, out float normalizedStart))
             {
                 // Normalized input is clamped to 0..1; text that cannot be parsed falls back to
                 // the clip start or end.
@@ -318,7 +319,7 @@ public class Live2DAnimationLoopController : MonoBehaviour
                 loopStartSeconds = 0f;
             }
             
-            if (float.TryParse(currentLoop.loopEndTime, out float normalizedEnd))
+            if (TryParseNormalized(currentLoop.loopEndTime, out float normalizedEnd))
             {
                 loopEndNormalized = Mathf.Clamp01(normalizedEnd);
                 loopEndSeconds = loopEndNormalized * animationLength;
@@ -367,6 +368,12 @@ public class Live2DAnimationLoopController : MonoBehaviour
         }
     }
     
+    private static bool TryParseNormalized(string text, out float value)
+    {
+        return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value)
+            || float.TryParse(text, out value);
+    }
+    
     /// <summary>
     /// Converts MM:SS:mmm format string to seconds
     /// </summary>
@@ -382,9 +389,14 @@ public class Live2DAnimationLoopController : MonoBehaviour
         }
         
         // Parse minutes, seconds, milliseconds
-        float minutes = float.Parse(parts[0]);
-        float seconds = float.Parse(parts[1]);
-        float milliseconds = float.Parse(parts[2]) / 1000f; // Convert ms to seconds
+        if (!float.TryParse(parts[0], out float minutes) ||
+            !float.TryParse(parts[1], out float seconds) ||
+            !float.TryParse(parts[2], out float milliseconds))
+        {
+            Debug.LogError($"Invalid time format: {timeString}. Use MM:SS:mmm");
+            return 0f;
+        }
+        milliseconds /= 1000f; // Convert ms to seconds
         
         // Convert to total seconds
         return (minutes * 60f) + seconds + milliseconds;
@@ -407,7 +419,7 @@ public class Live2DAnimationLoopController : MonoBehaviour
             // Check if we're still playing the same animation
             AnimatorStateInfo stateInfo = targetAnimator.GetCurrentAnimatorStateInfo(0);
             // A state change ends this coroutine, but isLooping stays true until the detection
-            // loop calls StopLooping.
+            // loop sees the change and ends the loop.
             if (stateInfo.fullPathHash != currentStateHash)
             {
                 // Animation changed, stop looping
@@ -417,10 +429,10 @@ public class Live2DAnimationLoopController : MonoBehaviour
             // Calculate current time in seconds
             // normalizedTime is 0.0 at start and 1.0 at end of one loop
             // For non-looped animations, normalizedTime goes beyond 1.0
-            // To get actual time in seconds: normalizedTime % 1.0 gives position in current loop cycle
-            // Then multiply by animationLength to get seconds within that cycle
-            float currentTimeInSeconds = (stateInfo.normalizedTime % 1.0f) * animationLength;
-            float currentNormalizedPosition = stateInfo.normalizedTime % 1.0f;
+            // The unwrapped normalizedTime is used so the end of the clip is still reached
+            // Then multiply by animationLength to get seconds since the state started
+            float currentTimeInSeconds = stateInfo.normalizedTime * animationLength;
+            float currentNormalizedPosition = stateInfo.normalizedTime;
             
             bool shouldLoop = false;
             
@@ -438,21 +450,15 @@ public class Live2DAnimationLoopController : MonoBehaviour
             
             if (shouldLoop)
             {
-                // Force reset using Rebind to completely clear animator state
+                // Reset playback to the loop start
                 if (enableDebugLogs)
                 {
                     Debug.Log($"[Live2DAnimationLoopController] About to loop. Current time: {currentTimeInSeconds:F3}s ({currentNormalizedPosition:F3}), Loop end: {loopEndSeconds:F3}s ({loopEndNormalized:F3})");
                 }
                 
-                // Store the state name before rebinding
+                // Store the state name to replay
                 string stateToPlay = currentStateName;
                 int hashToPlay = currentStateHash;
-                
-                // Force rebind to reset animator completely - this ensures clean reset
-                targetAnimator.Rebind();
-                
-                // Wait a frame for rebind to complete
-                yield return null;
                 
                 // Restart animation at loop start position using normalized time
                 // Play method accepts normalized time (0.0-1.0)
@@ -587,8 +593,7 @@ public class Live2DAnimationLoopController : MonoBehaviour
         if (detectionCoroutine != null)
         {
             StopCoroutine(detectionCoroutine);
-            // Detection is started in Start, so after OnDisable no detection runs again when the
-            // component is re-enabled.
+            // Detection is started again in OnEnable when the component is re-enabled.
             detectionCoroutine = null;
         }
         
