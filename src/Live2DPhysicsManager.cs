@@ -84,6 +84,7 @@ public class Live2DPhysicsManager : MonoBehaviour
         // Initialize physics for each discovered model
         foreach (var model in allModels)
         {
+            if (physicsContainer != null && model.transform.IsChildOf(physicsContainer)) continue;
             InitializeLive2DModel(model.gameObject);
         }
     }
@@ -118,9 +119,10 @@ public class Live2DPhysicsManager : MonoBehaviour
 
             if (debugMode) Debug.Log($"Successfully initialized physics for {modelId} ✨");
         }
-        else if (debugMode)
+        else
         {
-            Debug.LogWarning($"No physics controller found on {modelId} ⚠️");
+            Destroy(initClone);
+            if (debugMode) Debug.LogWarning($"No physics controller found on {modelId} ⚠️");
         }
     }
 
