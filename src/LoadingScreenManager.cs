@@ -25,8 +25,9 @@ public class LoadingScreenManager : MonoBehaviour
         if (isLoading)
         {
             Debug.LogWarning($"LoadingScreenManager: Force completing loading sequence to fallback: {fallbackSceneName}");
-            // The flag is cleared first, but a running LoadingSequence coroutine is not stopped
-            // and may still load its own scenes afterwards.
+            // Any running LoadingSequence coroutine is stopped so it cannot load its own scenes
+            // afterwards, then the flag is cleared.
+            StopAllCoroutines();
             isLoading = false;
             // Falls back to the pending target only when no fallback name is set; with neither
             // set, the flag is cleared and nothing loads.
@@ -117,7 +118,7 @@ public class LoadingScreenManager : MonoBehaviour
         Debug.Log($"LoadingScreenManager: Loading screen loaded successfully");
 
         // Wait briefly to ensure loading screen is fully initialized
-        yield return new WaitForSeconds(0.1f);
+        yield return new WaitForSecondsRealtime(0.1f);
 
         // Check if this instance still exists
         if (this == null)
