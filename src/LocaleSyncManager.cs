@@ -522,7 +522,9 @@ public class LocaleSyncManager : MonoBehaviour
             }
 
             // Force locale sync
+            isSyncing = false;
             await SyncToUnityLocale();
+            isSyncing = true;
 
             // Wait a frame for everything to settle
             await UniTask.DelayFrame(2);
