@@ -124,7 +124,7 @@ public class CorruptBehaviour : MeleeWeaponBehaviour
         effectInstance.Play(); // Start the particle system
 
         // The pooled effect is returned after its main duration.
-        StartCoroutine(ReturnEffectToPoolAfterSeconds(effectInstance, effectInstance.main.duration));
+        EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(effectInstance, effectInstance.main.duration));
 
         ScoreManager.instance.RecordDamage(weaponDisplayName, damageAmount, icon, ownerPortrait);
     }

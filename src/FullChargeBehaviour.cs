@@ -62,7 +62,7 @@ public class FullChargeBehaviour : MeleeWeaponBehaviour
                     effect.Play();
                     // Each pooled effect goes back to the pool after one cycle of its main
                     // duration.
-                    StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
+                    EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
 
                     ScoreManager.instance.RecordDamage(weaponDisplayName, finalDamage, icon, ownerPortrait);
                 }

@@ -65,7 +65,7 @@ public class FullChargeBehaviourLB : MeleeWeaponBehaviour
                     effectPos.z = -1f;
                     effect.transform.position = effectPos;
                     effect.Play();
-                    StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
+                    EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
 
                     ScoreManager.instance.RecordDamage(weaponDisplayName, finalDamage, icon, ownerPortrait);
                 }

@@ -61,7 +61,7 @@ public class IaiSlashBehaviour : MeleeWeaponBehaviour
                     currentHitEffectInstance.transform.position = spawnPosition;
 
                     currentHitEffectInstance.Play();
-                    StartCoroutine(ReturnEffectToPoolAfterSeconds(currentHitEffectInstance, currentHitEffectInstance.main.duration));
+                    EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(currentHitEffectInstance, currentHitEffectInstance.main.duration));
 
                     ScoreManager.instance.RecordDamage(weaponDisplayName, damage, icon, ownerPortrait);
                 }

@@ -199,7 +199,7 @@ public class MeleeWeaponBehaviour : MonoBehaviour
         effect.Play();
 
         // Return the effect to the pool after it finishes playing
-        StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
+        EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
 
         // Record damage using weaponDisplayName
         ScoreManager.instance.RecordDamage(weaponDisplayName, finalDamage, icon, ownerPortrait);

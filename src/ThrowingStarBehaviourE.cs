@@ -89,7 +89,7 @@ protected override void OnTriggerStay2D(Collider2D col)
                 enemyPosition.z = -1; // Ensure the Z position is always -1 (in case the enemy is bouncing).
                 poolObj.transform.position = enemyPosition;
                 poolObj.Play();
-                StartCoroutine(ReturnEffectToPoolAfterSeconds(poolObj, poolObj.main.duration));
+                EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(poolObj, poolObj.main.duration));
             }
             else
             {
