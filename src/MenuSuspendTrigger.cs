@@ -14,6 +14,11 @@ public class MenuSuspendTrigger : MonoBehaviour
     /// </summary>
     private static int _pauseRequestCount;
 
+    /// <summary>
+    /// True when the first counted panel changed the state to Paused itself.
+    /// </summary>
+    private static bool _pausedByTrigger;
+
     void OnEnable()
     {
         Debug.Log($"[MenuSuspendTrigger] OnEnable on '{gameObject.name}' (instance: {GetInstanceID()})");
@@ -36,6 +41,7 @@ public class MenuSuspendTrigger : MonoBehaviour
             var cm = CombatManager.instance;
             // If something else already paused the game, previousState is left unchanged so its
             // original value survives.
+            _pausedByTrigger = cm.currentState != CombatManager.GameState.Paused;
             if (cm.currentState != CombatManager.GameState.Paused)
             {
                 cm.previousState = cm.currentState;
@@ -54,6 +60,8 @@ public class MenuSuspendTrigger : MonoBehaviour
         if (CombatManager.instance == null)
         {
             Debug.LogWarning($"[MenuSuspendTrigger] OnDisable skipped: CombatManager.instance is null (object: '{gameObject.name}')");
+            if (_pauseRequestCount > 0)
+                _pauseRequestCount--;
             return;
         }
 
@@ -62,17 +70,18 @@ public class MenuSuspendTrigger : MonoBehaviour
             _pauseRequestCount--;
             Debug.Log($"[MenuSuspendTrigger] Pause request count = {_pauseRequestCount} (object: '{gameObject.name}')");
 
-            // Resume happens only after the last counted panel closes, and it always goes to
-            // Gameplay rather than previousState.
+            // Resume happens only after the last counted panel closes, and it returns to
+            // previousState only if this trigger did the pausing.
             if (_pauseRequestCount == 0)
             {
                 var cm = CombatManager.instance;
                 // A pause screen or other non-Paused state set while the panel was open is left
                 // alone.
-                if (cm != null && cm.currentState == CombatManager.GameState.Paused)
+                if (cm != null && _pausedByTrigger && cm.currentState == CombatManager.GameState.Paused)
                 {
-                    Debug.Log($"[MenuSuspendTrigger] Restoring to Gameplay (object: '{gameObject.name}')");
-                    cm.ChangeState(CombatManager.GameState.Gameplay);
+                    _pausedByTrigger = false;
+                    Debug.Log($"[MenuSuspendTrigger] Restoring to {cm.previousState} (object: '{gameObject.name}')");
+                    cm.ChangeState(cm.previousState);
                 }
                 else
                     Debug.Log($"[MenuSuspendTrigger] Not restoring: cm is null or currentState is not Paused (currentState: {(cm != null ? cm.currentState.ToString() : "N/A")}, object: '{gameObject.name}')");
