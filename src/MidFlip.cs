@@ -120,8 +120,9 @@ public class MidFlip : BossPattern {
                 }
             } else {
                 Debug.LogWarning("⚠️ No valid flip position found!");
-                // If no spot is clear the sequence stops early and IsPatternComplete stays false,
-                // since the count is short.
+                // If no spot is clear the sequence stops early and the remaining flips are skipped,
+                // so IsPatternComplete can still report done.
+                currentFlipCount = flipCount;
                 break;
             }
         }
@@ -236,14 +237,16 @@ public class MidFlip : BossPattern {
             // A half sine gives 0 at take-off and landing and jumpHeight at the midpoint.
             float heightOffset = jumpHeight * Mathf.Sin(normalizedTime * Mathf.PI);
             spritePos.y += heightOffset;
-            spriteTransform.position = spritePos + spriteOffset;
+            // With the animator on the root, the sprite is the root itself, which keeps the
+            // straight-line move and draws no arc.
+            if (spriteTransform != transform) spriteTransform.position = spritePos + spriteOffset;
 
             elapsedTime += Time.deltaTime;
             yield return null;
         }
 
         transform.position = mainTargetPos;
-        spriteTransform.localPosition = spriteOffset;
+        if (spriteTransform != transform) spriteTransform.localPosition = spriteOffset;
         animator.SetBool("Flip", false);
         animator.SetTrigger("land");
 
