@@ -139,6 +139,10 @@ public class MissileAttack : MonoBehaviour
                 AcquirePlayerAndInitializeDirection();
             }
         }
+        else
+        {
+            ApplyMovement();
+        }
     }
 
     private void CalculateMovement()
