@@ -35,8 +35,10 @@ public class EnemyMovementNavigationSuspend : MonoBehaviour
     {
         movement = movementOverride != null
             ? movementOverride
-            : GetComponent<EnemyMovement>() ?? GetComponentInChildren<EnemyMovement>(true);
-        enemyStats = GetComponent<EnemyStats>() ?? GetComponentInChildren<EnemyStats>(true);
+            : GetComponent<EnemyMovement>();
+        if (movement == null) movement = GetComponentInChildren<EnemyMovement>(true);
+        enemyStats = GetComponent<EnemyStats>();
+        if (enemyStats == null) enemyStats = GetComponentInChildren<EnemyStats>(true);
     }
 
     private void OnEnable()

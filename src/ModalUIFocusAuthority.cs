@@ -16,7 +16,8 @@ public class ModalUIFocusAuthority : MonoBehaviour
         if (focusHandle == null)
         {
             // Checks this object first, then its children, including inactive ones.
-            focusHandle = GetComponent<UIFocusHandle>() ?? GetComponentInChildren<UIFocusHandle>(true);
+            focusHandle = GetComponent<UIFocusHandle>();
+            if (focusHandle == null) focusHandle = GetComponentInChildren<UIFocusHandle>(true);
         }
     }
 

@@ -178,10 +178,9 @@ public class SlowEffect : StatusEffect
             if (appliedSlows.ContainsKey(enemy))
             {
                 // Find the StatusFX component
-                StatusFX visualEffect = 
-                    enemy.GetComponent<StatusFX>() ?? 
-                    enemy.GetComponentInChildren<StatusFX>() ?? 
-                    enemy.GetComponentInParent<StatusFX>();
+                StatusFX visualEffect = enemy.GetComponent<StatusFX>();
+                if (visualEffect == null) visualEffect = enemy.GetComponentInChildren<StatusFX>();
+                if (visualEffect == null) visualEffect = enemy.GetComponentInParent<StatusFX>();
                 
                 appliedSlows.Remove(enemy);
                 

@@ -46,7 +46,8 @@ public class UISoundController : MonoBehaviour
         button.onClick.AddListener(() => PlayButtonSound(button, true));
 
         // Setup hover sound
-        EventTrigger trigger = button.gameObject.GetComponent<EventTrigger>() ?? button.gameObject.AddComponent<EventTrigger>();
+        EventTrigger trigger = button.gameObject.GetComponent<EventTrigger>();
+        if (trigger == null) trigger = button.gameObject.AddComponent<EventTrigger>();
         
         // Pointer Enter for hover sound
         AddEventTrigger(trigger, EventTriggerType.PointerEnter, (data) => PlayButtonSound(button, false));
