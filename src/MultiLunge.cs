@@ -59,7 +59,7 @@ public class MultiLunge : EnemyMovement
         enemyAnimator.SetMove(true);
         
         // Speed ramping: Increase speed over time while chasing the player
-        if (chargeCooldownTimer <= 0 && !isCharging && Vector2.Distance(transform.position, player.position) <= detectionRange)
+        if (!isCharging && Vector2.Distance(transform.position, player.position) <= detectionRange)
         {
             // Gradually increase speed ramping up to maxSpeedMultiplier
             currentSpeedRamp = Mathf.Min(currentSpeedRamp + (speedRampRate * Time.deltaTime), maxSpeedMultiplier);
@@ -75,7 +75,8 @@ public class MultiLunge : EnemyMovement
         float adjustedSpeedMultiplier = speedMultiplier * currentSpeedRamp; // Apply ramping to speed multiplier
         // Moving toward position plus a unit direction means each step is just speed times
         // deltaTime, because the target is never reached.
-        transform.position = Vector2.MoveTowards(transform.position, (Vector2)transform.position + moveDirection, enemy.currentMoveSpeed * adjustedSpeedMultiplier * Time.deltaTime);
+        if (!isCharging)
+            transform.position = Vector2.MoveTowards(transform.position, (Vector2)transform.position + moveDirection, enemy.currentMoveSpeed * adjustedSpeedMultiplier * Time.deltaTime);
 
         // Only allow charge attacks if knockback is over
         if (knockbackDuration <= 0)
