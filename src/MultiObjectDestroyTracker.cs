@@ -39,6 +39,8 @@ public class MultiObjectDestroyTracker : MonoBehaviour
     /// and destroys the component, even if it was not added here.
     /// </summary>
     private List<DestroyNotifier> notifiers = new List<DestroyNotifier>();
+    // Notifiers already handed to Destroy; they stay attached until the end of the frame.
+    private readonly HashSet<DestroyNotifier> releasedNotifiers = new HashSet<DestroyNotifier>();
 
     void Start()
     {
@@ -73,7 +75,7 @@ public class MultiObjectDestroyTracker : MonoBehaviour
         {
             if (obj != null)
             {
-                DestroyNotifier notifier = obj.GetComponent<DestroyNotifier>();
+                DestroyNotifier notifier = GetLiveNotifier(obj);
                 if (notifier == null)
                 {
                     notifier = obj.AddComponent<DestroyNotifier>();
@@ -180,7 +182,7 @@ public class MultiObjectDestroyTracker : MonoBehaviour
         // Objects added after all others died raise the threshold by one.
         totalObjectsToTrack++;
         
-        DestroyNotifier notifier = obj.GetComponent<DestroyNotifier>();
+        DestroyNotifier notifier = GetLiveNotifier(obj);
         if (notifier == null)
         {
             notifier = obj.AddComponent<DestroyNotifier>();
@@ -199,24 +201,36 @@ public class MultiObjectDestroyTracker : MonoBehaviour
     /// </summary>
     public void RemoveObjectFromTrack(GameObject obj)
     {
-        // The list and total shrink together. Already-counted destructions stay in destroyedCount.
+        // The list and total shrink together, and a removed object's counted destruction leaves with it.
         if (objectsToTrack.Remove(obj))
         {
             totalObjectsToTrack--;
+            bool wasAlive = obj != null;
+            if (!wasAlive && destroyedCount > 0)
+            {
+                destroyedCount--;
+            }
             
-            DestroyNotifier notifier = obj.GetComponent<DestroyNotifier>();
+            DestroyNotifier notifier = wasAlive ? GetLiveNotifier(obj) : null;
             if (notifier != null)
             {
                 notifiers.Remove(notifier);
                 // The link is cleared before Destroy so the notifier's own OnDestroy does not
                 // count as a tracked object dying.
                 notifier.Initialize(null);
+                releasedNotifiers.Add(notifier);
                 Destroy(notifier);
+            }
+            
+            // Removing a live object can leave only destroyed ones behind.
+            if (wasAlive && destroyedCount > 0 && destroyedCount == totalObjectsToTrack)
+            {
+                TriggerAllEvents();
             }
             
             if (showDebugLog)
             {
-                Debug.Log($"MultiObjectDestroyTracker on {gameObject.name}: Removed {obj.name} from tracking list");
+                Debug.Log($"MultiObjectDestroyTracker on {gameObject.name}: Removed {(wasAlive ? obj.name : "a destroyed object")} from tracking list");
             }
         }
     }
@@ -224,15 +238,29 @@ public class MultiObjectDestroyTracker : MonoBehaviour
     private void CleanupNotifiers()
     {
         // Clean up notifier components from all tracked objects
+        releasedNotifiers.RemoveWhere(n => n == null);
         foreach (DestroyNotifier notifier in notifiers)
         {
             if (notifier != null)
             {
                 notifier.Initialize(null);
+                releasedNotifiers.Add(notifier);
                 Destroy(notifier);
             }
         }
         notifiers.Clear();
+    }
+
+    private DestroyNotifier GetLiveNotifier(GameObject obj)
+    {
+        foreach (DestroyNotifier candidate in obj.GetComponents<DestroyNotifier>())
+        {
+            if (!releasedNotifiers.Contains(candidate))
+            {
+                return candidate;
+            }
+        }
+        return null;
     }
 
     private void OnDestroy()
