@@ -497,8 +497,8 @@ public class MultiShootPointShooter : EnemyMovement
         Vector3 viewport = Camera.main.WorldToViewportPoint(transform.position);
 
         // Convert buffer distance to viewport space
-        float xBuffer = buffer / Camera.main.orthographicSize / Camera.main.aspect;
-        float yBuffer = buffer / Camera.main.orthographicSize;
+        float xBuffer = buffer / (2f * Camera.main.orthographicSize * Camera.main.aspect);
+        float yBuffer = buffer / (2f * Camera.main.orthographicSize);
 
         // A z of 0 or less means the point is behind the camera.
         return viewport.z > 0 &&
