@@ -115,6 +115,7 @@ public class NaninovelHotkeyBlockerTest : MonoBehaviour
     private bool isInitialized = false;
     private bool originalProcessInputState = true;
     private bool lastScriptPlayingState = false;
+    private bool autoStateApplied = false;
     private bool manualOverrideActive = false;
     
     // Toggle Functionality Internal State
@@ -331,8 +332,9 @@ public class NaninovelHotkeyBlockerTest : MonoBehaviour
         }
         
         // Check if script state changed
-        if (currentScriptPlaying != lastScriptPlayingState)
+        if (!autoStateApplied || currentScriptPlaying != lastScriptPlayingState)
         {
+            autoStateApplied = true;
             lastScriptPlayingState = currentScriptPlaying;
             
             if (currentScriptPlaying)
