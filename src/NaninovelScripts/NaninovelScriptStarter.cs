@@ -41,11 +41,13 @@ namespace NaninovelScripts
         /// </summary>
         private async void Start()
         {
+            if (!startOnAwake) return;
             float startTime = Time.time;
             LogDebug($"🚀 NaninovelScriptStarter.Start() - Beginning initialization at {startTime:F2}s");
             
             // STEP 0: Wait a few frames to ensure all MonoBehaviours are initialized
             await UniTask.DelayFrame(5);
+            await UniTask.Delay((int)(delayBeforeStart * 1000));
             LogDebug($"⏱️ Scene stabilization complete after {Time.time - startTime:F2}s");
             
             try
@@ -424,7 +426,7 @@ namespace NaninovelScripts
                 }
                 
                 // An empty label skips the check and later plays from the start. The label comes
-                // from the serialized field, not from a caller's argument.
+                // from the serialized field, which StartScriptAsync may set for its own call.
                 if (!string.IsNullOrEmpty(label) && !script.LabelExists(label))
                 {
                     LogDebug($"❌ Label not found in script: {label}");
@@ -673,7 +675,16 @@ namespace NaninovelScripts
         /// </summary>
         public async UniTask StartScriptAsync(string customScriptName, string customLabel = null)
         {
-            await StartScriptWithProperStateManagement(customScriptName);
+            var savedLabel = label;
+            if (customLabel != null) label = customLabel;
+            try
+            {
+                await StartScriptWithProperStateManagement(customScriptName);
+            }
+            finally
+            {
+                label = savedLabel;
+            }
         }
         
         /// <summary>
@@ -804,8 +815,7 @@ namespace NaninovelScripts
         /// </summary>
         public void StartScriptWithNameAndLabelButton(string scriptName, string label)
         {
-            // The label argument reaches StartScriptAsync but is not passed on by it, so playback
-            // uses the serialized label.
+            // The label argument reaches StartScriptAsync, which uses it for this playback.
             _ = StartScriptAsync(scriptName, label);
         }
         
