@@ -8,27 +8,26 @@ using Naninovel;
 public static class NaninovelServiceRetriever
 {
     /// <summary>
-    /// Retrieves a Naninovel service with automatic retry mechanism
+    /// Retrieves a Naninovel service without waiting; GetServiceAsync retries
     /// </summary>
     /// <typeparam name="T">Type of the Naninovel service</typeparam>
-    /// <param name="maxRetries">Maximum number of retry attempts (default: 100)</param>
-    /// <param name="retryDelay">Delay between retries in seconds (default: 0.1)</param>
+    /// <param name="maxRetries">Not a retry count here: each phase is checked once; 0 or less returns null</param>
+    /// <param name="retryDelay">Not used: this version does not wait between attempts</param>
     /// <param name="enableDebugLogs">Enable debug logging (default: false)</param>
-    /// <returns>The requested service or null if not found after all retries</returns>
+    /// <returns>The requested service or null if it is not available yet</returns>
     public static T GetService<T>(
         int maxRetries = 100, 
         float retryDelay = 0.1f, 
         bool enableDebugLogs = false) where T : class, IEngineService
     {
-        // Waits with Thread.Sleep, so the calling thread is blocked for up to maxRetries ×
-        // retryDelay per phase. With the defaults that is 100 × 0.1 s = 10 s for the engine and
-        // again for the service.
+        // Does not wait: sleeping here would block the thread the engine needs to finish
+        // initializing. Each phase is checked once and null is returned if it is not ready;
+        // use GetServiceAsync to wait.
         T service = null;
         
         // Wait for Engine to be initialized first
         var engineInitRetries = 0;
-        // The engine phase and the service phase each get their own maxRetries budget. Null is
-        // returned as soon as the count reaches maxRetries, with no final check of Initialized.
+        // If the engine is not initialized, null is returned after a single check.
         while (!Engine.Initialized && engineInitRetries < maxRetries)
         {
             if (enableDebugLogs)
@@ -43,9 +42,8 @@ public static class NaninovelServiceRetriever
                 return null;
             }
             
-            // The delay is converted to milliseconds and truncated: 0.1 gives 100 ms, and anything
-            // below 0.001 gives no sleep at all.
-            System.Threading.Thread.Sleep((int)(retryDelay * 1000));
+            Debug.LogWarning("⚠️ NaninovelServiceRetriever: Engine is not initialized yet; use GetServiceAsync to wait for it.");
+            return null;
         }
         
         // Now retry getting the service
@@ -65,10 +63,10 @@ public static class NaninovelServiceRetriever
                     Debug.LogWarning($"⚠️ NaninovelServiceRetriever: {typeof(T).Name} not available, retry {retryCount}/{maxRetries}...");
                 }
                 
-                // There is no sleep after the last failed attempt.
+                // There is no sleep between attempts; the service is tried only once.
                 if (retryCount < maxRetries)
                 {
-                    System.Threading.Thread.Sleep((int)(retryDelay * 1000));
+                    break;
                 }
             }
         }
@@ -107,8 +105,8 @@ public static class NaninovelServiceRetriever
         
         // Wait for Engine to be initialized first
         var engineInitRetries = 0;
-        // Same rules as GetService, but it awaits UniTask.Delay, so the caller's thread is not
-        // blocked.
+        // Each phase gets its own maxRetries budget; null is returned as soon as the count reaches
+        // maxRetries. It awaits UniTask.Delay, so the caller's thread is not blocked.
         while (!Engine.Initialized && engineInitRetries < maxRetries)
         {
             if (enableDebugLogs)
