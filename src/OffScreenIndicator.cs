@@ -39,14 +39,15 @@ public class OffScreenIndicator : MonoBehaviour
     {
         target = newTarget;
         if (target != null) {
-            // Only enables the image; the next UpdatePosition hides it again if the target is on
-            // screen.
+            // Enables the image and marks it visible; the next UpdatePosition hides it again if the
+            // target is on screen.
             StartTracking();
         }
     }
 
     private void StartTracking()
     {
+        isIndicatorVisible = true;
         arrowImage.enabled = true;
     }
 
