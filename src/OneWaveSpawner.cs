@@ -94,13 +94,16 @@ public class OneWaveSpawner : BaseEnemySpawner
 
         GameObject spawnedEnemy = Instantiate(enemyToSpawn.enemyPrefab, spawnPosition.Value, Quaternion.identity);
 
-        // Without an enemyScaler, enemies are still tracked but no death listener is added, so
+        // Enemies without EnemyStats are still tracked but no death listener is added, so
         // only destruction removes them.
-        if (enemyScaler != null && spawnedEnemy.TryGetComponent(out EnemyStats enemyStats))
+        if (spawnedEnemy.TryGetComponent(out EnemyStats enemyStats))
         {
             // Apply scaling
-            enemyScaler.ApplyScaling(enemyStats);
-            Debug.Log($"🎯 Scaled enemy: {enemyStats.currentEnemyName}");
+            if (enemyScaler != null)
+            {
+                enemyScaler.ApplyScaling(enemyStats);
+                Debug.Log($"🎯 Scaled enemy: {enemyStats.currentEnemyName}");
+            }
 
             if (trackSpawnedEnemies)
             {
