@@ -124,8 +124,8 @@ public class OptimizedObjectSpawnMonitor : MonoBehaviour
         // Check for any new objects
         GameObject[] allObjects = FindObjectsOfType<GameObject>(checkInactiveChildren);
         
-        // FindObjectsOfType lists children too, so every new object, nested or not, also reaches
-        // CheckObject here as a root.
+        // FindObjectsOfType lists children too; a nested object already checked through its
+        // parent is known by then and skipped here.
         foreach (GameObject obj in allObjects)
         {
             int objId = obj.GetInstanceID();
@@ -134,8 +134,8 @@ public class OptimizedObjectSpawnMonitor : MonoBehaviour
             if (!knownObjectIds.Contains(objId))
             {
                 // The ID is recorded before checking and never removed, so polling never checks a
-                // destroyed or unmatched object again. CheckObject itself records nothing, so an
-                // object passed through NotifyObjectSpawned still counts as new on the next poll.
+                // destroyed or unmatched object again. CheckObject records what it checks as well,
+                // so an object passed through NotifyObjectSpawned is not checked again by a poll.
                 knownObjectIds.Add(objId);
                 CheckObject(obj);
                 
@@ -158,7 +158,9 @@ public class OptimizedObjectSpawnMonitor : MonoBehaviour
         
         // Skip children check if this object will be destroyed
         if (root && (destroyObjectsOnMatch || 
-                     (isRootObject && FindMatchingMapping(obj.name)?.destroyOnMatch == true)))
+                     (isRootObject && (FindMatchingMapping(obj.name)?.destroyOnMatch == true ||
+                                       (FindMatchingMapping(obj.name)?.replaceWithPrefab == true &&
+                                        FindMatchingMapping(obj.name)?.replacementPrefab != null)))))
         {
             // Destroy runs at the end of the frame, so the children would still be found. Skipping
             // them keeps events from firing for a hierarchy about to disappear.
@@ -219,11 +221,17 @@ public class OptimizedObjectSpawnMonitor : MonoBehaviour
         if (!checkInactiveChildren && !obj.activeInHierarchy)
             return false;
             
+        // Record the object so later polls do not check it again
+        knownObjectIds.Add(obj.GetInstanceID());
+        
         // Check if name matches our target list
         if (IsObjectNameMatched(obj.name))
         {
-            // This is set before the directMatchOnly check. With stopAfterFirstMatch, a child
-            // rejected below still ends all monitoring.
+            // A child rejected by a directMatchOnly mapping returns before the match is recorded.
+            var mapping = specificMapping ?? FindMatchingMapping(obj.name);
+            if (mapping != null && !isRootObject && mapping.directMatchOnly)
+                return false;
+            
             hasFoundMatch = true;
             Debug.Log($"Object match found: {obj.name} (isRoot: {isRootObject})");
             
@@ -236,8 +244,7 @@ public class OptimizedObjectSpawnMonitor : MonoBehaviour
             // Variable to store replacement prefab if we find one
             GameObject replacementPrefab = null;
             
-            // First try direct match
-            var mapping = specificMapping ?? FindMatchingMapping(obj.name);
+            // The mapping found above decides events, destruction and replacement
             
             // shouldDestroy starts from the global flag, so a mapping can add destruction but
             // never cancel it. Events fire for roots, and for children only when the mapping
@@ -280,10 +287,10 @@ public class OptimizedObjectSpawnMonitor : MonoBehaviour
                 // Instantiate the replacement prefab at the same position
                 GameObject replacement = Instantiate(replacementPrefab, position, Quaternion.identity, parent);
                 // Rotation is not copied. The replacement uses identity rotation, the world
-                // position and the original's local scale under the same parent. It is a new
-                // object, so the next poll checks it as well, and a name that still matches a
-                // replacing mapping gets replaced again.
+                // position and the original's local scale under the same parent. It is recorded
+                // as known, so polling does not replace it again.
                 replacement.transform.localScale = scale;
+                knownObjectIds.Add(replacement.GetInstanceID());
                 
                 // Check if we have a custom name to use
                 if (!string.IsNullOrEmpty(mapping.replacementObjectName))
@@ -342,7 +349,8 @@ public class OptimizedObjectSpawnMonitor : MonoBehaviour
                 continue;
                 
             // Check if this child matches
-            bool childMatched = CheckSingleObject(child.gameObject, false);
+            bool childMatched = !knownObjectIds.Contains(child.gameObject.GetInstanceID()) &&
+                                CheckSingleObject(child.gameObject, false);
             
             // Stop checking remaining children if we found a match and are configured to stop
             if (stopAfterFirstMatch && hasFoundMatch)
