@@ -215,9 +215,9 @@ public class PartyHUDController : MonoBehaviour
             healthText.text = unitsStats.CurrentHealth.ToString("F0") + "/" + unitsStats.ModifiedMaxHealth.ToString("F0");
         }
 
-        // No zero guard, unlike UpdateSlotData; a ModifiedMaxHealth of 0 yields a NaN or infinite
+        // Same zero guard as UpdateSlotData; a ModifiedMaxHealth of 0 targets an empty
         // fill.
-        float targetFill = unitsStats.CurrentHealth / unitsStats.ModifiedMaxHealth;
+        float targetFill = unitsStats.ModifiedMaxHealth > 0 ? unitsStats.CurrentHealth / unitsStats.ModifiedMaxHealth : 0f;
         // Lerp with speed 5 closes about 8% of the gap per frame at 60 fps, e.g. 1.0 toward 0.5
         // shows about 0.958 after one frame.
         healthBarDisplayFill = Mathf.Lerp(healthBarDisplayFill, targetFill, healthBarEaseSpeed * Time.deltaTime);
