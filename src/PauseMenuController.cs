@@ -74,7 +74,7 @@ public class PauseMenuController : MonoBehaviour
                 Debug.LogWarning("PauseMenu component not found on slot GameObject");
             }
 
-            SetSlotActive(slot, true);
+            slot.SetActive(true);
         }
         else
         {
