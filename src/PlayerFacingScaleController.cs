@@ -74,8 +74,8 @@ public class PlayerFacingScaleController : MonoBehaviour
 
     private void UpdateFacingDirection()
     {
-        // True when the player's x is smaller than this object's, despite the name.
-        bool playerIsOnRight = playerTransform.position.x < transform.position.x;
+        // True when the player's x is larger than this object's.
+        bool playerIsOnRight = playerTransform.position.x > transform.position.x;
 
         // Use explicit default facing instead of assuming based on initial scale
         bool shouldFaceRight = defaultFacingRight ? !playerIsOnRight : playerIsOnRight;
