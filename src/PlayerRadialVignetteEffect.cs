@@ -59,6 +59,7 @@ public class PlayerRadialVignetteEffect : MonoBehaviour
     private int _originalMainCullingMask;
     private bool _storedMainCullingMask;
     private bool _runtimeConfigured;
+    private bool _hasStarted;
 
     private void OnEnable()
     {
@@ -73,17 +74,23 @@ public class PlayerRadialVignetteEffect : MonoBehaviour
         {
             _material = new Material(vignetteShader);
         }
+
+        if (_hasStarted)
+        {
+            ConfigureRuntimeCameras();
+        }
     }
 
     private void Start()
     {
+        _hasStarted = true;
         ConfigureRuntimeCameras();
     }
 
     private void ConfigureRuntimeCameras()
     {
-        // Runs at most once; the flag stays set after OnDisable, so re-enabling does not rebuild
-        // the overlay camera.
+        // Runs once per enable; OnDisable clears the flag, so re-enabling rebuilds the overlay
+        // camera.
         if (_runtimeConfigured || _camera == null)
         {
             return;
@@ -155,6 +162,7 @@ public class PlayerRadialVignetteEffect : MonoBehaviour
     private void OnDisable()
     {
         CleanupRuntimeCameras();
+        _runtimeConfigured = false;
     }
 
     private void CleanupRuntimeCameras()
