@@ -52,7 +52,6 @@ public class PlayerUnitDebugPanel : MonoBehaviour
     
     void Start()
     {
-        InitializeGUIStyles();
         RefreshPlayerUnits();
         Debug.Log($"[PlayerUnitDebugPanel] Started. Found {playerUnits.Count} player units. Press {toggleKey} to toggle panel.");
     }
