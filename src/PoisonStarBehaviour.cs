@@ -35,7 +35,7 @@ public class PoisonStarBehaviour : ProjectileWeaponBehaviour
         StartCoroutine(CheckVisibility());  // Start the visibility check coroutine
         if (weaponSound != null)
         {
-            SoundManager.Instance.PlaySound(onHitSound, AudioEnums.SoundCategory.SFX, 1f);
+            SoundManager.Instance.PlaySound(weaponSound, AudioEnums.SoundCategory.SFX, 1f);
         }
     }
 
