@@ -24,8 +24,8 @@ public class PositionRotator : MonoBehaviour
 
     
     /// <summary>
-    /// Blocks new input for cooldownDuration. That is shorter than moveDuration by default, so a
-    /// second rotation can start while units are still moving.
+    /// Blocks new input for cooldownDuration, or for moveDuration if that is longer, so a
+    /// second rotation cannot start while units are still moving.
     /// </summary>
     private bool isCooldown = false;
 
@@ -110,7 +110,7 @@ public class PositionRotator : MonoBehaviour
     private IEnumerator Cooldown()
     {
         isCooldown = true;
-        yield return new WaitForSeconds(cooldownDuration);
+        yield return new WaitForSeconds(Mathf.Max(cooldownDuration, moveDuration));
         isCooldown = false;
     }
 
@@ -144,10 +144,12 @@ public class PositionRotator : MonoBehaviour
             // give the wrong values.
             Vector3 firstPosition = unit1ToSwap.position;
             Transform firstParent = unit1ToSwap.parent;
+            Vector3 secondPosition = unit2ToSwap.position;
+            Transform secondParent = unit2ToSwap.parent;
 
-            StartCoroutine(MoveUnit(unit1ToSwap, unit2ToSwap.position, () => 
+            StartCoroutine(MoveUnit(unit1ToSwap, secondPosition, () => 
             {
-                UpdateParentAndPosition(unit1ToSwap, unit2ToSwap.parent, unit2ToSwap.position);
+                UpdateParentAndPosition(unit1ToSwap, secondParent, secondPosition);
             }));
 
             StartCoroutine(MoveUnit(unit2ToSwap, firstPosition, () => 
