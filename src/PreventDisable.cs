@@ -39,16 +39,30 @@ public class PreventDisable : MonoBehaviour
             return;
         }
 
-        // Otherwise, re-enable immediately
+        // Otherwise, re-enable once the current deactivation has finished
         if (logWarnings)
         {
             Debug.LogWarning($"[PreventDisable] Attempted to disable '{gameObject.name}', but PreventDisable component is preventing it. Re-enabling now.", this);
         }
         
+        Application.onBeforeRender -= ReEnableDeferred;
+        Application.onBeforeRender += ReEnableDeferred;
+    }
+
+    private void ReEnableDeferred()
+    {
+        Application.onBeforeRender -= ReEnableDeferred;
+        if (this == null || isDestroying)
+            return;
+
         // The flag is set around SetActive so that the OnEnable triggered inside it skips its own
         // SetActive call.
         isReEnabling = true;
-        gameObject.SetActive(true);
+        for (Transform t = transform; t != null; t = t.parent)
+        {
+            if (!t.gameObject.activeSelf)
+                t.gameObject.SetActive(true);
+        }
         isReEnabling = false;
     }
 

@@ -15,6 +15,9 @@ namespace UnityEngine
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static event LogCallback logMessageReceived;
         public static event Action quitting;
+        /// <summary>Raised by the host each frame after LateUpdate, where Unity renders.</summary>
+        public static event Action onBeforeRender;
+        internal static void BeforeRender() => onBeforeRender?.Invoke();
 
         public static string persistentDataPath
         {

@@ -534,6 +534,7 @@ namespace UnityEngine
             foreach (var mb in behaviours.ToArray())
                 if (mb.started && mb.isActiveAndEnabled && !mb.gameObject.IsAsset) CallMessage(mb, "LateUpdate");
             LateUpdated?.Invoke();
+            Application.BeforeRender();
             foreach (var mb in behaviours.ToArray())
                 if (mb.started && mb.isActiveAndEnabled && !mb.gameObject.IsAsset) CallMessage(mb, "OnGUI");
             ResumeCoroutines(Phase.EndOfFrame);
