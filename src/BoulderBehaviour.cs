@@ -66,8 +66,9 @@ public class BoulderBehaviour : ProjectileWeaponBehaviour
             currentHitEffect.Play();
             // The effect returns to the pool after its main duration, so it is not taken again
             // while still playing.
-            StartCoroutine(ReturnEffectToPoolAfterSeconds(currentHitEffect, currentHitEffect.main.duration));
-            ScoreManager.instance.RecordDamage(weaponDisplayName, hitDamage, icon, ownerPortrait);
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(currentHitEffect, currentHitEffect.main.duration));
+            if (ScoreManager.instance != null)
+                ScoreManager.instance.RecordDamage(weaponDisplayName, hitDamage, icon, ownerPortrait);
 
             ReducePierce();
         }

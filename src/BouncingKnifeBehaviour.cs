@@ -70,8 +70,9 @@ public class BouncingKnifeBehaviour : ProjectileWeaponBehaviour
             hitEffect.transform.position = effectPosition;
             hitEffect.Play();
             
-            StartCoroutine(ReturnEffectToPoolAfterSeconds(hitEffect, hitEffect.main.duration));
-            ScoreManager.instance.RecordDamage(weaponDisplayName, damage, icon, ownerPortrait);
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(hitEffect, hitEffect.main.duration));
+            if (ScoreManager.instance != null)
+                ScoreManager.instance.RecordDamage(weaponDisplayName, damage, icon, ownerPortrait);
             // Searches around the struck enemy, not the knife, within bounceRange.
             Collider2D newTarget = FindNextTarget(col.transform.position);
             if (newTarget != null)

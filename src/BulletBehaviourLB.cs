@@ -61,10 +61,11 @@ public class BulletBehaviourLB : ProjectileWeaponBehaviour
             effectPS.transform.position = effectPos;
             effectPS.Play();
             // Return to pool after action
-            StartCoroutine(ReturnEffectToPoolAfterSeconds(effectPS, effectPS.main.duration));
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(effectPS, effectPS.main.duration));
 
             // Read and record information to the Score Manager
-            ScoreManager.instance.RecordDamage(weaponDisplayName, damageDealt, icon, ownerPortrait);
+            if (ScoreManager.instance != null)
+                ScoreManager.instance.RecordDamage(weaponDisplayName, damageDealt, icon, ownerPortrait);
 
             // Reduce or destroy the pierce
             ReducePierce();

@@ -64,9 +64,10 @@ public class DragonBreathBehaviour : ProjectileWeaponBehaviour
             effectPos.z = -1f; 
             effect.transform.position = effectPos;
             effect.Play();
-            StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
             // The recorded figure includes the crit multiplier.
-            ScoreManager.instance.RecordDamage(weaponDisplayName, finalDamage, icon, ownerPortrait);
+            if (ScoreManager.instance != null)
+                ScoreManager.instance.RecordDamage(weaponDisplayName, finalDamage, icon, ownerPortrait);
             // Reduce pierce
             ReducePierce();
         }

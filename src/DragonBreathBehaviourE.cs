@@ -65,8 +65,9 @@ public class DragonBreathBehaviourE : ProjectileWeaponBehaviour
             effectPos.z = -1f; // Force effect to display behind
             effect.transform.position = effectPos;
             effect.Play();
-            StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
-            ScoreManager.instance.RecordDamage(weaponDisplayName, finalDamage, icon, ownerPortrait);
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
+            if (ScoreManager.instance != null)
+                ScoreManager.instance.RecordDamage(weaponDisplayName, finalDamage, icon, ownerPortrait);
             // Reduce pierce
             ReducePierce();
         }

@@ -41,7 +41,7 @@ public class ExplosionBehaviour : ProjectileWeaponBehaviour
             effectPos.z = -1f; // Force effect to display behind
             effect.transform.position = effectPos;
             effect.Play();
-            StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
             ScoreManager.instance.RecordDamage(weaponDisplayName, finalDamage, icon, ownerPortrait);
         }
         else if (col.CompareTag("Breakable"))

@@ -38,7 +38,7 @@ public class ExplosionEBehaviour : ProjectileWeaponBehaviour
             effectPos.z = -1f; // Force effect to display behind
             effect.transform.position = effectPos;
             effect.Play();
-            StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
             ScoreManager.instance.RecordDamage(weaponDisplayName, finalDamage, icon, ownerPortrait);
         }
         else if (col.CompareTag("Breakable"))

@@ -44,7 +44,7 @@ public class GrenadeImpactBehaviour : ProjectileWeaponBehaviour
             ParticleSystem.MainModule main = hitEffect.main;
             // Keeps its own reference and reads the duration of the pooled effect it just played,
             // to send it back to the pool after playing.
-            StartCoroutine(ReturnEffectToPoolAfterSeconds(hitEffect2, main.duration));
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(hitEffect2, main.duration));
 
             // record Hit Score
             ScoreManager.instance.RecordDamage(weaponDisplayName, damage, icon, ownerPortrait);

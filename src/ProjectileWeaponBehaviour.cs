@@ -145,9 +145,10 @@ public class ProjectileWeaponBehaviour : MonoBehaviour
             vfxEffect.transform.position = effectPosition;
             vfxEffect.Play();
             // The effect goes back to the pool after one cycle of its main duration.
-            StartCoroutine(ReturnEffectToPoolAfterSeconds(vfxEffect, vfxEffect.main.duration));
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(vfxEffect, vfxEffect.main.duration));
 
-            ScoreManager.instance.RecordDamage(weaponDisplayName, dmgOutput, icon, ownerPortrait);
+            if (ScoreManager.instance != null)
+                ScoreManager.instance.RecordDamage(weaponDisplayName, dmgOutput, icon, ownerPortrait);
             // Each enemy hit uses one pierce; with pierce 0 the first hit destroys the projectile.
             ReducePierce();
         }

@@ -67,9 +67,10 @@ public class QuickShotEBehaviour : ProjectileWeaponBehaviour
             effect.transform.position = effectPos;
             effect.Play();
 
-            StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(effect, effect.main.duration));
 
-            ScoreManager.instance.RecordDamage(weaponDisplayName, timeAliveDamageBonus,icon,ownerPortrait);
+            if (ScoreManager.instance != null)
+                ScoreManager.instance.RecordDamage(weaponDisplayName, timeAliveDamageBonus,icon,ownerPortrait);
             ReducePierce();
         }
         else if (col.CompareTag("Breakable"))

@@ -59,8 +59,9 @@ public class SharpnelBehaviour : ProjectileWeaponBehaviour
             position.z = -1f;
             currentHitEffect.transform.position = position;
             currentHitEffect.Play();
-            StartCoroutine(ReturnEffectToPoolAfterSeconds(currentHitEffect, currentHitEffect.main.duration));
-            ScoreManager.instance.RecordDamage(weaponDisplayName, hitDamage, icon, ownerPortrait);
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(currentHitEffect, currentHitEffect.main.duration));
+            if (ScoreManager.instance != null)
+                ScoreManager.instance.RecordDamage(weaponDisplayName, hitDamage, icon, ownerPortrait);
 
             ReducePierce();
         }
