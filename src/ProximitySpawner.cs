@@ -107,9 +107,12 @@ public class ProximitySpawner : BaseEnemySpawner
     {
         if (other.gameObject == targetObject)
         {
-            // Keeps the flag true in case enter was missed, for example when the object was
-            // activated while already overlapping.
-            isInProximity = true;
+            // An enter that was missed, for example when the object was activated while already
+            // overlapping, or skipped by the coordination cooldown is run again from here.
+            if (!isInProximity)
+            {
+                OnTriggerEnter2D(other);
+            }
         }
     }
 
@@ -658,8 +661,8 @@ public class ProximitySpawner : BaseEnemySpawner
         
         if (otherSpawners == null) return;
 
-        // Resume every paused spawner
-        foreach (var spawner in otherSpawners)
+        // Resume the spawners this one paused
+        foreach (var spawner in controlledSpawners)
         {
             if (spawner != null && spawner.IsPaused)
             {
