@@ -118,8 +118,8 @@ public class ProximityTrigger : MonoBehaviour
     }
     
     /// <summary>
-    /// Only components are switched here; managed objects are switched off in Awake and
-    /// ResetTrigger, but nothing in this class switches them back on.
+    /// Entering range switches on managed components and objects; leaving range switches off
+    /// only components.
     /// </summary>
     void Update()
     {
@@ -135,9 +135,9 @@ public class ProximityTrigger : MonoBehaviour
         {
             if (shouldBeTriggered)
             {
-                // Player entered range - enable all components
+                // Player entered range - enable all components and objects
                 isTriggered = true;
-                EnableAllComponents();
+                EnableAllElements();
                 InvokeTriggeredEvents();
                 Debug.Log($"🎯 {gameObject.name}: Components enabled due to proximity");
             }
