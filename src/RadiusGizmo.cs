@@ -76,7 +76,10 @@ public class RadiusGizmo : MonoBehaviour
             return;
             
         // Convert world position to screen position
-        Vector3 screenPos = Camera.current.WorldToScreenPoint(transform.position);
+        Camera cam = Camera.main;
+        if (cam == null)
+            return;
+        Vector3 screenPos = cam.WorldToScreenPoint(transform.position);
         
         // Check if the point is in front of the camera
         if (screenPos.z > 0)
