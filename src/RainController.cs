@@ -68,7 +68,7 @@ public class RainController : MonoBehaviour
         // Rotation over lifetime for tumbling effect
         var rotationOverLifetime = rockParticleSystem.rotationOverLifetime;
         rotationOverLifetime.enabled = true;
-        rotationOverLifetime.z = new ParticleSystem.MinMaxCurve(-90f, 90f);
+        rotationOverLifetime.z = new ParticleSystem.MinMaxCurve(-90f * Mathf.Deg2Rad, 90f * Mathf.Deg2Rad);
 
         // Renderer settings for sprite support
         var renderer = GetComponent<ParticleSystemRenderer>();
