@@ -40,6 +40,12 @@ public class RandomMessageDisplayer : MonoBehaviour
     /// </summary>
     private Coroutine autoRefreshCoroutine;
     private CanvasGroup canvasGroup;
+    private int scaleAnimationId;
+    private bool scaleAnimating;
+    private Vector3 scaleBeforeAnimation;
+    private int slideAnimationId;
+    private bool slideAnimating;
+    private Vector2 positionBeforeAnimation;
     /// <summary>
     /// Set only after a non-empty key is chosen; OnLocaleChanged, SetLocalizationTable and
     /// RefreshCurrentMessage redisplay this key and do nothing while it is null or empty.
@@ -363,12 +369,15 @@ public class RandomMessageDisplayer : MonoBehaviour
     
     /// <summary>
     /// Scales the whole GameObject, not only the text, and scales back to the scale captured at
-    /// start. If this runs while a previous scale is still in progress, the captured scale is
-    /// already reduced.
+    /// start. If this runs while a previous scale is still in progress, the earlier animation
+    /// ends and the scale captured before it is kept.
     /// </summary>
     private IEnumerator ScaleInAnimation(string message)
     {
-        Vector3 originalScale = transform.localScale;
+        if (!scaleAnimating) scaleBeforeAnimation = transform.localScale;
+        scaleAnimating = true;
+        int animationId = ++scaleAnimationId;
+        Vector3 originalScale = scaleBeforeAnimation;
         float elapsedTime = 0f;
         
         // Scale out current text
@@ -378,6 +387,7 @@ public class RandomMessageDisplayer : MonoBehaviour
             float scale = Mathf.Lerp(1f, 0f, elapsedTime / (animationDuration * 0.5f));
             transform.localScale = originalScale * scale;
             yield return null;
+            if (animationId != scaleAnimationId) yield break;
         }
         
         // Change text
@@ -391,11 +401,13 @@ public class RandomMessageDisplayer : MonoBehaviour
             float scale = Mathf.Lerp(0f, 1f, elapsedTime / (animationDuration * 0.5f));
             transform.localScale = originalScale * scale;
             yield return null;
+            if (animationId != scaleAnimationId) yield break;
         }
         
         // Restores the exact captured scale, because the final step of the lerp may not land on
         // it.
         transform.localScale = originalScale;
+        scaleAnimating = false;
     }
     
     private IEnumerator SlideInAnimation(string message)
@@ -405,7 +417,10 @@ public class RandomMessageDisplayer : MonoBehaviour
         RectTransform rectTransform = transform as RectTransform;
         if (rectTransform == null) yield break;
         
-        Vector2 originalPosition = rectTransform.anchoredPosition;
+        if (!slideAnimating) positionBeforeAnimation = rectTransform.anchoredPosition;
+        slideAnimating = true;
+        int animationId = ++slideAnimationId;
+        Vector2 originalPosition = positionBeforeAnimation;
         // Moves out by one rect width to the right, then comes back in from one width to the left,
         // so the new text enters from the opposite side.
         Vector2 offscreenPosition = originalPosition + new Vector2(rectTransform.rect.width, 0);
@@ -417,6 +432,7 @@ public class RandomMessageDisplayer : MonoBehaviour
             elapsedTime += Time.deltaTime;
             rectTransform.anchoredPosition = Vector2.Lerp(originalPosition, offscreenPosition, elapsedTime / (animationDuration * 0.5f));
             yield return null;
+            if (animationId != slideAnimationId) yield break;
         }
         
         // Change text
@@ -432,10 +448,12 @@ public class RandomMessageDisplayer : MonoBehaviour
             elapsedTime += Time.deltaTime;
             rectTransform.anchoredPosition = Vector2.Lerp(oppositeOffscreen, originalPosition, elapsedTime / (animationDuration * 0.5f));
             yield return null;
+            if (animationId != slideAnimationId) yield break;
         }
         
         // Snaps back because the lerp can end just short of the original position.
         rectTransform.anchoredPosition = originalPosition;
+        slideAnimating = false;
     }
     
     #region Localization Support
