@@ -26,6 +26,7 @@ public class RandomParabolicBarrage : BossPattern
     [SerializeField] private float maxHeight = 5f;
     [SerializeField] private float targetCheckRadius = 0.5f;
     [SerializeField] private int maxRetries = 5;
+    private int retryDepth = 0;
 
     private bool patternComplete = false;
     private int projectilesFired = 0;
@@ -96,9 +97,13 @@ public class RandomParabolicBarrage : BossPattern
         else
         {
             Debug.Log("🚫 Invalid target position, retrying...");
-            // Rerolls with recursion that has no upper bound; maxRetries is never read, so an area
-            // that is walled all around never ends.
-            FireSingleProjectile();
+            // Rerolls up to maxRetries times; if every roll is blocked, this shot is skipped.
+            if (retryDepth < maxRetries)
+            {
+                retryDepth++;
+                FireSingleProjectile();
+                retryDepth--;
+            }
         }
     }
 
@@ -131,14 +136,16 @@ public class RandomParabolicBarrage : BossPattern
             // space.
             nextPos.y += parabolaHeight;
 
+            Vector3 prevPos = projectile.transform.position;
             projectile.transform.position = nextPos;
 
             // Rotate projectile to face movement direction
             if (elapsedTime > 0f)
             {
-                // The transform has already been set to nextPos, so this difference is zero.
-                Vector3 direction = (nextPos - projectile.transform.position).normalized;
-                projectile.transform.rotation = Quaternion.LookRotation(direction);
+                // Direction from the previous frame's position to the new one; the projectile
+                // turns in the 2D plane so that its up axis points along it.
+                Vector3 direction = (nextPos - prevPos).normalized;
+                projectile.transform.rotation = Quaternion.LookRotation(Vector3.forward, direction);
             }
 
             // Time advances after the move, so the last frame drawn lies just before t = 1 and the
