@@ -60,6 +60,12 @@ public class RepeatedClickButton : MonoBehaviour
 
     private void OnButtonClicked()
     {
+        // Without looping, events fire only once until the count is reset externally
+        if (!loopEvents && currentClickCount >= Mathf.Max(1, clicksRequired))
+        {
+            return;
+        }
+
         float currentTime = Time.time;
 
         // Reset click count if enough time has passed since last click
