@@ -185,13 +185,6 @@ public class Rescuer : MonoBehaviour
             return;
         }
 
-        // Attempts reset only after a quiet gap of twice the cooldown (0.2 s with 0.1 s), so
-        // repeated rescues in quick succession stop at maxRescueAttempts.
-        if (Time.time - lastRescueTime > rescueCooldown * 2)
-        {
-            rescueAttempts = 0;
-        }
-
         Collider2D[] nearbyColliders = Physics2D.OverlapCircleAll(transform.position, detectionDistance);
 
         bool obstacleFound = false;
@@ -214,6 +207,14 @@ public class Rescuer : MonoBehaviour
                     obstacleDirection = directionToObstacle.normalized;
                 }
             }
+        }
+
+        // Attempts reset only once no blocker is in range and twice the cooldown (0.2 s with
+        // 0.1 s) has passed since the last rescue began, so repeated rescues against a blocker
+        // stop at maxRescueAttempts.
+        if (!obstacleFound && Time.time - lastRescueTime > rescueCooldown * 2)
+        {
+            rescueAttempts = 0;
         }
 
         // A new rescue starts only when idle; otherwise an active rescue keeps moving.
