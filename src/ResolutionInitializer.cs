@@ -14,6 +14,11 @@ public class ResolutionInitializer : MonoBehaviour
     // Static flag to track if we've already applied settings
     private static bool s_initialDisplayApplied = false;
 
+    // Display state requested this frame; Screen values may lag behind Screen.SetResolution
+    private int m_targetWidth;
+    private int m_targetHeight;
+    private bool m_targetFullscreen;
+
     private void Awake()
     {
         // Only apply settings once per application session
@@ -35,6 +40,9 @@ public class ResolutionInitializer : MonoBehaviour
     {
         // Get saved fullscreen setting
         bool savedFullscreen = SettingsSaver.LoadFullscreen();
+        m_targetWidth = Screen.width;
+        m_targetHeight = Screen.height;
+        m_targetFullscreen = Screen.fullScreen;
         if (debugMode)
         {
             Debug.Log($"[ResolutionInitializer] Loading saved fullscreen setting: {savedFullscreen}");
@@ -54,6 +62,9 @@ public class ResolutionInitializer : MonoBehaviour
 
             // Apply both resolution and fullscreen
             Screen.SetResolution(savedRes.width, savedRes.height, savedFullscreen, savedRes.refreshRate);
+            m_targetWidth = savedRes.width;
+            m_targetHeight = savedRes.height;
+            m_targetFullscreen = savedFullscreen;
         }
         else
         {
@@ -66,10 +77,10 @@ public class ResolutionInitializer : MonoBehaviour
 
     private void Apply16x9Resolution()
     {
-        // Screen.SetResolution may only take effect on a later frame, so these values may still be
-        // the size before the call above.
-        int currentWidth = Screen.width;
-        int currentHeight = Screen.height;
+        // Screen.SetResolution may only take effect on a later frame, so use the size requested
+        // above rather than Screen values.
+        int currentWidth = m_targetWidth;
+        int currentHeight = m_targetHeight;
 
         // Create a Resolution object from current dimensions
         Resolution currentRes = new Resolution
@@ -106,7 +117,7 @@ public class ResolutionInitializer : MonoBehaviour
             if (closest16x9.width != currentWidth || closest16x9.height != currentHeight)
             {
                 // Get current fullscreen state
-                bool isFullscreen = Screen.fullScreen;
+                bool isFullscreen = m_targetFullscreen;
 
                 if (debugMode)
                 {
