@@ -159,7 +159,7 @@ namespace Rewired.Integration.UnityUI {
 		public void TryFindInputManager() {
 			if(hasFoundInputManager) return;
 			
-			StartCoroutine(SearchForInputManager());
+			StartSearching();
 		}
 		
 		/// <summary>
