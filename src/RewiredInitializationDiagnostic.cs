@@ -148,13 +148,13 @@ public class RewiredInitializationDiagnostic : MonoBehaviour
         while (isMonitoring)
         {
             DiagnosticSnapshot snapshot = TakeSnapshot();
-            snapshots.Add(snapshot);
             
             // Log to console if significant changes or problems detected
             if (ShouldLogSnapshot(snapshot))
             {
                 LogSnapshot(snapshot);
             }
+            snapshots.Add(snapshot);
             
             // The wait comes before the auto-stop check, so the last snapshot is always followed
             // by one more interval before the report is written.
@@ -283,7 +283,7 @@ public class RewiredInitializationDiagnostic : MonoBehaviour
         
         // Find transition points
         var rewiredReadySnapshot = snapshots.Find(s => s.rewiredIsReady);
-        if (rewiredReadySnapshot.time > 0)
+        if (rewiredReadySnapshot.rewiredIsReady)
         {
             Debug.Log($"Rewired became ready at: {rewiredReadySnapshot.time:F1}s");
         }
@@ -293,7 +293,7 @@ public class RewiredInitializationDiagnostic : MonoBehaviour
         }
         
         var uiInitSnapshot = snapshots.Find(s => s.rewiredUINavigatorInitialized);
-        if (uiInitSnapshot.time > 0)
+        if (uiInitSnapshot.rewiredUINavigatorInitialized)
         {
             Debug.Log($"UI Navigator initialized at: {uiInitSnapshot.time:F1}s");
         }
