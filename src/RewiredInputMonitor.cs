@@ -73,8 +73,8 @@ public class RewiredInputMonitor : MonoBehaviour
     {
         if (!enableMonitoring || rewiredPlayer == null) return;
         
-        // Update at specified interval to reduce spam
-        if (Time.time - lastUpdateTime >= updateInterval)
+        // Update at specified interval to reduce spam, and on any button press or release
+        if (Time.time - lastUpdateTime >= updateInterval || rewiredPlayer.GetAnyButtonDown() || rewiredPlayer.GetAnyButtonUp())
         {
             UpdateInputState();
             lastUpdateTime = Time.time;

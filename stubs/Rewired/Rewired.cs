@@ -50,6 +50,8 @@ namespace Rewired
         public bool GetButton(string actionName) => actions.Held(actionName);
         public bool GetButtonDown(string actionName) => actions.Down(actionName);
         public bool GetButtonUp(string actionName) => actions.Up(actionName);
+        public bool GetAnyButtonDown() => actions.AnyDown();
+        public bool GetAnyButtonUp() => actions.AnyUp();
         public float GetAxis(string actionName) => actions.Value(actionName);
 
         public sealed class ControllerHelper

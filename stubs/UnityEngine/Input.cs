@@ -36,6 +36,8 @@ namespace UnityEngine
         bool WasHeld(TKey key) => before.TryGetValue(key, out var v) && v != 0f;
         public bool Down(TKey key) => Held(key) && !WasHeld(key);
         public bool Up(TKey key) => !Held(key) && WasHeld(key);
+        public bool AnyDown() { foreach (var key in now.Keys) if (Down(key)) return true; return false; }
+        public bool AnyUp() { foreach (var key in before.Keys) if (Up(key)) return true; return false; }
         public void Advance() { before = now; now = new Dictionary<TKey, float>(next); }
         public void Clear() { next.Clear(); now.Clear(); before.Clear(); }
     }
