@@ -116,6 +116,8 @@ public class RewiredUINavigator : MonoBehaviour
     private float verticalRepeatTimer;
     private bool horizontalRepeating;
     private bool verticalRepeating;
+    private float sliderStepTimer;
+    private bool sliderStepHeld;
     private Vector2 lastMousePosition = Vector2.zero;
 
     public enum NavigationDirection { Up, Down, Left, Right }
@@ -489,9 +491,9 @@ public class RewiredUINavigator : MonoBehaviour
                 // Set repeat timer appropriately
                 if (!wasHorizontalPressed)
                 {
-                    // First press: use repeat delay
+                    // First press: use repeat delay, then repeat while held
                     horizontalRepeatTimer = Time.time + repeatDelay;
-                    horizontalRepeating = false;
+                    horizontalRepeating = true;
                 }
                 else
                 {
@@ -524,9 +526,9 @@ public class RewiredUINavigator : MonoBehaviour
                 // Set repeat timer appropriately
                 if (!wasVerticalPressed)
                 {
-                    // First press: use repeat delay
+                    // First press: use repeat delay, then repeat while held
                     verticalRepeatTimer = Time.time + repeatDelay;
-                    verticalRepeating = false;
+                    verticalRepeating = true;
                 }
                 else
                 {
@@ -645,6 +647,9 @@ public class RewiredUINavigator : MonoBehaviour
             secondaryInput = horizontalInput;
         }
 
+        if (Mathf.Abs(primaryInput) <= 0.8f)
+            sliderStepHeld = false;
+
         // Check if we should exit slider mode due to sustained cross-axis input
         if (Mathf.Abs(secondaryInput) > sliderNavigationThreshold)
         {
@@ -660,6 +665,12 @@ public class RewiredUINavigator : MonoBehaviour
             // Check for discrete steps (D-pad/analog threshold)
             if (Mathf.Abs(primaryInput) > 0.8f) // Threshold for discrete steps
             {
+                // While held, steps follow the repeat delay and then the repeat rate
+                if (sliderStepHeld && Time.unscaledTime < sliderStepTimer)
+                    return true;
+                sliderStepTimer = Time.unscaledTime + (sliderStepHeld ? repeatRate : repeatDelay);
+                sliderStepHeld = true;
+
                 // Discrete step increment based on slider type and settings
                 if (useSliderStepValue && slider.wholeNumbers)
                 {
@@ -1394,6 +1405,10 @@ public class RewiredUINavigator : MonoBehaviour
                 return true;
             }
 
+            // While IgnoreGamepadInput holds mouse mode, gamepad input cannot interrupt it
+            if (Time.time < lastMouseInputTime)
+                return false;
+
             // Check for fresh gamepad input to interrupt mouse mode
             float horizontalInput = rewiredPlayer.GetAxis(horizontalActionName);
             float verticalInput = rewiredPlayer.GetAxis(verticalActionName);
@@ -1808,7 +1823,8 @@ public class RewiredUINavigator : MonoBehaviour
         currentInputSource = InputSource.Mouse;
         // Setting lastMouseInputTime into the future makes the elapsed time negative, so mouse
         // mode holds for duration plus mouseInputTimeout. Example: duration 2 with timeout 0.5
-        // keeps gamepad input blocked for about 2.5 seconds.
+        // blocks gamepad input for 2 seconds; fresh gamepad input after that ends mouse mode,
+        // which otherwise holds for about 2.5 seconds.
         lastMouseInputTime = Time.time + duration; // Extend mouse timeout
         mouseInputDetected = true;
         Debug.Log($"[RewiredUINavigator] Ignoring gamepad input for {duration} seconds");
