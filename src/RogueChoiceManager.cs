@@ -565,12 +565,13 @@ public class RogueChoiceManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears and reloads characters, while skills and limit breaks are reloaded without being
-    /// cleared, so their entries are appended again. The weapon pool stays empty until weapons are
+    /// Clears and reloads skills, limit breaks and characters. The weapon pool stays empty until weapons are
     /// added again.
     /// </summary>
     public void ResetPool()
     {
+        SkillPool.Clear();
+        LBPool.Clear();
         CharacterPool.Clear();
         ActualWeaponPool.Clear();
         LoadDataFromScriptableObjects();
@@ -590,14 +591,15 @@ public class RogueChoiceManager : MonoBehaviour
     /// </summary>
     void OnDisable()
     {
-        _shuttingDown = true;
+        if (_instance == this)
+            _shuttingDown = true;
     }
     
     void OnDestroy()
     {
-        _shuttingDown = true;
         if (_instance == this)
         {
+            _shuttingDown = true;
             // Only the live singleton clears the shared state; a destroyed duplicate leaves it
             // alone.
             _instance = null;
