@@ -255,7 +255,7 @@ public class SafeModeSpriteRendererSwap : MonoBehaviour
         Sprite sceneSprite = IsSafeModeActive()
             ? GetCurrentSprite()
             : GetSpriteCoalescedAcrossGraphics();
-        if (sceneSprite != null)
+        if (sceneSprite != null && sceneSprite != spriteWhenSafeModeOn)
         {
             _resolvedUnsafeSprite = sceneSprite;
         }
