@@ -30,12 +30,12 @@ public class SaveCurrency : MonoBehaviour
         }
     }
     
-    // 可选：将战斗状态切换为 Gameplay
+    // 可选：将战斗状态切换为 GameOver
     public void TriggerGameOver()
     {
         if (CombatManager.instance != null)
         {
-            CombatManager.instance.ChangeState(CombatManager.GameState.Gameplay);
+            CombatManager.instance.ChangeState(CombatManager.GameState.GameOver);
             Debug.Log("Game state changed to GameOver");
         }
         else
