@@ -1,11 +1,13 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Collections;
+using System.Collections.Generic;
 
 public class SceneController : MonoBehaviour
 {
     public static SceneController Instance { get; private set; }
     private Scene mainGameScene;
+    private readonly HashSet<Object> disabledByController = new HashSet<Object>();
 
     // Event to notify other components
     public event System.Action OnMainSceneReactivated;
@@ -133,23 +135,33 @@ public class SceneController : MonoBehaviour
                 !(component is BGMController) && !IsNaninovelComponent(component))
             {
                 // Colliders and other non-Behaviour, non-Renderer components are left untouched.
-                if (component is Behaviour behaviour)
+                if (component is Behaviour behaviour && behaviour.enabled)
+                {
                     behaviour.enabled = false;
-                else if (component is Renderer renderer)
+                    disabledByController.Add(behaviour);
+                }
+                else if (component is Renderer renderer && renderer.enabled)
+                {
                     renderer.enabled = false;
+                    disabledByController.Add(renderer);
+                }
             }
         }
 
         for (int i = 0; i < obj.transform.childCount; i++)
         {
             GameObject child = obj.transform.GetChild(i).gameObject;
-            // Only direct children are checked; a child with a BGMController or Naninovel object
-            // deeper down is still deactivated.
+            // A child with a BGMController anywhere below it stays active; a child with a Naninovel
+            // object deeper down is still deactivated.
             if (child.GetComponent<AudioSource>() == null &&
-                child.GetComponent<BGMController>() == null &&
+                child.GetComponentInChildren<BGMController>(true) == null &&
                 child.layer != LayerMask.NameToLayer("Naninovel"))
             {
-                child.SetActive(false);
+                if (child.activeSelf)
+                {
+                    child.SetActive(false);
+                    disabledByController.Add(child);
+                }
             }
         }
     }
@@ -200,16 +212,17 @@ public class SceneController : MonoBehaviour
         Component[] components = obj.GetComponents<Component>();
         foreach (var component in components)
         {
-            if (component is Behaviour behaviour)
+            if (component is Behaviour behaviour && disabledByController.Remove(behaviour))
                 behaviour.enabled = true;
-            else if (component is Renderer renderer)
+            else if (component is Renderer renderer && disabledByController.Remove(renderer))
                 renderer.enabled = true;
         }
-        // Every direct child is reactivated, including children that were inactive before the
-        // overlay was opened.
+        // Only direct children that were deactivated when the overlay was opened are reactivated.
         for (int i = 0; i < obj.transform.childCount; i++)
         {
-            obj.transform.GetChild(i).gameObject.SetActive(true);
+            GameObject child = obj.transform.GetChild(i).gameObject;
+            if (disabledByController.Remove(child))
+                child.SetActive(true);
         }
     }
 }
