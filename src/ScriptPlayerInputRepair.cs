@@ -336,7 +336,7 @@ public class ScriptPlayerInputRepair : MonoBehaviour
             }
 
             // Check for AutoPlay + WaitingForInput conflict
-            if (autoRepairAutoPlayConflicts && scriptPlayer.AutoPlayActive && scriptPlayer.WaitingForInput)
+            if (autoRepairAutoPlayConflicts && scriptPlayer.AutoPlayActive && scriptPlayer.WaitingForInput && inputBeingIgnored)
             {
                 LogWarning("AutoPlay conflict detected: AutoPlay is active but waiting for input");
                 StartCoroutine(RepairAutoPlayConflict());
@@ -462,7 +462,7 @@ public class ScriptPlayerInputRepair : MonoBehaviour
         }
 
         // Check if gentle repair worked
-        if (!inputBeingIgnored || !scriptPlayer.WaitingForInput)
+        if (!scriptPlayer.WaitingForInput)
         {
             LogDebug("Gentle repair successful!");
             inputStuckDetected = false;
