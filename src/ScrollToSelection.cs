@@ -118,7 +118,7 @@ public class ScrollToSelection : MonoBehaviour
 
         if (boundsInViewport.max.y < viewTopY)
         {
-            // Negative when the target sits below the padded area; this moves content down by that
+            // Negative when the target sits below the padded area; this moves content up by that
             // amount.
             desiredMoveY = boundsInViewport.min.y - viewTopY;
         }
@@ -142,10 +142,10 @@ public class ScrollToSelection : MonoBehaviour
         // Clamped to 0.001 so content no taller than the viewport does not divide by zero.
         float scrollableHeight = Mathf.Max(0.001f, contentHeight - viewHeight);
 
-        float newPositionY = Mathf.Clamp(content.anchoredPosition.y + desiredMoveY, -scrollableHeight, 0f);
-        // Converts anchoredPosition to a 0..1 value, e.g. scrollable 500 and position -100 give
+        float newPositionY = Mathf.Clamp(content.anchoredPosition.y - desiredMoveY, 0f, scrollableHeight);
+        // Converts anchoredPosition to a 0..1 value, e.g. scrollable 500 and position 100 give
         // 0.8.
-        float normalizedPosition = 1f + newPositionY / scrollableHeight;
+        float normalizedPosition = 1f - newPositionY / scrollableHeight;
 
         scrollRect.verticalNormalizedPosition = Mathf.Clamp01(normalizedPosition);
         // Velocity is zeroed so inertia does not carry the view past the target.
