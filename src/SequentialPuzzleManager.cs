@@ -290,7 +290,7 @@ public class SequentialPuzzleManager : MonoBehaviour
     {
         float elapsedTime = 0f;
         // Counts down the shared remainingDisableTime; for example, 0.4s left means about 0.4s of
-        // non-dialogue time before plates return. It does not clear isInDisabledPeriod or announce
+        // non-dialogue time before plates return. It then clears isInDisabledPeriod and announces
         // the next target.
         while (elapsedTime < remainingDisableTime)
         {
@@ -301,6 +301,7 @@ public class SequentialPuzzleManager : MonoBehaviour
             }
             yield return null;
         }
+        isInDisabledPeriod = false;
 
         if (isPuzzleActive)
         {
@@ -311,6 +312,7 @@ public class SequentialPuzzleManager : MonoBehaviour
                     SetPlateActive(plate.plateObject, true);
                 }
             }
+            TriggerNextPlateEvent();
         }
         remainingDisableTime = 0f;
     }
