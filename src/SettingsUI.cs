@@ -396,7 +396,7 @@ public class SettingsUI : MonoBehaviour
         zhHansToggle.onValueChanged.RemoveAllListeners();
         enToggle.onValueChanged.RemoveAllListeners();
 
-        string currentLang = LocalizationManager.Instance.GetCurrentLanguage();
+        string currentLang = LocalizationManager.Instance != null ? LocalizationManager.Instance.GetCurrentLanguage() : null;
         // Several codes map onto each toggle. Selecting a toggle always sends only "zh-Hant",
         // "zh-Hans" or "en".
         zhTWToggle.isOn = (currentLang == "zh-TW" || currentLang == "zh-Hant" || currentLang == "zh-Hant-TW");
