@@ -17,6 +17,7 @@ public class ShadowAssaultController : WeaponController
     /// </summary>
     private float stuckDetectionTime = 4f; // Time in seconds before considering the controller stuck
     private bool isStuck = false;
+    private Coroutine attackRoutine;
 
     protected override void Start()
     {
@@ -40,6 +41,11 @@ public class ShadowAssaultController : WeaponController
         if (isAttacking && Time.time - lastAttackTime > stuckDetectionTime)
         {
             Debug.LogWarning($"ShadowAssaultController stuck for {stuckDetectionTime} seconds. Resetting controller.");
+            if (attackRoutine != null)
+            {
+                StopCoroutine(attackRoutine);
+                attackRoutine = null;
+            }
             ResetController();
         }
     }
@@ -49,7 +55,7 @@ public class ShadowAssaultController : WeaponController
         // Guards against starting overlapping sequences from repeated Attack calls.
         if (!isAttacking)
         {
-            StartCoroutine(AttackSequence());
+            attackRoutine = StartCoroutine(AttackSequence());
         }
     }
 
