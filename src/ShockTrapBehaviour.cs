@@ -12,6 +12,7 @@ public class ShockTrapBehaviour : MeleeWeaponBehaviour
     private Collider2D trapCollider;
     public float decelerationRate = 10f; 
     public float armingTime = 2f;
+    private bool triggered;
     
 
     protected override void Start()
@@ -68,8 +69,9 @@ public class ShockTrapBehaviour : MeleeWeaponBehaviour
     protected override void OnTriggerStay2D(Collider2D col)
     {
         //runs when the colider is triggered
-        if (col.CompareTag("AirEnemy") || col.CompareTag("GroundEnemy"))
+        if (!triggered && (col.CompareTag("AirEnemy") || col.CompareTag("GroundEnemy")))
         {
+            triggered = true;
             
             GameObject triggerTrap = Instantiate(shockTrapTriggerPrefab, transform.position, Quaternion.identity); 
             float multiplier = BaseStats.instance.CurrentAttackSize;
