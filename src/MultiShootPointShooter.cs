@@ -238,6 +238,9 @@ public class MultiShootPointShooter : EnemyMovement
     /// </summary>
     private void FireSingleShotFromPoint(Transform shootPoint)
     {
+        if (player == null)
+            return;
+
         // Calculate direction based on the position of this specific shootPoint
         Vector2 direction = (player.position - shootPoint.position).normalized;
         FireProjectileInDirection(direction, shootPoint);

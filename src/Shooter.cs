@@ -195,6 +195,9 @@ public class Shooter : EnemyMovement
 
     private void FireSingleShot()
     {
+        if (player == null)
+            return;
+
         Vector2 direction = (player.position - shootPoint.position).normalized;
         FireProjectileInDirection(direction);
     }
@@ -441,8 +444,8 @@ public class Shooter : EnemyMovement
         Vector3 viewportPos = Camera.main.WorldToViewportPoint(transform.position);
 
         // Calculate buffer in viewport space
-        float horizontalBuffer = buffer / Camera.main.orthographicSize / Camera.main.aspect;
-        float verticalBuffer = buffer / Camera.main.orthographicSize;
+        float horizontalBuffer = buffer / (2f * Camera.main.orthographicSize) / Camera.main.aspect;
+        float verticalBuffer = buffer / (2f * Camera.main.orthographicSize);
 
         // Check if within viewport bounds shrunk by buffer
         return viewportPos.z > 0 &&

@@ -171,6 +171,9 @@ public class StationaryShooter : EnemyMovement
 
     private void FireSingleShot()
     {
+        if (player == null)
+            return;
+
         Vector2 directionToPlayer = (player.position - shootPoint.position).normalized;
         FireProjectileInDirection(directionToPlayer);
     }
