@@ -66,6 +66,11 @@ public class ShootingStarLaser : MonoBehaviour
     private float initialLength; // Track initial sprite length after spawnDelay
     
     /// <summary>
+    /// X scale applied to the transform in non-tiled mode; local collider and line lengths are divided by it.
+    /// </summary>
+    private float spriteScaleX = 1f;
+    
+    /// <summary>
     /// Initialize the laser with position and movement parameters
     /// </summary>
     public void Initialize(Vector3 startPos, Vector3 targetPos, Vector3 dir, float dist, float speed, float duration, float spawnDelay = 0f)
@@ -214,9 +219,10 @@ public class ShootingStarLaser : MonoBehaviour
                 {
                     // Scale X to match length, keep Y at 1
                     float scaleX = length / baseSpriteWidth;
-                    // Scaling the transform also scales the child collider and line renderer, so
-                    // with tiling off the collider grows by length × scaleX.
+                    // Scaling the transform also scales the collider and line renderer, so
+                    // their local lengths are divided by scaleX.
                     transform.localScale = new Vector3(scaleX, 1f, 1f);
+                    spriteScaleX = scaleX;
                 }
             }
         }
@@ -235,7 +241,7 @@ public class ShootingStarLaser : MonoBehaviour
             lineRenderer.startWidth = colliderThickness;
             lineRenderer.endWidth = colliderThickness;
             lineRenderer.SetPosition(0, Vector3.zero); // Start at current position (local space)
-            lineRenderer.SetPosition(1, new Vector3(length, 0f, 0f)); // End at length in local space
+            lineRenderer.SetPosition(1, new Vector3(spriteScaleX > 0f ? length / spriteScaleX : length, 0f, 0f)); // End at length in local space
         }
         
         // Update animator if available (for sprite animations)
@@ -259,6 +265,8 @@ public class ShootingStarLaser : MonoBehaviour
     {
         // Runs every frame; a non-box Collider2D is replaced, and because Destroy is deferred, a
         // new box may be added again before the old one goes away.
+        if (spriteScaleX > 0f)
+            currentLength /= spriteScaleX;
         Collider2D col = GetComponent<Collider2D>();
         
         // Use BoxCollider2D for easier sizing
