@@ -235,8 +235,8 @@ public class SimpleBacklogAvatarDisplay : MonoBehaviour
         // Show container if it exists
         if (avatarContainer != null)
         {
-            // When the container is this GameObject (the Awake default), disabling it in
-            // HideAvatar also disables this component and stops polling until it is enabled again.
+            // When the container is this GameObject (the Awake default), HideAvatar leaves it
+            // active so this component keeps polling.
             avatarContainer.SetActive(true);
         }
     }
@@ -246,11 +246,14 @@ public class SimpleBacklogAvatarDisplay : MonoBehaviour
         if (avatarImage == null) return;
         
         // Hide the avatar image
-        avatarImage.gameObject.SetActive(false);
+        if (avatarImage.gameObject != gameObject)
+        {
+            avatarImage.gameObject.SetActive(false);
+        }
         avatarImage.color = new Color(1, 1, 1, 0);
         
         // Hide container if it exists
-        if (avatarContainer != null)
+        if (avatarContainer != null && avatarContainer != gameObject)
         {
             avatarContainer.SetActive(false);
         }
