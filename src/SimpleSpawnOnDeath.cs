@@ -66,7 +66,7 @@ public class SimpleSpawnOnDeath : MonoBehaviour
     private void HandleDeath()
     {
         // Don't spawn anything if we're quitting or changing scenes
-        if (isQuitting || isChangingScene)
+        if (isQuitting || isChangingScene || !gameObject.scene.isLoaded)
         {
             if (Debug.isDebugBuild)
             {
@@ -153,9 +153,9 @@ public class SimpleSpawnOnDeath : MonoBehaviour
 
     private void OnSceneUnloaded(UnityEngine.SceneManagement.Scene scene)
     {
-        // Stays set until the next scene finishes loading, which covers the objects destroyed
-        // during the unload.
-        isChangingScene = true;
+        // The unload has finished by now; objects destroyed during it were skipped because their
+        // scene was no longer loaded.
+        isChangingScene = false;
     }
 
     private void OnSceneLoaded(UnityEngine.SceneManagement.Scene scene, UnityEngine.SceneManagement.LoadSceneMode mode)

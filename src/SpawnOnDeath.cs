@@ -170,11 +170,13 @@ public class SpawnOnDeath : MonoBehaviour
 
     private void OnSceneUnloaded(Scene scene)
     {
-        isChangingScene = true;
+        // The unload has finished by now; objects destroyed during it were skipped because their
+        // scene was no longer loaded.
+        isChangingScene = false;
     }
 
     /// <summary>
-    /// Loading a scene clears the flag set by the unload, which re-enables spawning.
+    /// Loading a scene clears the flag as well.
     /// </summary>
     private void OnSceneLoaded(Scene scene, LoadSceneMode mode)
     {
