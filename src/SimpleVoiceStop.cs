@@ -96,6 +96,16 @@ public class SimpleVoiceStop : MonoBehaviour
         }
     }
 
+    private void OnEnable()
+    {
+        // Resubscribe after being disabled once initialization has completed
+        if (isInitialized && scriptPlayer != null)
+        {
+            scriptPlayer.OnCommandExecutionStart -= OnCommandExecutionStart;
+            scriptPlayer.OnCommandExecutionStart += OnCommandExecutionStart;
+        }
+    }
+
     /// <summary>
     /// OnDisable and OnDestroy both unsubscribe; removing an unattached handler is harmless, so
     /// running both is fine.
