@@ -82,7 +82,7 @@ public class SkeletonArmy : EnemyMovement
             return;
         }
 
-        if (IsStunned || isStopped)
+        if (IsStunned || isStopped || isChangingDirection)
         {
             SetMove(false);
             return;
