@@ -85,22 +85,29 @@ public class SkillUpRogueBox : BaseRogueBoxInteraction
         // empty.
         string s0 = string.IsNullOrEmpty(statToInject) ? "—" : statToInject;
 
-        var descTableRef = new TableReference("RoguePassive");
-        var descEntryRef = new TableEntryReference(upcomingDetail.description);
-        var descLocalizedString = new LocalizedString(descTableRef, descEntryRef);
-        // Both values go in as format arguments; the handler below substitutes any {0} or {1}
-        // still left in the result.
-        descLocalizedString.GetLocalizedStringAsync(s0, value1ToInject).Completed += handle =>
+        if (upcomingDetail == null)
         {
-            // A null result becomes empty text rather than leaving the label unchanged.
-            string result = handle.Result ?? "";
-            // Replace any remaining {0} and {1} placeholders manually
-            if (result.IndexOf("{0}", System.StringComparison.Ordinal) >= 0)
-                result = result.Replace("{0}", s0);
-            if (result.IndexOf("{1}", System.StringComparison.Ordinal) >= 0)
-                result = result.Replace("{1}", value1ToInject);
-            description.text = result;
-        };
+            description.text = "";
+        }
+        else
+        {
+            var descTableRef = new TableReference("RoguePassive");
+            var descEntryRef = new TableEntryReference(upcomingDetail.description);
+            var descLocalizedString = new LocalizedString(descTableRef, descEntryRef);
+            // Both values go in as format arguments; the handler below substitutes any {0} or {1}
+            // still left in the result.
+            descLocalizedString.GetLocalizedStringAsync(s0, value1ToInject).Completed += handle =>
+            {
+                // A null result becomes empty text rather than leaving the label unchanged.
+                string result = handle.Result ?? "";
+                // Replace any remaining {0} and {1} placeholders manually
+                if (result.IndexOf("{0}", System.StringComparison.Ordinal) >= 0)
+                    result = result.Replace("{0}", s0);
+                if (result.IndexOf("{1}", System.StringComparison.Ordinal) >= 0)
+                    result = result.Replace("{1}", value1ToInject);
+                description.text = result;
+            };
+        }
 
         // Load associate images if assigned
         if (rogueSkill.associate1 != null)

@@ -81,6 +81,13 @@ public class WeaponUpRogueBox : BaseRogueBoxInteraction
             ? $"Level {currentLevel} > MAX"
             : $"Level {currentLevel} > {upcomingLevel}";
 
+        if (upcomingDetail == null)
+        {
+            description1.text = "";
+            description2.text = "";
+            return;
+        }
+
         var desc1TableRef = new TableReference("RogueChoiceWeapon");
         var desc1EntryRef = new TableEntryReference(upcomingDetail.description1);
         var desc1LocalizedString = new LocalizedString(desc1TableRef, desc1EntryRef);
