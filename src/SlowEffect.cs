@@ -173,10 +173,16 @@ public class SlowEffect : StatusEffect
         // Remove expired slows
         foreach (var enemy in expired)
         {
-            // Looks for StatusFX on self, then children, then parent. A destroyed enemy key could
-            // fail here.
+            // Looks for StatusFX on self, then children, then parent. A destroyed enemy key is
+            // removed without a lookup.
             if (appliedSlows.ContainsKey(enemy))
             {
+                if (enemy == null)
+                {
+                    appliedSlows.Remove(enemy);
+                    continue;
+                }
+                
                 // Find the StatusFX component
                 StatusFX visualEffect = enemy.GetComponent<StatusFX>();
                 if (visualEffect == null) visualEffect = enemy.GetComponentInChildren<StatusFX>();
