@@ -36,6 +36,7 @@ public class SmashParabolicBarrage : BossPattern
     private bool patternComplete;
     private bool barrageStarted;
     private int projectilesFired;
+    private int retryCount;
     private List<GameObject> activeWarnings = new List<GameObject>();
     private List<GameObject> activeProjectiles = new List<GameObject>();
     private List<Coroutine> activeCoroutines = new List<Coroutine>();
@@ -92,6 +93,7 @@ public class SmashParabolicBarrage : BossPattern
     {
         for (int i = 0; i < projectileCount; i++)
         {
+            retryCount = 0;
             FireSingleProjectile();
             yield return new WaitForSeconds(delayBetweenShots);
         }
@@ -121,9 +123,10 @@ public class SmashParabolicBarrage : BossPattern
             activeCoroutines.Add(projectileCoroutine);
             projectilesFired++;
         }
-        else
+        else if (retryCount < maxRetries)
         {
-            // Rerolls with no upper bound, since maxRetries is never read here.
+            // Rerolls up to maxRetries times; after that this shot is skipped.
+            retryCount++;
             FireSingleProjectile();
         }
     }
