@@ -45,6 +45,7 @@ public class SoundManager : MonoBehaviour
     /// </summary>
     private Dictionary<(AudioClip clip, int instanceId), AudioSource> currentlyPlayingSounds = new Dictionary<(AudioClip clip, int instanceId), AudioSource>();
     private Dictionary<AudioClip, float> lastPlayTimes = new Dictionary<AudioClip, float>();
+    private Dictionary<AudioSource, int> sourcePlayIds = new Dictionary<AudioSource, int>();
     private bool settingsInitialized = false;
 
     /// <summary>
@@ -315,6 +316,7 @@ public class SoundManager : MonoBehaviour
         newSource.volume = finalVolume;
         newSource.loop = isLooping;
         newSource.Play();
+        sourcePlayIds[newSource] = sourcePlayIds.TryGetValue(newSource, out int lastPlayId) ? lastPlayId + 1 : 1;
 
         // If not BGM, and not looping, return the source to the queue when it's done playing.
         if (category != SoundCategory.BGM && !isLooping)
@@ -461,14 +463,16 @@ public class SoundManager : MonoBehaviour
     /// </summary>
     private IEnumerator ReturnSourceToQueue(AudioSource source, Queue<AudioSource> queue, AudioClip clip = null, int instanceId = 0)
     {
+        sourcePlayIds.TryGetValue(source, out int playId);
+
         // Wait until the audio finishes playing
         if (source.clip != null)
         {
             yield return new WaitForSeconds(source.clip.length);
         }
 
-        // Check if the source has been returned already (safety check)
-        if (source.clip == null)
+        // Check if the source has been returned already or handed to a newer play (safety check)
+        if (source.clip == null || (sourcePlayIds.TryGetValue(source, out int currentPlayId) && currentPlayId != playId))
         {
             yield break;
         }
@@ -551,8 +555,8 @@ public class SoundManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Only sources playing at the start are faded; each one ramps from 1 regardless of its current
-    /// volume and is left at volume 1 after stopping.
+    /// Only sources playing at the start are faded; each one ramps from its current volume and is
+    /// left at volume 1 after stopping.
     /// </summary>
     private IEnumerator FadeOutCoroutine(System.Action onFadeComplete)
     {
@@ -560,6 +564,8 @@ public class SoundManager : MonoBehaviour
             .SelectMany(g => g.sources)
             .Where(s => s.isPlaying)
             .ToList();
+
+        var startVolumes = activeSources.ToDictionary(s => s, s => s.volume);
 
         float elapsedTime = 0f;
         
@@ -571,7 +577,7 @@ public class SoundManager : MonoBehaviour
             
             foreach (var source in activeSources)
             {
-                source.volume = Mathf.Lerp(1f, 0f, t);
+                source.volume = Mathf.Lerp(startVolumes[source], 0f, t);
             }
             
             yield return null;
