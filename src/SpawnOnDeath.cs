@@ -62,7 +62,7 @@ public class SpawnOnDeath : MonoBehaviour
     /// </summary>
     void OnDestroy()
     {
-        if (!hasEnemyStats)
+        if (!hasEnemyStats && gameObject.scene.isLoaded)
         {
             Debug.Log($"🔥 {gameObject.name} destroyed, triggering spawn");
             HandleDeath();
