@@ -169,6 +169,7 @@ public class SpriteBasedParticleSystem : MonoBehaviour
         
         float deltaTime = Time.deltaTime * simulationSpeed;
         systemTime += deltaTime;
+        bool emitting = true;
         
         // Check duration
         if (duration > 0 && systemTime >= duration)
@@ -179,13 +180,17 @@ public class SpriteBasedParticleSystem : MonoBehaviour
             }
             else
             {
-                Stop();
-                return;
+                emitting = false;
+                if (particles.Count == 0)
+                {
+                    Stop();
+                    return;
+                }
             }
         }
         
         // Emit particles
-        if (rateOverTime > 0)
+        if (emitting && rateOverTime > 0)
         {
             emissionTimer += deltaTime;
             // For example, rateOverTime 10 gives an interval of 0.1 seconds, so a 0.25 second
@@ -202,7 +207,7 @@ public class SpriteBasedParticleSystem : MonoBehaviour
         }
         
         // Burst emission
-        if (burstCount > 0 && burstInterval > 0)
+        if (emitting && burstCount > 0 && burstInterval > 0)
         {
             burstTimer += deltaTime;
             if (burstTimer >= burstInterval)
