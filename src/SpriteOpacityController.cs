@@ -137,6 +137,7 @@ public class SpriteOpacityController : MonoBehaviour
         if (fadeCoroutine != null)
         {
             StopCoroutine(fadeCoroutine);
+            fadeCoroutine = null;
         }
         
         Color color = spriteRenderer.color;
