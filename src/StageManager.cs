@@ -40,8 +40,8 @@ public class StageManager : MonoBehaviour
     }
     
     /// <summary>
-    /// This overload keeps any earlier unavailableCharacterId, so a restriction from a previous
-    /// stage stays in effect.
+    /// This overload clears any earlier unavailableCharacterId, so a restriction from a previous
+    /// stage does not carry over.
     /// </summary>
     public void SetSelectedStage(string sceneName)
     {
@@ -52,6 +52,7 @@ public class StageManager : MonoBehaviour
         }
         
         selectedSceneName = sceneName;
+        unavailableCharacterId = null;
         OnSceneSelected?.Invoke(sceneName);
         
         Debug.Log($"Selected scene: {sceneName} 🎯");
