@@ -25,6 +25,7 @@ public class StandbyState : IWolfState
         } else if (distanceToLeader >= wolf.optimalDistance - wolf.tolerance && distanceToLeader <= wolf.optimalDistance + wolf.tolerance && moveCoroutine != null) {
             wolf.StopCoroutine(moveCoroutine);
             moveCoroutine = null;
+            wolf.animator.SetBool("Move", false);
         }     
     }
 

@@ -77,6 +77,10 @@ public class StationaryState : IWolfState
         {
             wolf.StopCoroutine(moveCoroutine);
             moveCoroutine = null;
+            if (wolf.animator != null)
+            {
+                wolf.animator.SetBool("Move", false);
+            }
         }
     }
 
