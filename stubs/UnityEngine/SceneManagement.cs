@@ -124,8 +124,9 @@ namespace UnityEngine.SceneManagement
 
         static void Unload(SceneData scene)
         {
-            foreach (var root in new Scene(scene).GetRootGameObjects()) EngineHost.DestroyNow(root);
+            // As in Unity, the scene reads as not loaded while its objects are destroyed.
             scene.isLoaded = false;
+            foreach (var root in new Scene(scene).GetRootGameObjects()) EngineHost.DestroyNow(root);
             loaded.Remove(scene);
             sceneUnloaded?.Invoke(new Scene(scene));
         }
