@@ -1,5 +1,6 @@
 // Jobs 12 (bosses), 21 (checkpoints, restore points, navigation, hints) and 22 (map and environment).
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.Localization;
@@ -88,6 +89,136 @@ public class BossAndWorldTests
         Assert.Equal(1, actions);
         monitor.CompletePhaseTransition();
         Assert.Equal(BossState.Ready, machine.CurrentState);
+    }
+
+    // A boss whose only pattern walks towards a player at x = 10 for one second at 2 units a
+    // second; it starts walking after 1 s of Ready and 0.5 s of choosing. A second phase starts at
+    // half health.
+    static AdvancedBossStateMachine WalkingBoss(out GameObject boss, bool withMonitor = false)
+    {
+        GameObject made = null;
+        AdvancedBossStateMachine machine = null;
+        Host.Boot(() =>
+        {
+            Thing("Player", 10f, 0f, "Player");
+            made = Thing("Boss", 0f, 0f);
+            Boss(made, 100f);
+            machine = Add<AdvancedBossStateMachine>(made, ("phases", new[]
+            {
+                new AdvancedBossState { phaseName = "One", hpThreshold = 100f, phaseCooldown = 1f, availablePatterns = new[] { "Walk" } },
+                new AdvancedBossState { phaseName = "Two", hpThreshold = 50f, phaseCooldown = 1f, availablePatterns = new[] { "Walk" } },
+            }));
+            Add<ABPSimpleMovement>(made, ("patternName", "Walk"), ("patternDuration", 1f), ("moveSpeed", 2f),
+                ("movementDirection", MovementDirection.TowardsPlayer), ("chooseCriteria", new PatternChooseCriteria()));
+            if (withMonitor) Add<BossPhaseMonitor>(Thing("Monitor", 0f, 0f));
+        });
+        boss = made;
+        return machine;
+    }
+
+    [Fact]
+    public void A_pattern_stopped_by_suspending_the_boss_stops_moving_it()
+    {
+        var machine = WalkingBoss(out var boss);
+        EngineHost.Step(60 * 2);
+        Assert.Equal(BossState.ExecutePattern, machine.CurrentState);
+        machine.Suspend();
+        var x = boss.transform.position.x;
+        EngineHost.Step(30);
+        Assert.Equal(x, boss.transform.position.x, 3);
+    }
+
+    [Fact]
+    public void StopForcedPattern_during_a_chosen_pattern_lets_the_boss_attack_again()
+    {
+        var machine = WalkingBoss(out var boss);
+        EngineHost.Step(60 * 2);
+        Assert.Equal(BossState.ExecutePattern, machine.CurrentState);
+        machine.StopForcedPattern();
+        var x = boss.transform.position.x;
+        Assert.Equal(BossState.Cooldown, machine.CurrentState);
+        // 1 s of cooldown, 1 s of Ready and 0.5 s of choosing, then half a second of walking.
+        EngineHost.Step(60 * 3);
+        Assert.Equal(BossState.ExecutePattern, machine.CurrentState);
+        Assert.InRange(boss.transform.position.x, x + 0.8f, x + 1.2f);
+    }
+
+    [Fact]
+    public void BossPhaseMonitor_completed_before_its_delay_ends_leaves_the_boss_running()
+    {
+        var machine = WalkingBoss(out var boss, withMonitor: true);
+        var monitor = Object.FindObjectOfType<BossPhaseMonitor>();
+        EngineHost.Step(2);
+        boss.GetComponent<EnemyStats>().currentHealth = 40f;
+        EngineHost.Step(5);
+        Assert.Equal(1, machine.CurrentPhaseIndex);
+        Assert.True(monitor.IsTransitionInProgress);
+        monitor.CompletePhaseTransition();
+        EngineHost.Step(60);
+        Assert.NotEqual(BossState.Suspend, machine.CurrentState);
+    }
+
+    [Fact]
+    public void BossPhaseObjectsActivator_switched_back_on_shows_the_phase_reached_while_it_was_off()
+    {
+        var machine = WalkingBoss(out var boss);
+        var one = Thing("PhaseOne", 0f, 0f);
+        var two = Thing("PhaseTwo", 0f, 0f);
+        var activator = Add<BossPhaseObjectsActivator>(Thing("Activator", 0f, 0f), ("bossStateMachine", machine), ("phaseObjects", new[]
+        {
+            new BossPhaseObjectsActivator.PhaseObjectsEntry { phaseIndex = 0, objects = new[] { one } },
+            new BossPhaseObjectsActivator.PhaseObjectsEntry { phaseIndex = 1, objects = new[] { two } },
+        }));
+        EngineHost.Step(2);
+        Assert.True(one.activeSelf && !two.activeSelf);
+        activator.enabled = false;
+        boss.GetComponent<EnemyStats>().currentHealth = 40f;
+        EngineHost.Step(2);
+        Assert.Equal(1, machine.CurrentPhaseIndex);
+        activator.enabled = true;
+        EngineHost.Step(2);
+        Assert.True(!one.activeSelf && two.activeSelf);
+        activator.enabled = false;
+        boss.SetActive(false);
+        activator.enabled = true;
+        EngineHost.Step(2);
+        Assert.False(one.activeSelf || two.activeSelf);
+    }
+
+    [Fact]
+    public void BossFightSetup_called_twice_still_gives_the_player_back_its_colliders_at_the_fight()
+    {
+        BossFightSetup setup = null;
+        BoxCollider2D body = null, hitbox = null;
+        Host.Boot(() =>
+        {
+            var player = Thing("Player", 0f, 0f, "Player");
+            body = player.AddComponent<BoxCollider2D>();
+            hitbox = Child<BoxCollider2D>(body, "Hitbox");
+            setup = Host.Add<BossFightSetup>("BossFightSetup");
+            Set(setup, "teleportPosition", Thing("Arena", 5f, 0f).transform);
+        });
+        EngineHost.Step(2);
+        setup.SetupBossFight();
+        setup.SetupBossFight();
+        Assert.False(body.enabled || hitbox.enabled);
+        setup.StartFight();
+        Assert.True(body.enabled && hitbox.enabled);
+    }
+
+    [Fact]
+    public void AreaBombardier_set_to_attack_on_start_throws_its_first_bombs_at_once()
+    {
+        Host.Boot(() =>
+        {
+            var warning = EngineHost.MarkPrefab(new GameObject("Warning"));
+            var bombardier = Add<AreaBombardier>(Thing("Bombardier", 0f, 0f));
+            bombardier.warningPrefab = warning;
+            bombardier.projectilesPerAttack = 3;
+            bombardier.projectileSpacing = 0f;
+        });
+        EngineHost.Step(5);
+        Assert.Equal(3, Object.FindObjectsOfType<Transform>().Count(t => t.name.StartsWith("Warning")));
     }
 
     [Fact]
