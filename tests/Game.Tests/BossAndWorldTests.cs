@@ -295,6 +295,77 @@ public class BossAndWorldTests
         Assert.True(WinCondition.Instance.HasGameEnded);
     }
 
+    [Fact]
+    public void A_boss_disabled_and_enabled_again_during_the_fight_rejoins_the_BossHUD_health_bar()
+    {
+        GameObject boss = null;
+        EnemyStats stats = null;
+        BossHUD hud = null;
+        Host.Boot(() =>
+        {
+            var bossHud = new GameObject("BossHUD");
+            bossHud.SetActive(false);
+            hud = Add<BossHUD>(bossHud);
+            hud.bossNameText = Thing("Name", 0f, 0f).AddComponent<TextMeshProUGUI>();
+            hud.bossHealthBar = Thing("Bar", 0f, 0f).AddComponent<Image>();
+            var timer = Thing("Timer", 0f, 0f);
+            var t = Add<Timer>(timer);
+            t.timerText = timer.AddComponent<TextMeshProUGUI>();
+            var manager = Host.Add<HUDManager>("HUD");
+            manager.bossHUD = bossHud;
+            manager.timer = t;
+
+            boss = Thing("Golem", 0f, 0f);
+            stats = Boss(boss, 100f, "Golem");
+            boss.AddComponent<BossTrigger>();
+        });
+        EngineHost.Step(10);
+        boss.SetActive(false);
+        EngineHost.Step(2);
+        boss.SetActive(true);
+        EngineHost.Step(10);
+
+        stats.currentHealth = 25f;
+        EngineHost.Step(120);
+        Assert.Equal(0.25f, hud.bossHealthBar.fillAmount, 2);
+    }
+
+    // A main camera of the given half height over the origin, as the boss room frames it.
+    static Camera MainCamera(float size)
+    {
+        var camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        camera.transform.position = new Vector3(0f, 0f, -10f);
+        camera.orthographic = true;
+        camera.orthographicSize = size;
+        return camera;
+    }
+
+    [Fact]
+    public void DashBurst_with_no_clear_side_ends_at_once_and_BossController_moves_on_to_its_next_pattern()
+    {
+        GameObject boss = null;
+        Host.Boot(() =>
+        {
+            // Three dashes of 3 units either way would leave this small view.
+            MainCamera(3f);
+            Thing("Formation", 10f, 0f);
+            boss = Thing("Boss", 0f, 0f);
+            Boss(boss, 100f);
+            var dash = Add<DashBurst>(boss);
+            var move = Add<BossSimpleMove>(boss, ("moveDuration", 1f), ("moveSpeed", 2f));
+            Add<BossController>(boss, ("initialPatternName", "Dash"), ("defaultPatternName", "Move"), ("patternSequence", new[]
+            {
+                new PatternConfig { patternName = "Dash", pattern = dash, cooldown = 1f,
+                    possibleNextPatterns = new[] { new PatternTransition { targetPatternName = "Move" } } },
+                new PatternConfig { patternName = "Move", pattern = move, cooldown = 1f },
+            }));
+        });
+        // The dash is skipped, one second of cooldown, then half a second walking at 2 units a
+        // second towards the formation.
+        EngineHost.Step(60 + 35);
+        Assert.InRange(boss.transform.position.x, 0.8f, 1.2f);
+    }
+
     static Checkpoint Point(string name, float x, float y)
     {
         var cp = Thing(name, x, y).AddComponent<Checkpoint>();

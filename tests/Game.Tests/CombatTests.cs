@@ -155,6 +155,26 @@ public class CombatTests
         Assert.Equal(90f, unit.currentHealth, 3);
     }
 
+    [Fact]
+    public void A_MissileAttack_flies_out_along_its_firing_direction_until_it_starts_homing()
+    {
+        GameObject missile = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            new GameObject("Unit") { tag = "Player" }.transform.position = new Vector3(0f, 5f, 0f);
+            var prefab = EngineHost.MarkPrefab(new GameObject("Missile"));
+            prefab.AddComponent<MissileAttack>();
+            // As the pattern spawners fire one: a direction and a speed right after it is made.
+            missile = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity);
+            missile.GetComponent<MissileAttack>().SetInitialDirection(Vector2.right, 4f);
+        });
+        // A quarter of the 0.5 s start delay at 4 units a second.
+        EngineHost.Step(15);
+        Assert.InRange(missile.transform.position.x, 0.9f, 1.1f);
+        Assert.Equal(0f, missile.transform.position.y, 3);
+    }
+
     // A rogue box prefab whose image and text fields each hold a child, as the card's prefab does,
     // and whose button calls the card's pick method (set in the inspector).
     static GameObject Box<T>(string pick) where T : BaseRogueBoxInteraction
