@@ -357,6 +357,28 @@ public class BattleTests
         Assert.Equal(80f, unit.CurrentHealth);
     }
 
+    [Fact]
+    public void A_health_potion_heals_the_unit_that_collects_it()
+    {
+        UnitsStats alith = null, joey = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            alith = Unit("Alith", 100f);
+            alith.transform.position = new Vector3(5f, 0f, 0f);
+            joey = Unit("Joey", 100f);
+        });
+        EngineHost.Step(2);
+        alith.CurrentHealth = 50f;
+        joey.CurrentHealth = 50f;
+        // Dropped onto Joey.
+        Item<HealthPotion>("Potion", new Vector3(0.5f, 0f, 0f), true).healthToRestore = 30;
+        EngineHost.Step(10);
+        Assert.True(GameObject.Find("Potion") == null);
+        Assert.Equal(80f, joey.CurrentHealth);
+        Assert.Equal(50f, alith.CurrentHealth);
+    }
+
     static GameObject EnemyPrefab(string name, float health)
     {
         var data = ScriptableObject.CreateInstance<EnemyScriptableObject>();
@@ -402,6 +424,34 @@ public class BattleTests
         Assert.True(bats[0] == null);
         Assert.Equal(3, spawner.CurrentEnemyCount);
         Assert.Equal(3, Object.FindObjectsOfType<EnemyStats>().Length);
+    }
+
+    [Fact]
+    public void A_single_wave_without_an_enemy_scaler_reports_the_wave_cleared_when_its_last_enemy_dies()
+    {
+        OneWaveSpawner spawner = null;
+        var cleared = 0;
+        Host.Boot(() =>
+        {
+            Battle();
+            new GameObject("Alith") { tag = "Player" };
+            Host.Add<SpawnManager>("SpawnManager").minimumPlayerDistance = 8f;
+            spawner = Host.Add<OneWaveSpawner>("Spawner");
+            Set(spawner, "waves", new[] { Wave(EnemyPrefab("Bat", 10f), 2, 1f, 30) });
+        });
+        spawner.OnWaveCleared.AddListener(() => cleared++);
+        spawner.SpawnWave();
+        EngineHost.Step(60 * 2);
+        var bats = Object.FindObjectsOfType<EnemyStats>();
+        Assert.Equal(2, bats.Length);
+
+        bats[0].Kill();
+        EngineHost.Step(60);
+        Assert.Equal(0, cleared);
+        bats[1].Kill();
+        EngineHost.Step(60);
+        Assert.Equal(1, cleared);
+        Assert.True(spawner.IsWaveCleared());
     }
 
     [Fact]

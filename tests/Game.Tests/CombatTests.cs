@@ -86,6 +86,55 @@ public class CombatTests
     }
 
     [Fact]
+    public void A_hit_effect_goes_back_to_the_pool_when_it_ends_though_the_bullet_that_played_it_is_gone()
+    {
+        Host.Boot(() =>
+        {
+            Battle();
+            var bullet = EngineHost.MarkPrefab(new GameObject("Bullet"));
+            var collider = bullet.AddComponent<CircleCollider2D>();
+            collider.radius = 0.1f;
+            collider.isTrigger = true;
+            bullet.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+            var shot = bullet.AddComponent<QuickShotBehaviour>();
+            shot.destroyAfterSeconds = 2f;
+            shot.weaponData = Asset<WeaponScriptableObject>(("weaponDisplayName", "Quick Shot"), ("prefab", bullet),
+                ("range", 10f), ("damage", 10f), ("speed", 10f), ("amount", 1), ("cooldownDuration", 0.5f));
+            Host.Add<QuickShotController>("Weapon").weaponData = shot.weaponData;
+            Enemy(new Vector3(3f, 0f, 0f), 16f);
+        });
+        EngineHost.Step(30);
+        var effects = EffectPooler.instance.GetComponentsInChildren<ParticleSystem>(true);
+        // A 16 damage hit kills the enemy; the bullet ends there and its hit effect plays for 5 s.
+        Assert.Contains(effects, e => e.gameObject.activeSelf);
+
+        EngineHost.Step(60 * 8);
+        Assert.Empty(Object.FindObjectsOfType<QuickShotBehaviour>());
+        Assert.DoesNotContain(effects, e => e.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void A_ghost_bullet_starts_at_its_weapon_speed_and_speeds_up_by_its_acceleration()
+    {
+        GhostBulletFrontBehaviour bullet = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            var prefab = EngineHost.MarkPrefab(new GameObject("Ghost Bullet"));
+            var ghost = prefab.AddComponent<GhostBulletFrontBehaviour>();
+            ghost.destroyAfterSeconds = 5f;
+            ghost.weaponData = Asset<WeaponScriptableObject>(("weaponDisplayName", "Ghost"), ("damage", 5f), ("speed", 4f));
+            bullet = Object.Instantiate(ghost);
+            bullet.DirectionChecker(Vector3.right);
+        });
+
+        EngineHost.Step(60);
+        // 4 units a second, gaining 5 a second: about 4 + 2.5 units in the first second.
+        Assert.InRange(bullet.transform.position.x, 6f, 7f);
+        Assert.Equal(0f, bullet.transform.position.y, 3);
+    }
+
+    [Fact]
     public void Vulnerable_and_burn_on_an_enemy_take_effect_through_StatusEffectManager_and_end_after_their_durations()
     {
         EnemyStats enemy = null;
