@@ -162,6 +162,57 @@ public class StoryAndAudioTests
     }
 
     [Fact]
+    public void cameraShake_setParams_changes_only_the_values_the_script_gives()
+    {
+        CameraShake shake = null;
+        Host.Boot(() => shake = Host.Add<Camera>("Main Camera").gameObject.AddComponent<CameraShake>());
+
+        Play("@cameraShake type:continuous intensity:0.6 frequency:3 transition:0\n@cameraShake type:setParams frequency:2 transition:0");
+        EngineHost.Step(5);
+        Assert.Equal(0.6f, shake.ContinuousIntensity, 3);
+        Assert.Equal(2f, shake.ContinuousFrequency, 3);
+    }
+
+    [Fact]
+    public void controlTimeline_pause_waits_for_a_named_timeline_that_has_not_started_yet_and_pauses_it()
+    {
+        PlayableDirector intro = null;
+        Host.Boot(() =>
+        {
+            intro = Host.Add<PlayableDirector>("Intro");
+            intro.playOnAwake = false;
+            intro.playableAsset = TimelineHost.CreateTimeline("Intro", 10);
+        });
+
+        Play("@controlTimeline Intro control:pause\nShown.");
+        EngineHost.Step(10);
+        intro.Play();
+        EngineHost.Step(2);
+        Assert.Equal(PlayState.Paused, intro.state);
+        Assert.True(intro.playableGraph.IsValid());
+    }
+
+    [Fact]
+    public void A_voice_stopper_disabled_and_enabled_again_still_stops_the_voice_when_the_next_line_prints()
+    {
+        SimpleVoiceStop stopper = null;
+        Host.Boot(() =>
+        {
+            NaninovelHost.Initialize();
+            stopper = Host.Add<SimpleVoiceStop>("VoiceStop");
+        });
+
+        Play("First.\nSecond.");
+        stopper.enabled = false;
+        EngineHost.Step();
+        stopper.enabled = true;
+        EngineHost.Step();
+        NaninovelHost.PlayVoice("Voice/First");
+        Continue();
+        Assert.Null(Engine.GetService<IAudioManager>().GetPlayedVoicePath());
+    }
+
+    [Fact]
     public void Stage_story_commands_start_the_round_resume_the_boss_control_the_puzzle_and_spawn_a_companion()
     {
         GameObject hud = null, banner = null;
