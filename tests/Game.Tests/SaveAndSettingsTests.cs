@@ -42,6 +42,21 @@ public class SaveAndSettingsTests
     }
 
     [Fact]
+    public void A_load_asked_for_while_the_game_is_paused_still_reaches_the_target()
+    {
+        Host.Boot(() => Host.Add<LoadingScreenManager>("LoadingScreenManager"), "Battle");
+        EngineHost.SetSceneContent("Inn", () => new GameObject("Counter"));
+        var loading = LoadingScreenManager.Instance;
+
+        Time.timeScale = 0f;
+        loading.LoadSceneWithLoadingScreen("Inn");
+        EngineHost.Step(60);
+
+        Assert.Equal("Inn", SceneManager.GetActiveScene().name);
+        Assert.False(loading.IsLoading);
+    }
+
+    [Fact]
     public void A_cutscene_overlay_switches_the_battle_scene_off_and_switching_back_turns_it_on_and_resumes_combat()
     {
         SceneSwitch cutsceneTrigger = null;
@@ -270,5 +285,29 @@ public class SaveAndSettingsTests
             EngineHost.Reset();
             System.Environment.SetEnvironmentVariable(Application.PersistentDataPathVariable, storePath);
         }
+    }
+
+    [Fact]
+    public void The_settings_menu_applies_the_saved_volumes_in_a_scene_without_the_localization_manager()
+    {
+        Host.Boot();
+        SettingsSaver.DeleteSharedSettingsFile();
+        PlayerPrefs.DeleteAll();
+        SettingsSaver.SaveBGMVolume(0.5f);
+        UnityEngine.Audio.AudioMixer mixer = null;
+        Host.Boot(() =>
+        {
+            mixer = AudioHost.CreateMixer("Mixer", ("Master Volume", 0f), ("BGM Volume", 0f), ("SFX Volume", 0f), ("Voice Volume", 0f));
+            var menu = Host.Add<SettingsUI>("Settings");
+            foreach (var name in new[] { "masterVolumeSlider", "bgmVolumeSlider", "sfxVolumeSlider", "voiceVolumeSlider" })
+                Set(menu, name, Host.Add<Slider>(name));
+            foreach (var name in new[] { "zhTWToggle", "zhHansToggle", "enToggle" })
+                Set(menu, name, Host.Add<Toggle>(name));
+            Set(menu, "audioMixer", mixer);
+        }, "Title");
+        EngineHost.Step();
+
+        Assert.True(mixer.GetFloat("BGM Volume", out float db));
+        Assert.Equal(20f * Mathf.Log10(0.5f * 0.8f), db, 3);
     }
 }

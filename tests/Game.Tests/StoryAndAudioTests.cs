@@ -371,6 +371,31 @@ public class StoryAndAudioTests
         Assert.False(Engine.GetService<IScriptPlayer>().Playing);
     }
 
+    [Fact]
+    public void BGMController_pause_holds_the_track_and_resume_plays_it_on_from_where_it_stopped()
+    {
+        BGMController bgm = null;
+        Host.Boot(() =>
+        {
+            AddSoundManager((AudioEnums.SoundCategory.BGM, AudioHost.CreateGroup("BGM"), 2));
+            bgm = Host.Add<BGMController>("BGM");
+            Set(bgm, "defaultTrackName", "Theme");
+            Set(bgm, "bgmTracks", new System.Collections.Generic.List<BGMController.BGMTrack> { new BGMController.BGMTrack
+                { name = "Theme", clip = AudioHost.CreateClip("theme", 10f), useNormalLoop = true } });
+        });
+        EngineHost.Step(60);
+        var playing = Object.FindObjectsOfType<AudioSource>().Single(s => s.isPlaying);
+
+        bgm.PauseBGM();
+        EngineHost.Step(30);
+        Assert.DoesNotContain(Object.FindObjectsOfType<AudioSource>(), s => s.isPlaying);
+
+        bgm.ResumeBGM();
+        EngineHost.Step();
+        Assert.Same(playing, Object.FindObjectsOfType<AudioSource>().Single(s => s.isPlaying));
+        Assert.InRange(playing.time, 0.9f, 1.2f);
+    }
+
     /// <summary>A SoundManager with a pool of sources per category, as its inspector sets it.</summary>
     static SoundManager AddSoundManager(params (AudioEnums.SoundCategory category, AudioMixerGroup group, int sources)[] pools)
     {
