@@ -349,4 +349,46 @@ public class CombatTests
 
         Assert.True(LevelingStat.Instance.IsLevelCapped);
     }
+
+    static RogueSkillPool.SkillEntry SkillEntry(string id, int levels) => new RogueSkillPool.SkillEntry
+    {
+        Id = id,
+        SkillUpgrade = Asset<RogueSkill>(("upgradeId", id), ("displayName", id),
+            ("levels", Enumerable.Range(1, levels).Select(l => new SkillLevelDetail { levelId = l, description = id + "_" + l }).ToArray())),
+    };
+
+    [Fact]
+    public void A_skill_upgrade_card_at_the_last_level_shows_MAX_with_no_description()
+    {
+        var entry = SkillEntry("S01", 4);
+        Host.Boot(() => Host.Add<RogueChoiceManager>("RogueChoiceManager"));
+        EngineHost.Step();
+        var card = Object.Instantiate(Box<SkillUpRogueBox>(nameof(SkillUpRogueBox.UpdateSkillPrefab))).GetComponent<SkillUpRogueBox>();
+        for (int i = 0; i < 4; i++) RogueChoiceManager.Instance.AddToChosenRogue("S01");
+
+        card.description.text = "S01_4";
+        card.PopulateRogueBox(entry);
+
+        Assert.Equal("Level 4 > MAX", card.skillLevel.text);
+        Assert.Equal("", card.description.text);
+    }
+
+    [Fact]
+    public void Resetting_the_rogue_pools_for_a_new_run_holds_each_skill_and_limit_break_once()
+    {
+        Host.Boot(() =>
+        {
+            Host.Add<PlayerDataHolder>("PlayerDataHolder");
+            var manager = Host.Add<RogueChoiceManager>("RogueChoiceManager");
+            Set(manager, "skillPoolAsset", Asset<RogueSkillPool>(("skills", new List<RogueSkillPool.SkillEntry> { SkillEntry("S01", 1) })));
+            Set(manager, "lbPoolAsset", Asset<RogueLBPool>(("lb", new List<RogueLBPool.LBEntry> { new RogueLBPool.LBEntry { lbId = "LB01" } })));
+        });
+        EngineHost.Step(30);
+        Assert.Single(RogueChoiceManager.Instance.SkillPool);
+
+        RogueChoiceManager.Instance.ResetPool();
+
+        Assert.Equal("S01", Assert.Single(RogueChoiceManager.Instance.SkillPool).Id);
+        Assert.Equal("LB01", Assert.Single(RogueChoiceManager.Instance.LBPool).lbId);
+    }
 }

@@ -346,6 +346,33 @@ public class MenuSelectShopGalleryTests
         Assert.Same(settingsButton.gameObject, EventSystem.current.currentSelectedGameObject);
     }
 
+    [Fact]
+    public void Holding_a_direction_on_the_RewiredUINavigator_moves_the_selection_again_after_the_repeat_delay()
+    {
+        Button[] buttons = null;
+        Host.Boot(() =>
+        {
+            Host.Add<Rewired.InputManager>("Rewired Input Manager");
+            InputHost.DefineRewiredPlayers("Player0");
+            Host.Add<EventSystem>("EventSystem");
+            var handle = Child<UIFocusHandle>(Host.Add<RewiredUINavigator>("Navigator"), "Menu");
+            buttons = new[] { Child<Button>(handle, "A"), Child<Button>(handle, "B"), Child<Button>(handle, "C"), Child<Button>(handle, "D") };
+        });
+        EngineHost.Step(3);
+        EventSystem.current.SetSelectedGameObject(buttons[0].gameObject);
+
+        // The default repeat delay is 0.5 s (30 frames), then one step every 0.1 s (6 frames).
+        InputHost.SetRewiredAxis("UIVertical", -1f);
+        EngineHost.Step(2);
+        Assert.Same(buttons[1].gameObject, EventSystem.current.currentSelectedGameObject);
+        EngineHost.Step(25);
+        Assert.Same(buttons[1].gameObject, EventSystem.current.currentSelectedGameObject);
+        EngineHost.Step(6);
+        Assert.Same(buttons[2].gameObject, EventSystem.current.currentSelectedGameObject);
+        EngineHost.Step(6);
+        Assert.Same(buttons[3].gameObject, EventSystem.current.currentSelectedGameObject);
+    }
+
     static RogueCharacter Character(string id, string name)
     {
         var character = ScriptableObject.CreateInstance<RogueCharacter>();

@@ -133,4 +133,24 @@ public class MenuTests
         Assert.Equal(new[] { "+Play", "-Play", "+Quit", "-Quit" }, log);
         Assert.Null(EventSystem.current.currentSelectedGameObject);
     }
+
+    [Fact]
+    public void A_click_on_a_Deselect_item_selects_it_and_a_second_click_clears_the_selection()
+    {
+        Deselect item = null;
+        Host.Boot(() =>
+        {
+            AddEventSystem();
+            item = Host.Add<Deselect>("Item");
+        });
+        EngineHost.Step();
+
+        // The pointer input module sends the press before the click.
+        item.OnPointerDown(new PointerEventData(EventSystem.current));
+        Click(item);
+        Assert.Same(item.gameObject, EventSystem.current.currentSelectedGameObject);
+        item.OnPointerDown(new PointerEventData(EventSystem.current));
+        Click(item);
+        Assert.Null(EventSystem.current.currentSelectedGameObject);
+    }
 }
