@@ -448,6 +448,42 @@ public class EffectsRankingDebugTests
         Assert.Equal(new[] { "Shu(Clone)" }, seen);
     }
 
+    [Fact]
+    public void OptimizedObjectSpawnMonitor_reports_a_matching_child_of_a_new_object_once()
+    {
+        var seen = new List<string>();
+        Host.Boot(() =>
+        {
+            var spawns = Host.Add<OptimizedObjectSpawnMonitor>("Spawn monitor");
+            var mapping = new OptimizedObjectSpawnMonitor.SpawnEventMapping { objectName = "Shu" };
+            mapping.onObjectSpawned.AddListener(go => seen.Add(go.name));
+            spawns.spawnEvents.Add(mapping);
+        });
+        EngineHost.Step(2);
+        var party = new GameObject("Party(Clone)");
+        new GameObject("Shu").transform.SetParent(party.transform);
+        EngineHost.Step(15);
+
+        Assert.Equal(new[] { "Shu" }, seen);
+    }
+
+    [Fact]
+    public void PreventDisable_brings_its_object_back_when_its_parent_is_switched_off()
+    {
+        GameObject hud = null;
+        PreventDisable kept = null;
+        Host.Boot(() =>
+        {
+            hud = new GameObject("HUD");
+            kept = Child<PreventDisable>(hud.transform, "Party list");
+        });
+        EngineHost.Step();
+        hud.SetActive(false);
+        EngineHost.Step();
+
+        Assert.True(kept.gameObject.activeInHierarchy);
+    }
+
     // ---------------- job 19: the player's timeline layer ----------------
 
     [Fact]

@@ -94,6 +94,55 @@ public class PhysicsAndRenderingTests
     }
 
     [Fact]
+    public void CameraMovement_keeps_a_room_chosen_before_its_first_frame_setup()
+    {
+        CameraMovement follow = null;
+        Host.Boot(() =>
+        {
+            var player = new GameObject("Player").transform;
+            player.position = new Vector3(100f, 3f, 0f);
+            follow = Host.FollowCameraOverMap(player);
+            // A second room: 20 x 20 tiles under a grid at (30, -10).
+            var grid = new GameObject("Room grid").AddComponent<Grid>();
+            grid.transform.position = new Vector3(30f, -10f, 0f);
+            var room = new GameObject("Room");
+            room.transform.SetParent(grid.transform, false);
+            var generator = Host.Add<BaseMapGenerator>("Room generator");
+            generator.tilemapObject = room;
+            generator.baseTile = ScriptableObject.CreateInstance<UnityEngine.Tilemaps.Tile>();
+            generator.mapSize = new Vector2Int(20, 20);
+            generator.GenerateTilemap();
+            follow.tilemaps = new[] { follow.tilemaps[0], room.GetComponent<UnityEngine.Tilemaps.Tilemap>() };
+        });
+        // A room trigger the player starts in switches rooms, as TilemapTrigger does.
+        follow.SetTilemapAtIndex(1);
+        EngineHost.Step(3);
+        // The room's tiles end at x = 50.
+        Assert.Equal(50f - 5f * 16f / 9f, follow.transform.position.x, 3);
+    }
+
+    [Fact]
+    public void PlayerFacingScaleController_turns_a_right_facing_object_toward_the_player()
+    {
+        PlayerFacingScaleController facing = null;
+        Transform player = null;
+        Host.Boot(() =>
+        {
+            player = new GameObject("Player").transform;
+            player.position = new Vector3(3f, 0f, 0f);
+            facing = Host.Add<PlayerFacingScaleController>("Guard");
+            facing.transform.localScale = new Vector3(2f, 2f, 1f);
+            Set(facing, "playerTransform", player);
+        });
+        EngineHost.Step();
+        // Its default orientation faces right, so a player on the right keeps the scale as set.
+        Assert.Equal(2f, facing.transform.localScale.x);
+        player.position = new Vector3(-3f, 0f, 0f);
+        EngineHost.Step();
+        Assert.Equal(-2f, facing.transform.localScale.x);
+    }
+
+    [Fact]
     public void Live2DAnimationLoopController_holds_the_state_time_between_its_loop_points()
     {
         Animator animator = null;
