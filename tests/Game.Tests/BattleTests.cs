@@ -383,31 +383,26 @@ public class BattleTests
     public void A_menu_panel_closed_after_its_combat_manager_is_gone_does_not_stop_the_next_battle_pausing_for_a_panel()
     {
         GameObject panel = null;
-        Host.Boot(() =>
+        void OpenPanelInANewBattle()
         {
-            Battle();
-            panel = new GameObject("Effect Info", typeof(RectTransform));
-            panel.SetActive(false);
-            panel.AddComponent<MenuSuspendTrigger>();
-        });
-        EngineHost.Step();
-        panel.SetActive(true);
-        Assert.Equal(CombatManager.GameState.Paused, CombatManager.instance.currentState);
+            Host.Boot(() =>
+            {
+                Battle();
+                panel = new GameObject("Effect Info", typeof(RectTransform));
+                panel.SetActive(false);
+                panel.AddComponent<MenuSuspendTrigger>();
+            });
+            EngineHost.Step();
+            panel.SetActive(true);
+            Assert.Equal(CombatManager.GameState.Paused, CombatManager.instance.currentState);
+        }
+        OpenPanelInANewBattle();
         // The scene ends with the combat manager gone before the panel closes.
         Object.Destroy(CombatManager.instance.gameObject);
         EngineHost.Step();
         panel.SetActive(false);
 
-        Host.Boot(() =>
-        {
-            Battle();
-            panel = new GameObject("Effect Info", typeof(RectTransform));
-            panel.SetActive(false);
-            panel.AddComponent<MenuSuspendTrigger>();
-        });
-        EngineHost.Step();
-        panel.SetActive(true);
-        Assert.Equal(CombatManager.GameState.Paused, CombatManager.instance.currentState);
+        OpenPanelInANewBattle();
     }
 
     static GameObject EnemyPrefab(string name, float health)

@@ -60,16 +60,7 @@ public class CombatTests
         Host.Boot(() =>
         {
             Battle();
-            var bullet = EngineHost.MarkPrefab(new GameObject("Bullet"));
-            var collider = bullet.AddComponent<CircleCollider2D>();
-            collider.radius = 0.1f;
-            collider.isTrigger = true;
-            bullet.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
-            var shot = bullet.AddComponent<QuickShotBehaviour>();
-            shot.destroyAfterSeconds = 2f;
-            shot.weaponData = Asset<WeaponScriptableObject>(("weaponDisplayName", "Quick Shot"), ("prefab", bullet),
-                ("range", 10f), ("damage", 10f), ("speed", 10f), ("amount", 1), ("cooldownDuration", 0.5f));
-            Host.Add<QuickShotController>("Weapon").weaponData = shot.weaponData;
+            QuickShotWeapon();
             enemy = Enemy(new Vector3(3f, 0f, 0f), 100f);
         });
 
@@ -85,22 +76,28 @@ public class CombatTests
         Assert.Equal(112f, record.TotalDamage, 3);
     }
 
+    /// <summary>A Quick Shot weapon whose bullets deal 10 damage and last 2 s.</summary>
+    static void QuickShotWeapon()
+    {
+        var bullet = EngineHost.MarkPrefab(new GameObject("Bullet"));
+        var collider = bullet.AddComponent<CircleCollider2D>();
+        collider.radius = 0.1f;
+        collider.isTrigger = true;
+        bullet.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+        var shot = bullet.AddComponent<QuickShotBehaviour>();
+        shot.destroyAfterSeconds = 2f;
+        shot.weaponData = Asset<WeaponScriptableObject>(("weaponDisplayName", "Quick Shot"), ("prefab", bullet),
+            ("range", 10f), ("damage", 10f), ("speed", 10f), ("amount", 1), ("cooldownDuration", 0.5f));
+        Host.Add<QuickShotController>("Weapon").weaponData = shot.weaponData;
+    }
+
     [Fact]
     public void A_hit_effect_goes_back_to_the_pool_when_it_ends_though_the_bullet_that_played_it_is_gone()
     {
         Host.Boot(() =>
         {
             Battle();
-            var bullet = EngineHost.MarkPrefab(new GameObject("Bullet"));
-            var collider = bullet.AddComponent<CircleCollider2D>();
-            collider.radius = 0.1f;
-            collider.isTrigger = true;
-            bullet.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
-            var shot = bullet.AddComponent<QuickShotBehaviour>();
-            shot.destroyAfterSeconds = 2f;
-            shot.weaponData = Asset<WeaponScriptableObject>(("weaponDisplayName", "Quick Shot"), ("prefab", bullet),
-                ("range", 10f), ("damage", 10f), ("speed", 10f), ("amount", 1), ("cooldownDuration", 0.5f));
-            Host.Add<QuickShotController>("Weapon").weaponData = shot.weaponData;
+            QuickShotWeapon();
             Enemy(new Vector3(3f, 0f, 0f), 16f);
         });
         EngineHost.Step(30);
