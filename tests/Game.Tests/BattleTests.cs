@@ -453,6 +453,36 @@ public class BattleTests
     }
 
     [Fact]
+    public void A_proximity_spawner_left_and_entered_again_within_its_trigger_cooldown_spawns_once_the_cooldown_ends()
+    {
+        ProximitySpawner spawner = null;
+        GameObject joey = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            new GameObject("Alith") { tag = "Player" };
+            Host.Add<SpawnManager>("SpawnManager");
+            var gate = new GameObject("Gate");
+            gate.AddComponent<BoxCollider2D>().size = new Vector2(4f, 4f);
+            spawner = gate.AddComponent<ProximitySpawner>();
+            Set(spawner, "waves", new[] { Wave(EnemyPrefab("Bat", 10f), 4, 2f, 30) });
+            joey = new GameObject("Joey");
+            joey.transform.position = new Vector3(10f, 0f, 0f);
+            joey.AddComponent<BoxCollider2D>();
+            joey.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+        });
+        EngineHost.Step();
+        foreach (var x in new[] { 0f, 10f, 0f })
+        {
+            joey.transform.position = new Vector3(x, 0f, 0f);
+            EngineHost.Step(2);
+        }
+        // The second enter came within 0.1 s of the first, so the trigger dropped it.
+        EngineHost.Step(60);
+        Assert.True(spawner.IsSpawning);
+    }
+
+    [Fact]
     public void A_single_wave_without_an_enemy_scaler_reports_the_wave_cleared_when_its_last_enemy_dies()
     {
         OneWaveSpawner spawner = null;
