@@ -54,12 +54,12 @@ public class SwitchToAdventureMode : Command
             Debug.LogWarning("⚠️ Naninovel camera not available.");
         }
         
-        // Before disabling input, wait until any playing script has finished
+        // Before disabling input, wait until any playing script has finished, unless that script is the one running this command
         if (scriptPlayer != null)
         {
-            // Waits while a script is playing or blocked on input, which can hold this command
+            // Waits while another script is playing or blocked on input, which can hold this command
             // indefinitely if the script never finishes.
-            while (scriptPlayer.Playing || scriptPlayer.WaitingForInput)
+            while (scriptPlayer.PlayedCommand != this && (scriptPlayer.Playing || scriptPlayer.WaitingForInput))
             {
                 await UniTask.Yield(PlayerLoopTiming.Update);
             }
@@ -67,7 +67,7 @@ public class SwitchToAdventureMode : Command
 
         if (inputManager != null)
         {
-            // Input is cut only after the script has ended, so a waiting line can still be
+            // Input is cut only after any other playing script has ended, so a waiting line can still be
             // advanced by the player.
             inputManager.ProcessInput = false;
             Debug.Log("✅ Naninovel input disabled.");
