@@ -18,10 +18,10 @@ public class SwitchToNovelMode : Command
     public override async UniTask ExecuteAsync(AsyncToken asyncToken = default)
     {
         // Wait for dependencies to be ready
-        await WaitForCamera("NaniCamera(Clone)", "adventure camera");
+        await WaitForCamera("NaniCamera(Clone)", "Naninovel camera");
         
         // ---- Disable adventure camera ----
-        GameObject adventureCameraObj = GameObject.Find("NaniCamera(Clone)");
+        GameObject adventureCameraObj = GameObject.Find("Main Camera");
         if (adventureCameraObj != null)
         {
             var camera = adventureCameraObj.GetComponent<Camera>();
@@ -32,12 +32,12 @@ public class SwitchToNovelMode : Command
             }
             else
             {
-                Debug.LogWarning("⚠️ NaniCamera(Clone) found but Camera component is null.");
+                Debug.LogWarning("⚠️ Main Camera found but Camera component is null.");
             }
         }
         else
         {
-            Debug.LogWarning("⚠️ NaniCamera(Clone) not found in scene after waiting.");
+            Debug.LogWarning("⚠️ Main Camera not found in scene.");
         }
 
         // ---- Enable Naninovel camera ----
