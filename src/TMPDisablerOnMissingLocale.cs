@@ -46,6 +46,6 @@ public class TMPDisablerOnMissingLocale : MonoBehaviour
             value.Contains("No translation found") ||
             value.StartsWith("No ");
 
-        gameObject.SetActive(!isInvalid);
+        tmp.enabled = !isInvalid;
     }
 }
