@@ -26,6 +26,7 @@ public class TempStatsBoostManager : MonoBehaviour
     private bool showDebugMessages = true;
     
     // Internal variables
+    private static TempStatsBoostManager instance;
     private BaseStats baseStats;
     private Coroutine boostCoroutine;
     private Dictionary<StatType, float> activeBoosts = new Dictionary<StatType, float>();
@@ -65,12 +66,13 @@ public class TempStatsBoostManager : MonoBehaviour
     private void Awake()
     {
         // Ensure there's only one instance
-        if (FindObjectsOfType<TempStatsBoostManager>().Length > 1)
+        if (instance != null && instance != this)
         {
             Debug.LogWarning("Multiple TempStatsBoostManager instances found! Destroying duplicate.");
             Destroy(gameObject);
             return;
         }
+        instance = this;
     }
     
     private void Start()
