@@ -33,7 +33,7 @@ public class DropRateManager : MonoBehaviour
     private void OnDestroy()
     {
         // Only spawn DropRate when the game is running and the object has been destroyed, and it is not going to be spawned when game over
-        if (!isQuitting && !CombatManager.instance.isGameOver)
+        if (!isQuitting && gameObject.scene.isLoaded && !CombatManager.instance.isGameOver)
         {
             // The roll is one number from 0 to 100. Every entry whose dropRate is at least that
             // number qualifies, so a rate of 100 always qualifies. With rates 10 and 50, a roll of

@@ -17,6 +17,7 @@ public class GhostBackBehaviourE : ProjectileWeaponBehaviour
 
     [Header("Destruction Behavior")]
     [SerializeField] private GameObject splitEffectPrefab; // The split effect prefab to spawn when the projectile is destroyed
+    private bool isQuitting; // Set when the application is quitting.
 
     protected override void Start()
     {
@@ -127,12 +128,17 @@ public class GhostBackBehaviourE : ProjectileWeaponBehaviour
         return closestEnemy;
     }
 
+    private void OnApplicationQuit()
+    {
+        isQuitting = true;
+    }
+
     /// <summary>
-    /// OnDestroy also runs on scene unload, so the effect and sound can spawn then too.
+    /// OnDestroy also runs on scene unload and on quit; the effect and sound are skipped then.
     /// </summary>
     private void OnDestroy()
     {
-        if (splitEffectPrefab != null)
+        if (splitEffectPrefab != null && !isQuitting && gameObject.scene.isLoaded)
         {
             Instantiate(splitEffectPrefab, transform.position, Quaternion.identity);
 

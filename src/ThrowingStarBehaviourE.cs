@@ -8,6 +8,7 @@ public class ThrowingStarBehaviourE : MeleeWeaponBehaviour
     private GameObject poisonStarPrefab; // Reference to the PoisonStar prefab
     private float currentSpeedInternal; // Used to manage speed decay over time.
     private float currentKnockBackInternal; // Used to manage knock back decay over time.
+    private bool isQuitting; // Set when the application is quitting.
 
     protected override void Start()
     {
@@ -119,10 +120,19 @@ protected override void OnTriggerStay2D(Collider2D col)
         return currentDamage * BaseStats.instance.CurrentMight * (1 + BaseStats.instance.CurrentFrontBack);
     }
 
+    private void OnApplicationQuit()
+    {
+        isQuitting = true;
+    }
+
     // Logic to spawn the PoisonStar when the throwing star is destroyed
     void OnDestroy()
     {
-        // This also runs when the scene unloads, spawning a star during teardown.
+        // This also runs when the scene unloads or the application quits; no star is spawned then.
+        if (isQuitting || !gameObject.scene.isLoaded)
+        {
+            return;
+        }
         if (poisonStarPrefab != null)
         {
             GameObject poisonStar = Instantiate(poisonStarPrefab, transform.position, transform.rotation);
