@@ -143,9 +143,11 @@ public class TimelineBindingFixer : MonoBehaviour
     private bool NeedsBindingFix(UnityEngine.Object binding, string trackName)
     {
 
-        // A missing or destroyed binding needs a fix, and so does a GameObject inactive in the
-        // hierarchy.
+        // A missing or destroyed binding needs a fix, and so does a binding whose GameObject is
+        // inactive in the hierarchy.
         if (binding == null) return true;
+
+        if (binding is Component comp && !comp.gameObject.activeInHierarchy) return true;
 
         if (binding is GameObject go)
         {
