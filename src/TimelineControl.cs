@@ -8,7 +8,7 @@ using UnityEngine.Playables;
 public class TimelineControl : MonoBehaviour
 {
     public PlayableDirector director;
-    private Vector2 savedPosition;
+    private Vector3 savedPosition;
 
     public void TogglePlayPause()
     {
@@ -24,7 +24,6 @@ public class TimelineControl : MonoBehaviour
 
     public void PauseTimeline()
     {
-        // Only x and y are saved, so on restore z becomes 0.
         savedPosition = transform.position;
         director.Pause();
     }
