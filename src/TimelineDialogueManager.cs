@@ -203,6 +203,16 @@ public class TimelineDialogueManager : MonoBehaviour
         }
     }
 
+    void OnEnable()
+    {
+        // Deactivation ends the polling coroutine while isMonitoring stays set; restart it here.
+        if (isMonitoring)
+        {
+            StopMonitoring();
+            StartMonitoring();
+        }
+    }
+
     /// <summary>
     /// Mirrors the quitting cleanup; both paths may run, so stopping and unsubscribing must
     /// tolerate a second call.
@@ -462,7 +472,7 @@ public class TimelineDialogueManager : MonoBehaviour
             PauseAllTimelinesIfPlaying();
         }
         // When progress reaches 1.0, script is fully loaded
-        else if (progress >= 1.0f && isScriptLoading)
+        if (progress >= 1.0f && isScriptLoading)
         {
             isScriptLoading = false;
             if (enableDebugLogs)
