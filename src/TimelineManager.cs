@@ -50,6 +50,9 @@ public class TimelineManager : MonoBehaviour
         {
             if (otherDirector.state != PlayState.Playing) continue;
 
+            // A playing director is not paused now, so a flag left from an earlier pause is cleared.
+            pausedByManager.Remove(otherDirector);
+
             // A director already paused by the manager is not pushed or saved again.
             if (!pausedByManager.ContainsKey(otherDirector) || !pausedByManager[otherDirector])
             {
