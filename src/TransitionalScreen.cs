@@ -37,8 +37,9 @@ public class TransitionalScreen : MonoBehaviour
     /// </summary>
     public void ShowScreen()
     {
-        // The coroutine is owned by this object, so the GameObject must already be active or
-        // StartCoroutine fails; calling it twice runs two overlapping sequences.
+        // The coroutine is owned by this object, so the GameObject is activated first; calling
+        // it twice runs two overlapping sequences.
+        gameObject.SetActive(true);
         StartCoroutine(TransitionCoroutine());
     }
 
