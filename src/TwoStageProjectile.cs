@@ -276,8 +276,8 @@ public class TwoStageProjectile : MonoBehaviour
         Vector3 toDestination = initialDestination - transform.position;
         float distanceToDestination = toDestination.magnitude;
         
-        // Check if we've reached the destination
-        if (distanceToDestination < 0.1f)
+        // Check if we've reached the destination or run out of speed before reaching it
+        if (distanceToDestination < 0.1f || currentSpeed <= 0f)
         {
             // Snap to destination
             transform.position = initialDestination;
