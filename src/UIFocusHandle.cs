@@ -43,6 +43,7 @@ public class UIFocusHandle : MonoBehaviour
     private GameObject fallbackFocusTarget = null;
     private Dictionary<int, float> previousAxisValues = new Dictionary<int, float>(); // Track previous axis states
     private bool isMonitoringShortcuts = false;
+    private Coroutine shortcutMonitorCoroutine = null;
     private float focusCaptureTime = 0f; // When this handle captured focus
     private const float axisThreshold = 0.5f; // Threshold for considering an axis "active"
 
@@ -74,14 +75,6 @@ public class UIFocusHandle : MonoBehaviour
 
         eventSystem = EventSystem.current;
 
-        if (eventSystem == null)
-        {
-            Debug.LogError($"[UIFocusHandle] No EventSystem found in scene for {gameObject.name}");
-            // Leaves parentFocusHandle unset and navigationRoot possibly null when no EventSystem
-            // exists.
-            return;
-        }
-
         // Find parent focus handle
         FindParentFocusHandle();
 
@@ -89,6 +82,13 @@ public class UIFocusHandle : MonoBehaviour
         if (navigationRoot == null)
         {
             navigationRoot = transform;
+        }
+
+        if (eventSystem == null)
+        {
+            Debug.LogError($"[UIFocusHandle] No EventSystem found in scene for {gameObject.name}");
+            // Parent handle and navigation root are already set; the EventSystem is looked up
+            // again in OnEnable.
         }
     }
 
@@ -854,7 +854,7 @@ public class UIFocusHandle : MonoBehaviour
         // Start monitoring for shortcut inputs
         if (!isMonitoringShortcuts)
         {
-            StartCoroutine(MonitorShortcutInputs());
+            shortcutMonitorCoroutine = StartCoroutine(MonitorShortcutInputs());
         }
     }
 
@@ -865,6 +865,11 @@ public class UIFocusHandle : MonoBehaviour
     {
         // Stop monitoring shortcut inputs
         isMonitoringShortcuts = false;
+        if (shortcutMonitorCoroutine != null)
+        {
+            StopCoroutine(shortcutMonitorCoroutine);
+            shortcutMonitorCoroutine = null;
+        }
         
         // Clear previous axis values to reset state
         previousAxisValues.Clear();
@@ -889,8 +894,8 @@ public class UIFocusHandle : MonoBehaviour
         }
         
         int frameCount = 0;
-        // Ends when released or unbound; UnbindAllShortcutActions only clears the flag, so the
-        // loop exits on its next frame rather than immediately.
+        // Ends when released or unbound; UnbindAllShortcutActions clears the flag and stops this
+        // coroutine directly.
         while (isMonitoringShortcuts && hasFocus)
         {
             frameCount++;
