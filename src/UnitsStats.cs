@@ -896,8 +896,8 @@ public partial class UnitsStats : MonoBehaviour
 
     public void SpawnPassiveItem(GameObject passiveItem)
     {
-        // Stops one slot short of the list length, so the last passive slot is never filled here.
-        if (inventory.passiveItemIndex >= inventory.passiveItemSlots.Count - 1)
+        // Index is the next free slot; a full inventory logs and spawns nothing.
+        if (inventory.passiveItemIndex >= inventory.passiveItemSlots.Count)
         {
             Debug.LogError($"Passive Item Inventory slots already full");
             return;
