@@ -64,6 +64,8 @@ public class VFXScaler : MonoBehaviour
         
         foreach (ParticleSystem ps in particleSystems)
         {
+            // A system on this object itself was not scaled, so it is not reset either.
+            if (ps.transform == transform) continue;
             // Only the .constant value is read, and a constant MinMaxCurve is written back, so any
             // curve or random-range mode becomes a single constant value.
             var main = ps.main;
@@ -110,12 +112,13 @@ public class VFXScaler : MonoBehaviour
     /// <param name="scaleMultiplier">The scale multiplier being applied</param>
     private void ScaleParticleSystems(float scaleMultiplier)
     {
-        // Also includes a ParticleSystem on this object itself, not just on its children. Each
-        // system is scaled once per call.
+        // Also returns a ParticleSystem on this object itself; it is skipped below because the
+        // transform scale already applies to it. Each child system is scaled once per call.
         ParticleSystem[] particleSystems = GetComponentsInChildren<ParticleSystem>();
         
         foreach (ParticleSystem ps in particleSystems)
         {
+            if (ps.transform == transform) continue;
             var main = ps.main;
             
             // Scale start size
@@ -128,8 +131,8 @@ public class VFXScaler : MonoBehaviour
             var shape = ps.shape;
             if (shape.enabled)
             {
-                // Shape radius and scale are multiplied on top of the transform scale already
-                // applied above.
+                // Shape radius and scale are multiplied only for child systems; the system on
+                // this object itself is skipped above.
                 shape.radius = shape.radius * scaleMultiplier;
                 shape.scale = shape.scale * scaleMultiplier;
             }
