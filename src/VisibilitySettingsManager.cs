@@ -217,6 +217,8 @@ public class VisibilitySettingsManager : MonoBehaviour
 
     private void OnEnable()
     {
+        if (Instance != this) return;
+
         RefreshAlphaControllers();
 
         ApplyVisibilityMode();
