@@ -26,8 +26,8 @@ public class WeatherEffect : MonoBehaviour
 
     private Camera mainCamera;
     /// <summary>
-    /// Keys are grid cells; tiles are only ever added, so the grid grows as scrolling or the camera
-    /// moves into new cells.
+    /// Keys are grid cells; tiles are added as scrolling or the camera moves into new cells and
+    /// removed once they are more than two cells from the cell under the camera.
     /// </summary>
     private Dictionary<Vector2Int, GameObject> activeSprites = new Dictionary<Vector2Int, GameObject>();
     private float scrollOffsetX = 0f;
@@ -168,6 +168,41 @@ public class WeatherEffect : MonoBehaviour
 
         // Check neighboring cells to see if we need to spawn new sprites
         CheckEdgeAndSpawn(cameraLeft, cameraRight, cameraBottom, cameraTop, gridX, gridY);
+
+        // Remove tiles that can no longer be seen
+        RemoveDistantSprites(gridX, gridY);
+    }
+
+    private void RemoveDistantSprites(int centerX, int centerY)
+    {
+        List<Vector2Int> toRemove = null;
+        foreach (KeyValuePair<Vector2Int, GameObject> entry in activeSprites)
+        {
+            if (Mathf.Abs(entry.Key.x - centerX) > 2 || Mathf.Abs(entry.Key.y - centerY) > 2)
+            {
+                if (toRemove == null)
+                    toRemove = new List<Vector2Int>();
+                toRemove.Add(entry.Key);
+            }
+        }
+
+        if (toRemove == null)
+            return;
+
+        foreach (Vector2Int coord in toRemove)
+        {
+            GameObject sprite = activeSprites[coord];
+            activeSprites.Remove(coord);
+            if (sprite == null)
+                continue;
+
+            SpriteRenderer renderer = sprite.GetComponent<SpriteRenderer>();
+            if (renderer != null && weatherMaterial != null)
+            {
+                Destroy(renderer.material);
+            }
+            Destroy(sprite);
+        }
     }
 
     private void CheckEdgeAndSpawn(float camLeft, float camRight, float camBottom, float camTop, int centerX, int centerY)
@@ -270,7 +305,7 @@ public class WeatherEffect : MonoBehaviour
         if (weatherMaterial != null)
         {
             // Each tile gets its own material copy so renderer.material does not share edits;
-            // OnDestroy frees these copies.
+            // these copies are freed when the tile is removed or in OnDestroy.
             renderer.material = new Material(weatherMaterial);
         }
 
