@@ -167,8 +167,8 @@ public class WebAmbush : MonoBehaviour
         }
         
         RestoreStates();
-        // Cleared last; GradualRecoveryCoroutine stops writing speed once this is false, so a
-        // quick recovery started above ends after one step without putting back the full speed.
+        // Cleared last; a quick recovery started above keeps running after this and puts back the
+        // full speed when it completes.
         eventActive = false;
     }
 
@@ -318,6 +318,13 @@ public class WebAmbush : MonoBehaviour
             return;
         }
         
+        // A recovery left running by the last event is finished first, so its part-way speed is
+        // not stored as the original.
+        if (movementRecoveryCoroutine != null)
+        {
+            RestorePlayerMovement();
+        }
+
         // Store original move speed
         originalMoveSpeed = BaseStats.instance.CurrentMoveSpeed;
         
@@ -350,8 +357,8 @@ public class WebAmbush : MonoBehaviour
             StopCoroutine(movementRecoveryCoroutine);
         }
 
-        // With an end time of MaxValue this start time is so far away that the wait below never
-        // ends in practice.
+        // With an end time of MaxValue the wait below lasts until StopEvent moves the end time to
+        // now.
         float recoveryStartTime = expectedEventEndTime - movementRecoveryTime;
         
         if (enableDebugLogging)
@@ -372,7 +379,7 @@ public class WebAmbush : MonoBehaviour
             {
                 Debug.Log($"[WebAmbush] Waiting {timeUntilRecoveryStart:F2}s before starting gradual recovery");
             }
-            yield return new WaitForSeconds(timeUntilRecoveryStart);
+            yield return new WaitUntil(() => Time.time >= expectedEventEndTime - movementRecoveryTime);
         }
         
         if (enableDebugLogging)
@@ -381,9 +388,8 @@ public class WebAmbush : MonoBehaviour
         }
 
         float elapsed = 0f;
-        // Stops at once if the event ends or BaseStats goes away, leaving speed at its last lerped
-        // value.
-        while (elapsed < movementRecoveryTime && eventActive && BaseStats.instance != null)
+        // Stops at once if BaseStats goes away, leaving speed at its last lerped value.
+        while (elapsed < movementRecoveryTime && BaseStats.instance != null)
         {
             elapsed += Time.deltaTime;
             // Example: recovery 2 s, original speed 6, after 0.5 s t = 0.25 and speed = 1.5.
@@ -394,7 +400,7 @@ public class WebAmbush : MonoBehaviour
         }
 
         // Ensure final speed is exactly original
-        if (BaseStats.instance != null && eventActive)
+        if (BaseStats.instance != null)
         {
             BaseStats.instance.CurrentMoveSpeed = originalMoveSpeed;
             if (enableDebugLogging)
@@ -694,11 +700,15 @@ public class WebAmbush : MonoBehaviour
     }
 
     /// <summary>
-    /// Only undoes the freeze and spawner pause when the object is destroyed during the event; its
-    /// coroutines stop with it.
+    /// Undoes the freeze and spawner pause when the object is destroyed during the event or while a
+    /// recovery is pending; its coroutines stop with it.
     /// </summary>
     void OnDestroy()
     {
+        if (movementRecoveryCoroutine != null)
+        {
+            RestorePlayerMovement();
+        }
         if (eventActive)
         {
             RestoreStates();
