@@ -221,6 +221,45 @@ public class CombatTests
         Assert.Equal(0f, missile.transform.position.y, 3);
     }
 
+    [Fact]
+    public void A_TwoStageProjectile_spawned_inside_its_deceleration_distance_pauses_at_its_destination_then_flies_at_the_formation()
+    {
+        GameObject shot = null;
+        var formation = new Vector3(3f, 0f, 0f);
+        Host.Boot(() =>
+        {
+            new GameObject("Formation").transform.position = formation;
+            shot = new GameObject("Shot");
+            shot.transform.position = formation;
+            Set(shot.AddComponent<TwoStageProjectile>(), "initialDestinationDistance", 1f);
+        });
+        // Half a second in: paused at its destination, 1 unit from Formation.
+        EngineHost.Step(30);
+        Assert.Equal(1f, Vector3.Distance(shot.transform.position, formation), 3);
+        // After the 1 s pause it flies through Formation at 20 units a second.
+        EngineHost.Step(90);
+        Assert.True(Vector3.Distance(shot.transform.position, formation) > 10f);
+    }
+
+    [Fact]
+    public void A_ThrowingStarBehaviourE_leaves_its_poison_star_where_it_ends_but_none_when_the_stage_scene_unloads()
+    {
+        Host.Boot(() =>
+        {
+            Battle();
+            var poison = EngineHost.MarkPrefab(new GameObject("PoisonStar"));
+            foreach (var lifetime in new[] { 0.5f, 5f })
+                Set(Host.Add<ThrowingStarBehaviourE>("Star"), "poisonStarPrefab", poison).destroyAfterSeconds = lifetime;
+        });
+        int PoisonStars() => Object.FindObjectsOfType<Transform>().Count(t => t.name == "PoisonStar(Clone)");
+        EngineHost.Step(60);
+        Assert.Equal(1, PoisonStars());
+
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Menu");
+        EngineHost.Step();
+        Assert.Equal(0, PoisonStars());
+    }
+
     // A rogue box prefab whose image and text fields each hold a child, as the card's prefab does,
     // and whose button calls the card's pick method (set in the inspector).
     static GameObject Box<T>(string pick) where T : BaseRogueBoxInteraction
