@@ -287,6 +287,21 @@ public class CombatTests
     }
 
     [Fact]
+    public void Of_two_TempStatsBoostManagers_in_the_scene_one_stays_and_raises_the_might_after_its_interval()
+    {
+        Host.Boot(() =>
+        {
+            Battle();
+            Host.Add<TempStatsBoostManager>("Boosts");
+            Host.Add<TempStatsBoostManager>("Boosts (1)");
+        });
+        EngineHost.Step(60 * 31);
+        Assert.Single(Object.FindObjectsOfType<TempStatsBoostManager>());
+        // Might 2 + 0.5 for the 10 s that follow the 30 s interval.
+        Assert.Equal(2.5f, BaseStats.instance.CurrentMight, 3);
+    }
+
+    [Fact]
     public void Level_ups_offer_a_new_skill_then_its_upgrade_and_picking_them_spawns_and_levels_the_passive()
     {
         CombatManager combat = null;
