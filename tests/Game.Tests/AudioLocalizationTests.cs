@@ -53,6 +53,32 @@ public class AudioLocalizationTests
     }
 
     [Fact]
+    public void TMPDisablerOnMissingLocale_hides_a_label_missing_in_the_selected_locale_and_shows_it_again_in_one_that_has_it()
+    {
+        TMPro.TextMeshProUGUI text = null;
+        BootWithLocales(() =>
+        {
+            LocalizationHost.SetEntry("en", "UI", "start", "Start");
+            var label = Host.Add<LocalizeStringEvent>("Start");
+            text = label.gameObject.AddComponent<TMPro.TextMeshProUGUI>();
+            label.gameObject.AddComponent<TMPDisablerOnMissingLocale>();
+            label.OnUpdateString.AddListener(s => text.text = s);
+            label.StringReference = new LocalizedString("UI", "start");
+        }, "en", "ja");
+        EngineHost.Step(10);
+        Assert.True(text.isActiveAndEnabled);
+
+        LocalizationSettings.SelectedLocale = LocalizationSettings.AvailableLocales.Locales.Find(l => l.Identifier.Code == "ja");
+        EngineHost.Step(10);
+        Assert.False(text.isActiveAndEnabled);
+
+        LocalizationSettings.SelectedLocale = LocalizationSettings.AvailableLocales.Locales.Find(l => l.Identifier.Code == "en");
+        EngineHost.Step(10);
+        Assert.Equal("Start", text.text);
+        Assert.True(text.isActiveAndEnabled);
+    }
+
+    [Fact]
     public void TMPPerLocaleSettings_switches_the_font_and_size_with_the_selected_locale()
     {
         TMPPerLocaleSettings settings = null;

@@ -336,7 +336,7 @@ public class StoryAndAudioTests
         {
             Host.Add<GameManager>("GameManager");
             Host.Add<PlayerDataHolder>("PlayerData");
-            naninovelCamera = Host.Add<Camera>("Naninovel Camera");
+            naninovelCamera = Host.Add<Camera>("NaniCamera(Clone)");
             Object.DontDestroyOnLoad(naninovelCamera.gameObject);
             NaninovelHost.SetCamera(naninovelCamera);
             NaninovelHost.AddScript("Chapter2", "@addProgress id:Ch2\nWelcome.\n@conditionalTransition scene:Field");
@@ -346,7 +346,7 @@ public class StoryAndAudioTests
         EngineHost.SetSceneContent("AVG", () =>
         {
             Set(Host.Add<SetupAVG>("Setup"), "dependencyWaitTimeout", 0.1f);
-            adventureCamera = Host.Add<Camera>("NaniCamera(Clone)");
+            adventureCamera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
         });
         EngineHost.SetSceneContent("Field", () =>
         {
@@ -369,6 +369,17 @@ public class StoryAndAudioTests
         Assert.False(naninovelCamera.enabled);
         Assert.False(Engine.GetService<IInputManager>().ProcessInput);
         Assert.False(Engine.GetService<IScriptPlayer>().Playing);
+    }
+
+    [Fact]
+    public void An_adventure_command_in_a_script_cuts_story_input_stops_the_script_and_resets_the_story_state()
+    {
+        Host.Boot();
+        var player = Play("@adventure\nNever.");
+        EngineHost.Step(5);
+        Assert.False(Engine.GetService<IInputManager>().ProcessInput);
+        Assert.False(player.Playing);
+        Assert.Null(player.PlayedScript);
     }
 
     [Fact]
