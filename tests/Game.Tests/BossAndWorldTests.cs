@@ -592,4 +592,60 @@ public class BossAndWorldTests
             Assert.InRange(spark.position.y, 2f, 4f);
         }
     }
+
+    [Fact]
+    public void A_WebAmbush_stopped_during_its_movement_recovery_or_before_it_gives_the_player_back_full_speed()
+    {
+        WebAmbush ambush = null;
+        Host.Boot(() =>
+        {
+            var screens = new GameObject("CombatManager");
+            screens.AddComponent<Suspend>();
+            Add<CombatManager>(screens, ("pauseScreen", new GameObject("Pause")), ("resultsScreen", new GameObject("Results")));
+            ambush = Add<WebAmbush>(new GameObject("Web Ambush"), ("eventDuration", 2f), ("movementRecoveryTime", 1f), ("waveSpawnDelay", 0f));
+        });
+        // Recovery runs over the event's last second; the stop comes half-way through it.
+        ambush.StartEvent();
+        EngineHost.Step(90);
+        Assert.Equal(2.5f, BaseStats.instance.CurrentMoveSpeed, 1);
+        ambush.StopEvent();
+        EngineHost.Step(60);
+        Assert.Equal(5f, BaseStats.instance.CurrentMoveSpeed);
+
+        // Stopped before its recovery was due: recovery starts at the stop.
+        ambush.StartEvent();
+        EngineHost.Step(30);
+        Assert.Equal(0f, BaseStats.instance.CurrentMoveSpeed);
+        ambush.StopEvent();
+        EngineHost.Step(30);
+        Assert.Equal(2.5f, BaseStats.instance.CurrentMoveSpeed, 1);
+
+        // Started again while that recovery runs: its end still restores the full speed.
+        ambush.StartEvent();
+        EngineHost.Step(150);
+        Assert.False(ambush.IsEventActive);
+        Assert.Equal(5f, BaseStats.instance.CurrentMoveSpeed);
+    }
+
+    [Fact]
+    public void WeatherEffect_scrolling_for_long_keeps_only_the_tiles_near_the_camera()
+    {
+        WeatherEffect rain = null;
+        Host.Boot(() =>
+        {
+            var cam = Thing("Main Camera", 0f, 0f, "MainCamera");
+            var camera = cam.AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.orthographicSize = 5f;
+            rain = Add<WeatherEffect>(new GameObject("Rain"), ("weatherSprite", EngineHost.CreateSprite("Rain", 256, 256)),
+                ("weatherMaterial", new Material(Shader.Find("Sprites/Default"))), ("scrollSpeedY", -14f));
+        });
+        EngineHost.Step(60 * 30);
+
+        // Tiles more than two cells from the camera's cell (5 x 5 cells) are gone; one still covers the view.
+        Transform tiles = GameObject.Find("WeatherSprites").transform;
+        Assert.InRange(tiles.childCount, 1, 25);
+        float halfWidth = Get<float>(rain, "spriteWidth") * 0.5f, halfHeight = Get<float>(rain, "spriteHeight") * 0.5f;
+        Assert.Contains(tiles.Cast<Transform>(), t => Mathf.Abs(t.position.x) < halfWidth && Mathf.Abs(t.position.y) < halfHeight);
+    }
 }
