@@ -620,5 +620,66 @@ public class StoryAndAudioTests
         EngineHost.Step(10);
         Assert.False(player.Playing);
         Assert.Equal(PlayState.Playing, timeline.state);
+
+        // A one-line script reports full progress in its first and only progress event.
+        Play("Look!");
+        EngineHost.Step(10);
+        Assert.Equal(PlayState.Paused, timeline.state);
+        Continue();
+        EngineHost.Step(10);
+        Assert.False(player.Playing);
+        Assert.Equal(PlayState.Playing, timeline.state);
+    }
+
+    [Fact]
+    public void TimelineDialogueManager_monitors_again_after_its_object_is_deactivated_and_reactivated()
+    {
+        PlayableDirector timeline = null;
+        TimelineDialogueManager manager = null;
+        Host.Boot(() =>
+        {
+            timeline = Host.Add<PlayableDirector>("Walk-in");
+            timeline.playableAsset = TimelineHost.CreateTimeline("Walk-in", 20);
+            manager = Host.Add<TimelineDialogueManager>("Dialogue");
+            manager.timelineDirectors = new[] { timeline };
+        });
+        NaninovelHost.Initialize();
+        EngineHost.Step(10);
+        manager.gameObject.SetActive(false);
+        EngineHost.Step();
+        manager.gameObject.SetActive(true);
+
+        var player = Play("Look!\nThere.");
+        EngineHost.Step(10);
+        Assert.Equal(PlayState.Paused, timeline.state);
+        Continue();
+        Continue();
+        EngineHost.Step(10);
+        Assert.False(player.Playing);
+        Assert.Equal(PlayState.Playing, timeline.state);
+    }
+
+    [Fact]
+    public void TimelineManager_pauses_again_a_timeline_resumed_after_it_paused_it()
+    {
+        PlayableDirector intro = null, cutscene = null;
+        Host.Boot(() =>
+        {
+            intro = Host.Add<PlayableDirector>("Intro");
+            intro.playableAsset = TimelineHost.CreateTimeline("Intro", 10);
+            cutscene = Host.Add<PlayableDirector>("Cutscene");
+            cutscene.playableAsset = TimelineHost.CreateTimeline("Cutscene", 3);
+            cutscene.playOnAwake = false;
+            Host.Add<TimelineManager>("Timelines");
+        });
+        EngineHost.Step();
+        TimelineManager.Instance.RegisterTimeline(cutscene);
+
+        cutscene.Play();
+        Assert.Equal(PlayState.Paused, intro.state);
+        cutscene.Stop();
+        intro.Resume();
+        cutscene.Play();
+        Assert.Equal(PlayState.Paused, intro.state);
     }
 }
