@@ -233,6 +233,33 @@ public class BattleTests
         Assert.Equal(1, winButton);
     }
 
+    [Fact]
+    public void A_hidden_TransitionalScreen_set_as_the_win_event_fades_in_and_out_and_then_shows_the_results()
+    {
+        CombatManager combat = null;
+        CanvasGroup screen = null;
+        Host.Boot(() =>
+        {
+            combat = Battle();
+            var win = Host.Add<WinCondition>("WinCondition");
+            var transition = Host.Add<TransitionalScreen>("Transitional Screen");
+            screen = transition.gameObject.AddComponent<CanvasGroup>();
+            transition.gameObject.SetActive(false);
+            var onWin = new UnityEvent();
+            EngineHost.AddPersistentListener(onWin, transition, nameof(TransitionalScreen.ShowScreen));
+            Set(win, "onWin", onWin);
+        });
+        EngineHost.Step();
+        WinCondition.Instance.TriggerWin();
+        EngineHost.Step(60 * 2);
+        Assert.True(screen.gameObject.activeSelf);
+        Assert.Equal(1f, screen.alpha);
+        Assert.False(combat.resultsScreen.activeSelf);
+        EngineHost.Step(60 * 3 + 10);
+        Assert.False(screen.gameObject.activeSelf);
+        Assert.True(combat.resultsScreen.activeSelf);
+    }
+
     static UnitsStats Unit(string name, float maxHealth)
     {
         var data = ScriptableObject.CreateInstance<CharacterScriptableObject>();

@@ -347,6 +347,54 @@ public class MenuSelectShopGalleryTests
     }
 
     [Fact]
+    public void A_UIFocusHandle_that_wakes_before_the_EventSystem_still_selects_its_first_button_when_it_takes_focus()
+    {
+        Button volume = null;
+        Host.Boot(() =>
+        {
+            Host.Add<Rewired.InputManager>("Rewired Input Manager");
+            InputHost.DefineRewiredPlayers("Player0");
+            var navigator = Host.Add<RewiredUINavigator>("Navigator");
+            volume = Child<Button>(Child<UIFocusHandle>(navigator, "Settings"), "Volume");
+            Host.Add<EventSystem>("EventSystem");
+        });
+        EngineHost.Step(3);
+        Assert.Same(volume.gameObject, EventSystem.current.currentSelectedGameObject);
+    }
+
+    [Fact]
+    public void A_shortcut_clicks_its_button_once_per_press_after_a_lower_priority_panel_took_and_lost_focus_in_one_frame()
+    {
+        GameObject settings = null, hud = null;
+        int resets = 0;
+        Host.Boot(() =>
+        {
+            Host.Add<Rewired.InputManager>("Rewired Input Manager");
+            InputHost.DefineRewiredPlayers("Player0");
+            Host.Add<EventSystem>("EventSystem");
+            var navigator = Host.Add<RewiredUINavigator>("Navigator");
+            var handle = Child<UIFocusHandle>(navigator, "Settings");
+            settings = handle.gameObject;
+            Set(handle, "focusPriority", 100);
+            var reset = Host.Add<Button>("Reset");
+            reset.onClick.AddListener(() => resets++);
+            Set(handle, "shortcutMappings", new[] { new UIFocusHandle.ShortcutMapping { actionName = "UIReset", targetButton = reset } });
+            settings.SetActive(false);
+            hud = Child<UIFocusHandle>(navigator, "Hud").gameObject;
+            hud.SetActive(false);
+        });
+        EngineHost.Step(3);
+        settings.SetActive(true);
+        EngineHost.Step();
+
+        hud.SetActive(true);
+        EngineHost.Step(20);
+        InputHost.SetRewiredButton("UIReset", true);
+        EngineHost.Step();
+        Assert.Equal(1, resets);
+    }
+
+    [Fact]
     public void Holding_a_direction_on_the_RewiredUINavigator_moves_the_selection_again_after_the_repeat_delay()
     {
         Button[] buttons = null;
