@@ -599,6 +599,19 @@ public class StoryAndAudioTests
         Assert.Equal(PlayState.Playing, menuDirector.state);
     }
 
+    /// <summary>Plays a script and checks that the timeline is held while it plays and runs on once
+    /// the player has clicked past its lines.</summary>
+    static void AssertTimelineHeldWhileScriptPlays(PlayableDirector timeline, string text, int lines)
+    {
+        var player = Play(text);
+        EngineHost.Step(10);
+        Assert.Equal(PlayState.Paused, timeline.state);
+        for (int i = 0; i < lines; i++) Continue();
+        EngineHost.Step(10);
+        Assert.False(player.Playing);
+        Assert.Equal(PlayState.Playing, timeline.state);
+    }
+
     [Fact]
     public void TimelineDialogueManager_holds_its_timeline_while_a_script_plays_and_resumes_it_when_the_script_ends()
     {
@@ -612,23 +625,10 @@ public class StoryAndAudioTests
         NaninovelHost.Initialize();
         EngineHost.Step(10);
 
-        var player = Play("Look!\nThere.");
-        EngineHost.Step(10);
-        Assert.Equal(PlayState.Paused, timeline.state);
-        Continue();
-        Continue();
-        EngineHost.Step(10);
-        Assert.False(player.Playing);
-        Assert.Equal(PlayState.Playing, timeline.state);
+        AssertTimelineHeldWhileScriptPlays(timeline, "Look!\nThere.", 2);
 
         // A one-line script reports full progress in its first and only progress event.
-        Play("Look!");
-        EngineHost.Step(10);
-        Assert.Equal(PlayState.Paused, timeline.state);
-        Continue();
-        EngineHost.Step(10);
-        Assert.False(player.Playing);
-        Assert.Equal(PlayState.Playing, timeline.state);
+        AssertTimelineHeldWhileScriptPlays(timeline, "Look!", 1);
     }
 
     [Fact]
@@ -649,14 +649,7 @@ public class StoryAndAudioTests
         EngineHost.Step();
         manager.gameObject.SetActive(true);
 
-        var player = Play("Look!\nThere.");
-        EngineHost.Step(10);
-        Assert.Equal(PlayState.Paused, timeline.state);
-        Continue();
-        Continue();
-        EngineHost.Step(10);
-        Assert.False(player.Playing);
-        Assert.Equal(PlayState.Playing, timeline.state);
+        AssertTimelineHeldWhileScriptPlays(timeline, "Look!\nThere.", 2);
     }
 
     [Fact]
