@@ -1,226 +1,314 @@
+using System.Linq;
 using UnityEngine;
-using System.Collections.Generic;
 
+/// <summary>
+/// Keeps up to maxBarriers barriers alive at once, each slot with its own barrier reference,
+/// cooldown timer and optional cooldown indicator; arrays are only allocated when the prefab passes
+/// validation.
+/// </summary>
 public class BarrierController : WeaponController
 {
-    private GameObject formation;
+    [Header("Multi-Barrier")]
+    [Tooltip("Maximum number of barriers this controller can have at once. Each has its own cooldown.")]
+    [Min(1)]
+    public int maxBarriers = 1;
 
-    // Defaults for 4 slots, all Z=0; used when configuredSlots list is empty
-    private static readonly float[] DefaultRotationOffsetDegrees = { 45f, 315f, 225f, 135f };
-    private static readonly Vector3[] DefaultPositionOffsets = {
-        new Vector3(0f, 0f, 0f),
-        new Vector3(0f,  0f, 0f),
-        new Vector3(0f,  0f, 0f),
-        new Vector3(0f,  0f, 0f)
-    };
+    [Tooltip("Position and rotation for each barrier slot. If empty or shorter than maxBarriers, missing slots use default (forward, no rotation).")]
+    public BarrierSlotConfig[] slotConfigs = { new BarrierSlotConfig() };
 
-    private BarrierCooldownIndicator[] _cachedCooldownIndicators;
+    // Runtime per-slot state (length = maxBarriers)
+    private BarrierBehaviour[] barriers;
+    private float[] cooldowns;
 
-    protected override bool SpawnBehindUnit => true;
-
-    /// <summary>
-    /// Your three ways (each with local rotation and position) for new instances.
-    /// In the Inspector: set this list's size to 1, 2, or 3, then set each element's
-    /// Rotation Offset (degrees) and Position Offset. Instances are created from this list first.
-    /// </summary>
-    [Header("Barrier slots (one rotation + position per way)")]
-    [Tooltip("Size = number of ways: 1, 2, or 3. Each element has local rotation and position for that way.")]
-    public List<BarrierSlotConfig> configuredSlots = new List<BarrierSlotConfig>();
+    // One cooldown indicator per slot
+    private BarrierCooldownIndicator[] cooldownIndicators; // still store them so we can destroy
+    private float[] lastIndicatorProgress;
+    private const float IndicatorProgressStep = 0.02f; // update style only every 2% change (saves GPU)
 
     protected override void Start()
     {
         base.Start();
-        var formationTransform = transform.parent?.parent;
-        formation = formationTransform != null ? formationTransform.gameObject : null;
+
+        if (!ValidateBarrierPrefab())
+            return;
+
+        EnsureSlotConfigs();
+
+        // All four per-slot arrays share length maxBarriers, so every slot index below maxBarriers
+        // is valid in each of them.
+        barriers = new BarrierBehaviour[maxBarriers];
+        cooldowns = new float[maxBarriers];
+        cooldownIndicators = new BarrierCooldownIndicator[maxBarriers];
+        lastIndicatorProgress = new float[maxBarriers];
+
+        // Runs before any spawn, so only barriers from earlier runs carry the "Barrier" tag when
+        // this sweep happens.
+        CleanupExistingBarriers();
+
+        ScoreManager.instance.CreateNewRecord(
+            weaponData.WeaponDisplayName,
+            weaponData.Damage,
+            weaponData.Icon,
+            weaponData.OwnerPortrait,
+            weaponData.WeaponLevel
+        );
     }
 
-    /// <summary>
-    /// A new instance is allowed only once the formation exists and the indicator cache is ready.
-    /// </summary>
-    protected override bool ShouldSpawnNewInstance() => EnsureCooldownCaches();
-
-    protected override GameObject ResolveAttackParent() => formation;
-
-    protected override void Attack()
+    private void OnDestroy()
     {
-        base.Attack();
-
-        if (equippedInstances == null || equippedInstances.Count == 0 || !EnsureCooldownCaches())
+        if (cooldownIndicators == null) return;
+        for (int i = 0; i < cooldownIndicators.Length; i++)
         {
-            return;
-        }
-
-        ScoreManager.instance.CreateNewRecord(weaponData.WeaponDisplayName, weaponData.Damage, weaponData.Icon, weaponData.OwnerPortrait, weaponData.WeaponLevel);
-
-        // The count already includes the instance the base attack added, so the slot is count
-        // minus one, clamped to 0 to 3.
-        int spawnSlot = Mathf.Clamp(equippedInstances.Count - 1, 0, 3);
-        // A count of 1 gives slot 0; the test only changes it when the clamp hid a larger count.
-        if (spawnSlot == 0 && _cachedCooldownIndicators.Length > equippedInstances.Count - 1 && _cachedCooldownIndicators[equippedInstances.Count - 1] != null)
-            spawnSlot = equippedInstances.Count - 1;
-
-        int newSlot = spawnSlot;
-        while (newSlot < _cachedCooldownIndicators.Length && _cachedCooldownIndicators[newSlot] == null) newSlot++;
-        if (newSlot >= _cachedCooldownIndicators.Length)
-        {
-            Debug.LogWarning("[BarrierController] Too many barrier instances; backup will not have a full cooldown bar.");
-        }
-        else
-        {
-            spawnSlot = newSlot;
-        }
-
-        SpawnAtActiveCooldownIndicator(spawnSlot);
-        // The slot's indicator is now tied to the live barrier; its entry is cleared until the
-        // barrier breaks and hands it back.
-        _cachedCooldownIndicators[spawnSlot] = null;
-
-        // Once the ring is full, all bars reset after the cooldown ends.
-        if (equippedInstances.Count >= maxInstances)
-        {
-            StartCoroutine(WaitForAllBarriersThenResetIndicators());
+            if (cooldownIndicators[i] != null && cooldownIndicators[i].gameObject != null)
+                Destroy(cooldownIndicators[i].gameObject);
         }
     }
 
     /// <summary>
-    /// Called by a destroyed barrier to assign cooldown progress to a backup slot only.
-    /// Invalid or already-filled slots are ignored (defensive against duplicate kills).
+    /// Ensures the weapon prefab exists and has a BarrierBehaviour component.
     /// </summary>
-    public void SetCooldownIndicatorForSlot(int slot, BarrierCooldownIndicator ind)
+    private bool ValidateBarrierPrefab()
     {
-        // Also ignores calls made before the cache exists would throw, so the cache must be built
-        // first.
-        if (slot < 0 || slot >= _cachedCooldownIndicators.Length || ind == null)
+        if (weaponData?.Prefab == null)
         {
-            return;
-        }
-
-        if (_cachedCooldownIndicators[slot] == null)
-        {
-            _cachedCooldownIndicators[slot] = ind;
-            return;
-        }
-
-        // The slot already has an indicator, so the extra one is destroyed, not kept.
-        Destroy(ind.gameObject);
-    }
-
-    /// <summary>
-    /// After the full ring is spawned (4 barriers), resets all cooldown indicators to empty and waits
-    /// for each barrier to die before allowing a new instance.
-    /// </summary>
-    private System.Collections.IEnumerator WaitForAllBarriersThenResetIndicators()
-    {
-        yield return StartCoroutine(WaitForCooldownToEnd());
-        EnsureCooldownCaches();
-        for (int i = 0; i < _cachedCooldownIndicators.Length && i < maxInstances; i++)
-        {
-            if (_cachedCooldownIndicators[i] != null)
-            {
-                _cachedCooldownIndicators[i].SetProgress(0f);
-            }
-        }
-    }
-
-    private bool EnsureCooldownCaches()
-    {
-        if (formation == null)
-        {
+            Debug.LogError("BarrierController: weaponData.Prefab is not set.", this);
             return false;
         }
 
-        if (_cachedCooldownIndicators == null)
+        var barrier = weaponData.Prefab.GetComponentInChildren<BarrierBehaviour>();
+        if (barrier == null)
         {
-            // Built once only; later calls never scan again, so indicators added afterwards are
-            // missed.
-            _cachedCooldownIndicators = new BarrierCooldownIndicator[4];
-            BarrierCooldownIndicator[] all = formation.GetComponentsInChildren<BarrierCooldownIndicator>(true);
-            // The first four indicators in hierarchy order fill slots 0 to 3; extra ones are
-            // ignored.
-            for (int i = 0; i < all.Length && i < 4; i++)
-            {
-                _cachedCooldownIndicators[i] = all[i];
-            }
+            Debug.LogError($"BarrierController: Prefab '{weaponData.Prefab.name}' must have a BarrierBehaviour component (on root or a child).", this);
+            return false;
         }
 
         return true;
     }
 
     /// <summary>
-    /// Spawns a barrier at the slot's current cooldown indicator; the indicator stays in place and
-    /// shows remaining barrier lifetime via SetProgress(lifeRemaining / lifeDuration).
+    /// Makes sure slotConfigs has at least maxBarriers entries (fills missing ones with default).
     /// </summary>
-    private void SpawnAtActiveCooldownIndicator(int slot)
+    private void EnsureSlotConfigs()
     {
-        if (formation == null || _cachedCooldownIndicators == null || slot < 0 || slot >= _cachedCooldownIndicators.Length)
-        {
-            Debug.LogWarning($"[BarrierController] SpawnAtActiveCooldownIndicator: invalid formation, cache, or slot {slot}.");
+        // A longer array is kept as is; only a null or short one is rebuilt, keeping existing
+        // entries and filling the rest with defaults.
+        if (slotConfigs != null && slotConfigs.Length >= maxBarriers)
             return;
-        }
 
-        // A cleared entry means a live barrier still holds this slot's indicator.
-        if (slot >= _cachedCooldownIndicators.Length || _cachedCooldownIndicators[slot] == null)
-        {
-            Debug.LogWarning($"[BarrierController] SpawnAtActiveCooldownIndicator: no cooldown indicator in slot {slot}; backup barriers need four indicators (cache may have refreshed if spawning).");
-            return;
-        }
-
-        if (weaponData.Amount <= 0 || weaponData.Prefab == null)
-        {
-            Debug.LogWarning($"[BarrierController] SpawnAtActiveCooldownIndicator: Amount={weaponData.Amount} or Prefab is null for slot {slot}.");
-            return;
-        }
-
-        GameObject instance = Instantiate(weaponData.Prefab);
-        // Added before the checks below that can fail, so the count includes it from here on.
-        equippedInstances.Add(instance);
-        var lt = instance.GetComponent<LifeTime>();
-        // noLife stops LifeTime from destroying the barrier; it ends only when it breaks.
-        if (lt != null) lt.noLife = true;
-
-        // With Radius 1, a default orbit of 2 and an area stat of 1.5, the radius is 3.
-        float finalArcRadius = weaponData.Radius * defaultOrbitRadius * BaseStats.instance.CurrentArea;
-        (float rotOffset, Vector3 posOffset) = GetSpawnPositionForSlot(slot);
-
-        parentFormation = formation;
-        var cooldownIndicator = _cachedCooldownIndicators[slot];
-        var transformAsChild = instance.transform;
-
-        // The barrier starts at the indicator with a zero radius and jumps straight to its full
-        // orbit.
-        initialArcTransform = cooldownIndicator.transform;
-        initialArcRadius = 0;
-        instantOrbitalRadius = true;
-        customSizeMultiplier = true;
-        // These settings are read by SetEquippedWeaponProperties, so they must be set before it
-        // runs.
-        customSizeValue = 4;
-
-        SetEquippedWeaponProperties(transformAsChild, finalArcRadius, rotOffset, posOffset);
-        AddResizeFacingCorrection(instance.transform);
-
-        cooldownIndicator.SetTarget(instance.transform);
-
-        // Size goes back to 1 so later spawns that share these fields are not scaled by 4.
-        customSizeValue = 1;
-
-        instance.AddComponent<NotifyOnDeath>().Init(this, formation, cooldownIndicator.transform);
+        var newArr = new BarrierSlotConfig[maxBarriers];
+        for (int i = 0; i < maxBarriers; i++)
+            newArr[i] = slotConfigs != null && i < slotConfigs.Length ? slotConfigs[i] : new BarrierSlotConfig();
+        slotConfigs = newArr;
     }
 
     /// <summary>
-    /// Returns spawn position for the given slot: uses defaults when configuredSlots is empty.
+    /// Destroys any existing barrier objects left over from a previous run or scene.
     /// </summary>
-    private (float rotationOffsetDegrees, Vector3 positionOffset) GetSpawnPositionForSlot(int slot)
+    private void CleanupExistingBarriers()
     {
-        if (configuredSlots != null && configuredSlots.Count > 0)
+        // Matches every object tagged "Barrier" in the scene, not only those spawned by this
+        // controller.
+        GameObject[] existingBarriers = GameObject.FindGameObjectsWithTag("Barrier");
+        foreach (GameObject barrier in existingBarriers)
         {
-            // Slots past the list end reuse the last entry: with 2 entries, slots 2 and 3 use
-            // entry 1.
-            int i = Mathf.Clamp(slot, 0, configuredSlots.Count - 1);
-            var cfg = configuredSlots[i];
-            return (cfg.rotationOffsetDegrees, cfg.positionOffset);
+            Destroy(barrier);
         }
-        return (slot < DefaultRotationOffsetDegrees.Length ? DefaultRotationOffsetDegrees[slot] : 0f,
-                slot < DefaultPositionOffsets.Length ? DefaultPositionOffsets[slot] : Vector3.zero);
+    }
+
+    /// <summary>
+    /// Handles cooldowns and spawning for each barrier slot.
+    /// </summary>
+    protected override void Update()
+    {
+        // A destroyed owner compares equal to null under Unity's overloaded equality, so the
+        // reference is dropped and barrier logic keeps running without it.
+        if (unitStats != null)
+        {
+            if (unitStats.gameObject == null)
+            {
+                unitStats = null;
+            }
+            else if (unitStats.IsKilled())
+                return;
+        }
+
+        // Only run barrier logic when there are barriers managed by this controller.
+        if (barriers == null)
+            return;
+
+        Transform topmostParent = GetTopmostParent();
+        float cooldownDuration = GetCooldownDuration();
+
+        for (int slotIndex = 0; slotIndex < maxBarriers; slotIndex++)
+        {
+            // If a barrier from this slot is active, hide the indicator and skip.
+            if (barriers[slotIndex] != null)
+            {
+                HideCooldownIndicator(slotIndex);
+                continue;
+            }
+
+            // While on cooldown, update the slot's indicator.
+            if (cooldowns[slotIndex] > 0f)
+            {
+                UpdateCooldownIndicator(slotIndex, cooldownDuration);
+                // Cooldown can go slightly negative on the last tick; the next frame treats
+                // anything at or below zero as ready.
+                cooldowns[slotIndex] -= Time.deltaTime;
+                continue;
+            }
+
+            // Ready to spawn: hide indicator, optionally respect CanFire.
+            HideCooldownIndicator(slotIndex);
+
+            // A refused fire check leaves the slot ready and retries every frame.
+            if (CanFire != null && !CanFire())
+                continue;
+
+            SpawnBarrierForSlot(slotIndex, topmostParent);
+        }
+    }
+
+    /// <summary>
+    /// Registers the cooldown indicator UI instance for a slot. Destroys any previous one in that slot.
+    /// </summary>
+    public void SetCooldownIndicatorForSlot(int slotIndex, BarrierCooldownIndicator indicator)
+    {
+        if (cooldownIndicators == null || slotIndex < 0 || slotIndex >= cooldownIndicators.Length)
+            return;
+
+        if (cooldownIndicators[slotIndex] != null && cooldownIndicators[slotIndex].gameObject != null)
+            Destroy(cooldownIndicators[slotIndex].gameObject);
+
+        cooldownIndicators[slotIndex] = indicator;
+        if (lastIndicatorProgress != null && slotIndex < lastIndicatorProgress.Length)
+            lastIndicatorProgress[slotIndex] = -1f; // force first update
+    }
+
+    /// <summary>
+    /// Updates the cooldown indicator UI for a slot so progress matches remaining cooldown.
+    /// Position/rotation set only while no progress has been recorded yet (last progress negative).
+    /// Style updated only when progress has changed by at least IndicatorProgressStep (saves GPU).
+    /// </summary>
+    private void UpdateCooldownIndicator(int slotIndex, float cooldownDuration)
+    {
+        var indicator = cooldownIndicators[slotIndex];
+        if (indicator == null) return;
+
+        // Position and rotation are applied once per indicator, while the recorded progress is
+        // still negative.
+        if (slotIndex < slotConfigs.Length && lastIndicatorProgress[slotIndex] < 0f)
+        {
+            var config = slotConfigs[slotIndex];
+            indicator.transform.localPosition = config.positionOffset;
+            indicator.transform.localRotation = Quaternion.Euler(0f, 0f, config.rotationOffsetDegrees);
+        }
+
+        // For example, 3 s cooldown with 0.75 s left gives progress 0.75; the value can exceed 1
+        // once the timer passes zero.
+        float progress = 1f - (cooldowns[slotIndex] / cooldownDuration);
+        float last = lastIndicatorProgress[slotIndex];
+        // Endpoints always push an update so the indicator never sticks a step short of empty or
+        // full.
+        if (Mathf.Abs(progress - last) >= IndicatorProgressStep || progress >= 1f || progress <= 0f)
+        {
+            lastIndicatorProgress[slotIndex] = progress;
+            indicator.SetProgress(progress);
+        }
+        indicator.SetActive(true);
+    }
+
+    /// <summary>
+    /// Hides the cooldown indicator for a specific slot (used once the barrier is back).
+    /// </summary>
+    private void HideCooldownIndicator(int slotIndex)
+    {
+        if (cooldownIndicators == null || slotIndex >= cooldownIndicators.Length)
+            return;
+
+        if (cooldownIndicators[slotIndex] != null)
+            cooldownIndicators[slotIndex].SetActive(false);
+    }
+
+    /// <summary>
+    /// Finds the top-most parent of this weapon in the hierarchy.
+    /// </summary>
+    private Transform GetTopmostParent()
+    {
+        Transform t = transform;
+        while (t.parent != null)
+            t = t.parent;
+        return t;
+    }
+
+    /// <summary>
+    /// Effective cooldown in seconds, taking player stats into account.
+    /// </summary>
+    private float GetCooldownDuration()
+    {
+        // Fallback to base weaponCooldown if stats are missing.
+        if (baseStats == null || baseStats.CurrentCooldownSpeed <= 0f)
+            return weaponCooldown;
+
+        // For example, weaponCooldown 6 with CurrentCooldownSpeed 1.5 gives a 4 s cooldown.
+        return weaponCooldown / baseStats.CurrentCooldownSpeed;
+    }
+
+    /// <summary>
+    /// Spawns a barrier for one slot, applies position/rotation offsets, and registers it.
+    /// </summary>
+    private void SpawnBarrierForSlot(int slotIndex, Transform topmostParent)
+    {
+        // Destroy ready (same-slot) indicator when we spawn the barrier.
+        if (cooldownIndicators != null && slotIndex < cooldownIndicators.Length && cooldownIndicators[slotIndex] != null)
+        {
+            // The indicator is destroyed, not just hidden, so the slot needs a new one from
+            // SetCooldownIndicatorForSlot before it can show progress again.
+            Destroy(cooldownIndicators[slotIndex].gameObject);
+            cooldownIndicators[slotIndex] = null;
+        }
+
+        var config = slotConfigs[slotIndex];
+
+        GameObject barrierObj = Instantiate(weaponData.Prefab);
+        barrierObj.tag = "Barrier";
+
+        // Allow BarrierBehaviour to be on the root or any child of the prefab.
+        BarrierBehaviour barrier = barrierObj.GetComponentInChildren<BarrierBehaviour>();
+        if (barrier == null)
+        {
+            Destroy(barrierObj);
+            Debug.LogError("BarrierController: Spawned prefab has no BarrierBehaviour (root or child).", this);
+            return;
+        }
+
+        // Apply configured offsets in topmost parent's local space.
+        Vector3 worldOffset = topmostParent.TransformDirection(config.positionOffset);
+        barrierObj.transform.position = topmostParent.position + worldOffset;
+        barrierObj.transform.rotation = topmostParent.rotation * Quaternion.Euler(0f, 0f, config.rotationOffsetDegrees);
+        // Parenting happens after placement so the world position and rotation set above are kept.
+        barrierObj.transform.parent = topmostParent;
+
+        barrier.InitForSlot(this, slotIndex, topmostParent, barrierObj);
+        barriers[slotIndex] = barrier;
+        // Cooldown is armed at spawn but does not count down until the barrier reference clears.
+        cooldowns[slotIndex] = GetCooldownDuration();
+    }
+
+    /// <summary>
+    /// Attack hook: spawns a barrier in the first slot if it is free and off cooldown.
+    /// </summary>
+    protected override void Attack()
+    {
+        base.Attack();
+
+        if (barriers == null || maxBarriers == 0)
+            return;
+
+        // Only slot 0 is served here; other slots spawn only from Update.
+        if (barriers[0] != null || cooldowns[0] > 0f)
+            return;
+
+        SpawnBarrierForSlot(0, GetTopmostParent());
     }
 }

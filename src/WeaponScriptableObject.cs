@@ -1,37 +1,122 @@
 using UnityEngine;
-
-[System.Serializable]
-public class WeaponLevelDetail
-{
-    public int levelId; // 1, 2, 3 for description1 and description2
-    public string description1;
-    public string description2;
-}
+using System.Collections.Generic;
 
 /// <summary>
-/// Asset for a weapon choice with per-level description pairs.
+/// Weapon data asset, created from Create &gt; ScriptableObjects &gt; Weapon. Values are set in the
+/// inspector through the serialized private fields, and the private setters keep other code from
+/// changing them at runtime.
 /// </summary>
-[CreateAssetMenuAttribute(fileName = "WeaponLvlData", menuName = "New Rogue Item/Weapon", order = 2)]
-public class RogueWeapon : RogueItemBase
+[CreateAssetMenu(fileName = "WeaponScriptableObject", menuName = "ScriptableObjects/Weapon")]
+public class WeaponScriptableObject : ScriptableObject
 {
-    public GameObject weaponController;
-    public string newWeaponDescription;
-    public string newWeaponGag;
-    public string frameColor;
+    [SerializeField]
+    private string weaponId;
+    public string WeaponId { get => weaponId; private set => weaponId = value; }
 
-    public WeaponLevelDetail[] levels; // Array of descriptions per ID
+    [SerializeField]
+    private string weaponName;
+    public string WeaponName { get => weaponName; private set => weaponName = value; }
+
+    [SerializeField]
+    private string weaponDisplayName;
+    public string WeaponDisplayName { get => weaponDisplayName; private set => weaponDisplayName = value; }
+
+    [SerializeField]
+    private string weaponOldDisplayName;
+    public string WeaponOldDisplayName { get => weaponOldDisplayName; private set => weaponOldDisplayName = value; }
+
+    [SerializeField]
+    private string ownerName;
+    public string OwnerName { get => ownerName; private set => ownerName = value; }
+
+    [SerializeField]
+    private GameObject prefab;
+    public GameObject Prefab { get => prefab; private set => prefab = value; }
+
+    [SerializeField]
+    private GameObject prefab2;
+    public GameObject Prefab2 { get => prefab2; private set => prefab2 = value; }
+
+    [SerializeField]
+    private float range;
+    public float Range { get => range; private set => range = value; }
+
+    [SerializeField]
+    private float damage;
+    public float Damage { get => damage; private set => damage = value; }
+
+    [SerializeField]
+    private float speed;
+    public float Speed { get => speed; private set => speed = value; }
+
+    [SerializeField]
+    private int amount;
+    public int Amount { get => amount; private set => amount = value; }
+
+    [SerializeField]
+    private float fireDelay;
+    public float FireDelay { get => fireDelay; private set => fireDelay = value; }
+
+    [SerializeField]
+    private float cooldownDuration;
+    public float CooldownDuration { get => cooldownDuration; private set => cooldownDuration = value; }
+
+    [SerializeField]
+    private int pierce;
+    public int Pierce { get => pierce; private set => pierce = value; }
+
+    [SerializeField]
+    private int knockBack;
+    public int KnockBack { get => knockBack; private set => knockBack = value; }
+
+    [SerializeField]
+    private KnockbackBehavior knockbackBehavior;
+    /// <summary>
+    /// The only public setter. Because the asset instance is shared, a change here reaches every
+    /// user of this asset, and in the editor it persists in the asset.
+    /// </summary>
+    public KnockbackBehavior KnockbackBehavior { get => knockbackBehavior; set => knockbackBehavior = value; }
 
     /// <summary>
-    /// Returns the first entry with this levelId, or null when none matches; levels must not be
-    /// null.
+    /// Starts as an empty list so an asset created from code never returns null here.
     /// </summary>
-    public WeaponLevelDetail GetLevelDetailById(int levelId)
-    {
-        foreach (var lv in levels)
-        {
-            if (lv.levelId == levelId)
-                return lv;
-        }
-        return null;
-    }
+    [SerializeField]
+    private List<StatusEffect> statusEffect = new List<StatusEffect>(); // Initialize to empty list
+    public List<StatusEffect> StatusEffect { get => statusEffect; private set => statusEffect = value; }
+
+    [SerializeField]
+    private int weaponLevel;
+    public int WeaponLevel { get => weaponLevel; private set => weaponLevel = value; }
+
+    [SerializeField]
+    private GameObject evolvePrefab;
+    public GameObject EvolvePrefab { get => evolvePrefab; private set => evolvePrefab = value; }
+
+    [SerializeField]
+    private string evolveWeaponName;
+    public string EvolveWeaponName { get => evolveWeaponName; private set => evolveWeaponName = value; }
+
+    [SerializeField]
+    private GameObject nextLevelPrefab;
+    public GameObject NextLevelPrefab { get => nextLevelPrefab; private set => nextLevelPrefab = value; }
+
+    [SerializeField]
+    private Sprite icon;
+    public Sprite Icon { get => icon; private set => icon = value; }
+
+    [SerializeField]
+    private Sprite evolveIcon;
+    public Sprite EvolveIcon { get => evolveIcon; private set => evolveIcon = value; }
+
+    [SerializeField]
+    private Sprite ownerPortrait;
+    public Sprite OwnerPortrait { get => ownerPortrait; private set => ownerPortrait = value; }
+
+    [SerializeField]
+    private AudioClip weaponSound;
+    public AudioClip WeaponSound { get => weaponSound; private set => weaponSound = value; }
+
+    [SerializeField]
+    private AudioClip onHitSound;
+    public AudioClip OnHitSound { get => onHitSound; private set => onHitSound = value; }
 }
