@@ -188,7 +188,7 @@ public class Timer : MonoBehaviour
         // Only run the timer during the player's move
         if (combatManager.currentState != CombatManager.GameState.Gameplay)
         {
-            // Time stops whenever the state is not PlayerMove, so enemy turns and other phases
+            // Time stops whenever the state is not Gameplay, so enemy turns and other phases
             // never use up the player's clock.
             return;
         }
