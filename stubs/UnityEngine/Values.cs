@@ -134,6 +134,8 @@ namespace UnityEngine
         public BoundsInt(Vector3Int position, Vector3Int size) { m_Position = position; m_Size = size; }
         public Vector3Int position { get => m_Position; }
         public Vector3Int size { get => m_Size; }
+        public int x { get => position.x; }
+        public int y { get => position.y; }
         public Vector3Int min => m_Position;
         public Vector3Int max => m_Position + m_Size;
         public int xMin => m_Position.x; public int yMin => m_Position.y; public int zMin => m_Position.z;
