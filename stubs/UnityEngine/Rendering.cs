@@ -145,11 +145,18 @@ namespace UnityEngine
         public void DisableKeyword(string keyword) => keywords.Remove(keyword);
     }
 
+    public partial class Texture : Object
+    {
+        public virtual int width { get; set; }
+        public virtual int height { get; set; }
+    }
+
     public partial class Texture2D : Texture
     {
         public void SetPixel(int x, int y, Color color) { }
         public void SetPixels(Color[] colors) { }
         public void Apply() { }
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) : this(width, height) { }
         /// <summary>The stand-in renders nothing, so there are no pixels to read.</summary>
         public void ReadPixels(Rect source, int destX, int destY) { }
