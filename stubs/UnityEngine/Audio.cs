@@ -78,13 +78,12 @@ namespace UnityEngine
         void Advance(float dt)
         {
             if (paused || AudioListener.pause) return;
-            float step = dt;
             for (int i = oneShotsLeft.Count - 1; i >= 0; i--)
-                if ((oneShotsLeft[i] -= step) <= 0f) oneShotsLeft.RemoveAt(i);
+                if ((oneShotsLeft[i] -= dt) <= 0f) oneShotsLeft.RemoveAt(i);
             if (playing)
             {
                 float length = clip != null ? clip.length : 0f;
-                position += step;
+                position += dt;
                 if (position >= length)
                 {
                     if (loop && length > 0f) position %= length;
