@@ -1,8 +1,8 @@
-// Jobs that run through the game's own types added for issue 8 (StatusEffectType, ...).
+// How StatusFX shows the status effects on an enemy: by the sprite set for the effect's type.
 using UnityEngine;
 using Xunit;
 
-public class GameGapsTests
+public class StatusEffectTests
 {
     static GameObject Sprite(StatusFX fx, string name)
     {
