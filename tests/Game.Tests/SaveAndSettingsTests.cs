@@ -222,7 +222,7 @@ public class SaveAndSettingsTests
     {
         Host.Boot();
         SaveSystem.DeletePlayerData();
-        var mixer = (UnityEngine.Audio.AudioMixer)null;
+        UnityEngine.Audio.AudioMixer mixer = null;
         SettingsUI menu = null;
         CanvasGroup hud = null;
         void SettingsScene()
