@@ -138,7 +138,7 @@ public class BattleTests
         CombatManager combat = null;
         GameObject enemy = null, winScreen = null, rows = null;
         Button next = null;
-        int winButton = 0;
+        int winButtonPresses = 0;
         Host.Boot(() =>
         {
             combat = Battle();
@@ -160,7 +160,7 @@ public class BattleTests
 
             var win = Host.Add<WinCondition>("WinCondition");
             var onWinButton = new UnityEvent();
-            onWinButton.AddListener(() => winButton++);
+            onWinButton.AddListener(() => winButtonPresses++);
             Set(win, "onWinButtonPressed", onWinButton);
             enemy = new GameObject("Slime") { tag = "GroundEnemy" };
 
@@ -199,7 +199,7 @@ public class BattleTests
         Assert.True(combat.resultsScreen.activeSelf);
         Assert.Equal("40", rows.transform.GetChild(0).Find("TotalDamageText").GetComponent<TextMeshProUGUI>().text);
         ExecuteEvents.Execute(next.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
-        Assert.Equal(1, winButton);
+        Assert.Equal(1, winButtonPresses);
         SaveSystem.DeletePlayerData();
     }
 
@@ -209,7 +209,7 @@ public class BattleTests
         CombatManager combat = null;
         GameObject enemy = null;
         Button next = null;
-        int winButton = 0;
+        int winButtonPresses = 0;
         Host.Boot(() =>
         {
             combat = Battle();
@@ -217,7 +217,7 @@ public class BattleTests
             var onWin = new UnityEvent();
             EngineHost.AddPersistentListener(onWin, combat, nameof(CombatManager.DisplayResults));
             var onWinButton = new UnityEvent();
-            onWinButton.AddListener(() => winButton++);
+            onWinButton.AddListener(() => winButtonPresses++);
             Set(Set(win, "onWin", onWin), "onWinButtonPressed", onWinButton);
             enemy = new GameObject("Slime") { tag = "GroundEnemy" };
             next = Host.Add<Button>("Next");
@@ -230,7 +230,7 @@ public class BattleTests
         EngineHost.Step(60 * 5);
         Assert.Equal(CombatManager.GameResult.None, combat.currentGameResult);
         Click(next);
-        Assert.Equal(1, winButton);
+        Assert.Equal(1, winButtonPresses);
     }
 
     [Fact]
