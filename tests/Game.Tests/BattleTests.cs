@@ -1,4 +1,4 @@
-// Jobs 6 (battle round), 7 (player units) and 10 (spawning).
+// The battle round, the player units and spawning.
 using System.Linq;
 using Rewired;
 using TMPro;

@@ -1,4 +1,4 @@
-// Jobs 12 (bosses), 21 (checkpoints, restore points, navigation, hints) and 22 (map and environment).
+// Bosses; checkpoints, restore points, navigation and hints; the map and environment.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

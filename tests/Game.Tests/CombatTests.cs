@@ -1,4 +1,4 @@
-// Jobs 8 (weapons), 9 (enemies) and 11 (level-up and rogue choices), on a battle scene built as the
+// Weapons, enemies, level-up and rogue choices, on a battle scene built as the
 // stage's scene holds it: CombatManager with its Suspend and screens, ScoreManager, EffectPooler, BaseStats.
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
-// Jobs 20 (achievements), 23 (camera and screen effects), 24 (ranking, credits, showreel),
-// 25 (debug tools and cheats) and 19's player timeline layer, through the game's own classes.
+// Achievements, camera and screen effects, ranking, credits and showreel, debug tools and cheats,
+// and the player's timeline layer, through the game's own classes.
 using System.Collections.Generic;
 using System.Linq;
 using TMPro;
@@ -30,7 +30,7 @@ public class EffectsRankingDebugTests
     static string[] Unlocks() => Host.Log.Where(l => l.StartsWith("[SteamAchievements] Unlock "))
         .Select(l => l.Split(' ')[2]).ToArray();
 
-    // ---------------- job 20: achievements ----------------
+    // ---------------- achievements ----------------
 
     [Fact]
     public void Story_shop_LB_and_first_loss_triggers_ask_SteamAchievements_for_their_achievement_once_the_condition_is_met()
@@ -126,7 +126,7 @@ public class EffectsRankingDebugTests
         Assert.Equal(new[] { "WinAtTimeOver" }, Unlocks());
     }
 
-    // ---------------- job 24: ranking, credits and showreel ----------------
+    // ---------------- ranking, credits and showreel ----------------
 
     [Fact]
     public void Rank_points_of_a_won_stage_rank_the_characters_with_the_chosen_one_first_and_the_credits_load_its_ending()
@@ -235,7 +235,7 @@ public class EffectsRankingDebugTests
         Assert.Equal("Oda-ja", showreel.leftReel.nameText.text);
     }
 
-    // ---------------- job 23: camera and screen effects ----------------
+    // ---------------- camera and screen effects ----------------
 
     [Fact]
     public void FadeManager_fades_to_black_blocking_input_then_calls_back_and_fades_in_to_a_hidden_canvas()
@@ -318,7 +318,7 @@ public class EffectsRankingDebugTests
         Assert.Empty(Object.FindObjectsOfType<SpriteRenderer>().Where(r => r != runner));
     }
 
-    // ---------------- job 25: debug tools and cheats ----------------
+    // ---------------- debug tools and cheats ----------------
 
     [Fact]
     public void A_cheat_toggle_saves_its_mode_and_shows_it_again_on_the_next_start()
@@ -484,7 +484,7 @@ public class EffectsRankingDebugTests
         Assert.True(kept.gameObject.activeInHierarchy);
     }
 
-    // ---------------- job 19: the player's timeline layer ----------------
+    // ---------------- the player's timeline layer ----------------
 
     [Fact]
     public void PlayerTimelineController_turns_the_players_animator_layer_1_on_for_a_timeline_and_off_after()

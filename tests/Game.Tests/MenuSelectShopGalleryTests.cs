@@ -1,5 +1,5 @@
-// Jobs 4 (pause, title gallery, menu animator, focus), 5 (character and stage select), 13 (shop) and
-// 14 (gallery), through the game's own classes.
+// Pause, title gallery, menu animator and focus; character and stage select; the shop and the
+// gallery, through the game's own classes.
 using System.Collections.Generic;
 using Naninovel;
 using UnityEngine;

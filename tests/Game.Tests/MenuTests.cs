@@ -1,4 +1,4 @@
-// Job 4 (title screen and menus): the menus' buttons, toggles and focus, through the game's own classes.
+// The title screen and menus: the menus' buttons, toggles and focus, through the game's own classes.
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

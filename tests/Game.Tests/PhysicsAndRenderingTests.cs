@@ -1,4 +1,4 @@
-// Enemies (job 9), the following camera (job 7) and Live2D loop points (job 23), through the engine
+// Enemies, the following camera and Live2D loop points, through the engine
 // parts they rest on: camera view, layered and scaled wall queries, tilemap bounds, animator state time.
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,5 @@
-// Jobs 1 (scene flow through the loading screen, first-run selection, quit), 2 (the save seen by the
-// title screen) and 3 (settings saved and applied again on the next start).
+// Scene flow through the loading screen, first-run selection and quit; the save seen by the title
+// screen; settings saved and applied again on the next start.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;

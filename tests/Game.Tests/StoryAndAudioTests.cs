@@ -1,4 +1,4 @@
-// Jobs 15-17 and 19: the story commands, the story's hooks into the scenes, audio, cutscenes and timelines.
+// The story commands, the story's hooks into the scenes, audio, cutscenes and timelines.
 using System.Linq;
 using System.Reflection;
 using Naninovel;
