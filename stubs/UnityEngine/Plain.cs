@@ -1,5 +1,5 @@
 // This project's own plain stand-ins (not Unity's code) for what only a device, a display or the
-// editor would act on: Screen, Cursor, QualitySettings, SystemInfo and Gizmos keep the values set on
+// editor would act on: Screen, Cursor, SystemInfo and Gizmos keep the values set on
 // them and return them; nothing is drawn.
 using System;
 using System.Collections.Generic;
