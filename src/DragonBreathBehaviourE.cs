@@ -35,10 +35,10 @@ public class DragonBreathBehaviourE : ProjectileWeaponBehaviour
         timeSinceSpawn += Time.deltaTime;
 
         // Calculate the current speed by lerping between initialSpeed and 0 over the destroyAfterSeconds
-        float T = Mathf.Lerp(initialSpeed, 0, timeSinceSpawn / destroyAfterSeconds);
+        float interpolatedSpeed = Mathf.Lerp(initialSpeed, 0, timeSinceSpawn / destroyAfterSeconds);
 
         // Move the projectile in its direction with the interpolated speed
-        transform.position += direction * T * Time.deltaTime;
+        transform.position += direction * interpolatedSpeed * Time.deltaTime;
     }
 
     protected override void OnTriggerEnter2D(Collider2D col)
