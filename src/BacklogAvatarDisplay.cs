@@ -80,10 +80,10 @@ public class BacklogAvatarDisplay : MonoBehaviour
     private System.Collections.IEnumerator DelayedAvatarUpdate()
     {
         // Counts attempts, not seconds: 50 tries × 0.1s gives the 5s limit.
-        int maxWaitTime = 50; // 5 seconds total with 0.1s intervals
+        int maxAttempts = 50; // 5 seconds total with 0.1s intervals
         float waitInterval = 0.1f;
         
-        for (int i = 0; i < maxWaitTime; i++)
+        for (int i = 0; i < maxAttempts; i++)
         {
             yield return new WaitForSeconds(waitInterval);
             
