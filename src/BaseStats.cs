@@ -528,8 +528,8 @@ public class BaseStats : MonoBehaviour
         // The placeholder shows 40% of the boosted total. Example: a total of 150 gives 60, which
         // becomes a blue "-60%".
         float total = GetStatTotalNumericValue(statType, modifier);
-        float seventyPercent = total * 0.4f;
-        string formatted = FormatStatValueForPlaceholder(statType, seventyPercent);
+        float fortyPercent = total * 0.4f;
+        string formatted = FormatStatValueForPlaceholder(statType, fortyPercent);
         string placeholder = "-" + formatted;
         return $"<color={StatPlaceholderBlueHex}>{placeholder}</color>";
     }
