@@ -260,14 +260,14 @@ public class AdvancedBossStateMachine : MonoBehaviour
         // Because the comparison is strict, a tie keeps the earlier index. For example, if phases
         // with thresholds 100, 60 and 30 report active as 100 and 60 at 50% HP, the 60 phase is
         // chosen.
-        float highestActiveThreshold = float.MaxValue;
+        float lowestActiveThreshold = float.MaxValue;
         
         for (int i = 0; i < phases.Length; i++)
         {
-            if (phases[i].IsActive(currentHP) && phases[i].hpThreshold < highestActiveThreshold)
+            if (phases[i].IsActive(currentHP) && phases[i].hpThreshold < lowestActiveThreshold)
             {
                 targetPhaseIndex = i;
-                highestActiveThreshold = phases[i].hpThreshold;
+                lowestActiveThreshold = phases[i].hpThreshold;
             }
         }
         
