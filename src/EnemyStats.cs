@@ -152,7 +152,7 @@ public class EnemyStats : MonoBehaviour
         currentHealthValue = currentHealth;
         currentDamageValue = currentDamage;
         currentMoveSpeedValue = currentMoveSpeed;
-        currentExpValue = (int)currentExp;
+        currentExpValue = currentExp;
     }
 
     /// <summary>
