@@ -16,8 +16,8 @@ public static class NaninovelServiceRetriever
     /// <param name="enableDebugLogs">Enable debug logging (default: false)</param>
     /// <returns>The requested service or null if it is not available yet</returns>
     public static T GetService<T>(
-        int maxRetries = 100, 
-        float retryDelay = 0.1f, 
+        int maxRetries = DefaultSettings.MaxRetries, 
+        float retryDelay = DefaultSettings.RetryDelay, 
         bool enableDebugLogs = false) where T : class, IEngineService
     {
         // Does not wait: sleeping here would block the thread the engine needs to finish
@@ -97,8 +97,8 @@ public static class NaninovelServiceRetriever
     /// <param name="enableDebugLogs">Enable debug logging (default: false)</param>
     /// <returns>Task that provides the service</returns>
     public static async UniTask<T> GetServiceAsync<T>(
-        int maxRetries = 100, 
-        float retryDelay = 0.1f, 
+        int maxRetries = DefaultSettings.MaxRetries, 
+        float retryDelay = DefaultSettings.RetryDelay, 
         bool enableDebugLogs = false) where T : class, IEngineService
     {
         T service = null;
@@ -171,8 +171,8 @@ public static class NaninovelServiceRetriever
     /// <param name="enableDebugLogs">Enable debug logging (default: false)</param>
     /// <returns>Tuple containing both services</returns>
     public static (T1, T2) GetServices<T1, T2>(
-        int maxRetries = 100, 
-        float retryDelay = 0.1f, 
+        int maxRetries = DefaultSettings.MaxRetries, 
+        float retryDelay = DefaultSettings.RetryDelay, 
         bool enableDebugLogs = false) where T1 : class, IEngineService where T2 : class, IEngineService
     {
         // Sequential: the worst-case waits add up. A null first service does not stop the attempt
@@ -193,8 +193,8 @@ public static class NaninovelServiceRetriever
     /// <param name="enableDebugLogs">Enable debug logging (default: false)</param>
     /// <returns>Task that provides both services</returns>
     public static async UniTask<(T1, T2)> GetServicesAsync<T1, T2>(
-        int maxRetries = 100, 
-        float retryDelay = 0.1f, 
+        int maxRetries = DefaultSettings.MaxRetries, 
+        float retryDelay = DefaultSettings.RetryDelay, 
         bool enableDebugLogs = false) where T1 : class, IEngineService where T2 : class, IEngineService
     {
         // Awaited one after another, so the second lookup starts only after the first has finished
@@ -215,7 +215,7 @@ public static class NaninovelServiceRetriever
     /// <returns>True if service became available, false on timeout</returns>
     public static async UniTask<bool> WaitForService<T>(
         float timeoutSeconds = 10f, 
-        float checkInterval = 0.1f, 
+        float checkInterval = DefaultSettings.RetryDelay, 
         bool enableDebugLogs = false) where T : class, IEngineService
     {
         // Uses scaled Time.time; while timeScale is 0 the elapsed time does not advance, so the
@@ -254,8 +254,7 @@ public static class NaninovelServiceRetriever
     public static class DefaultSettings
     {
         /// <summary>
-        /// These mirror the parameter defaults, but the method signatures use literals, so editing
-        /// these constants does not change those defaults.
+        /// These are the parameter defaults of the methods above.
         /// </summary>
         public const int MaxRetries = 100;
         public const float RetryDelay = 0.1f;
