@@ -40,11 +40,10 @@ public class GrenadeImpactBehaviour : ProjectileWeaponBehaviour
             hitEffect.transform.position = effectPos;
 
             hitEffect.Play();
-            ParticleSystem hitEffect2 = hitEffect;
             ParticleSystem.MainModule main = hitEffect.main;
-            // Keeps its own reference and reads the duration of the pooled effect it just played,
-            // to send it back to the pool after playing.
-            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(hitEffect2, main.duration));
+            // Reads the duration of the pooled effect it just played, to send it back to the pool
+            // after playing.
+            EffectPooler.instance.StartCoroutine(ReturnEffectToPoolAfterSeconds(hitEffect, main.duration));
 
             // record Hit Score
             ScoreManager.instance.RecordDamage(weaponDisplayName, damage, icon, ownerPortrait);
