@@ -96,7 +96,7 @@ public class NaninovelDialogueMonitor : MonoBehaviour
     private StreamWriter logWriter;
     private bool isLogFileOpen = false;
     private float lastSpecialConditionTime = 0f;
-    private bool specialConditionLogged = false;
+    private bool specialConditionTimerRunning = false;
     
     // Stuck dialogue detection
     private float stuckDialogueDetectionTime = 0f;
@@ -1109,13 +1109,11 @@ public class NaninovelDialogueMonitor : MonoBehaviour
         // Special condition: "Text printing" and "Waiting for input" both false for more than 1 second
         if (!currentState.IsTextPrinting && !currentState.WaitingForInput)
         {
-            // Despite its name, specialConditionLogged marks that the timer for this condition is
-            // running, not that a log entry was made. The first frame of the condition only stamps
-            // the start time.
-            if (!specialConditionLogged)
+            // The first frame of the condition only starts the timer by stamping the start time.
+            if (!specialConditionTimerRunning)
             {
                 lastSpecialConditionTime = Time.time;
-                specialConditionLogged = true;
+                specialConditionTimerRunning = true;
             }
             else if (Time.time - lastSpecialConditionTime > 1.0f)
             {
@@ -1135,12 +1133,12 @@ public class NaninovelDialogueMonitor : MonoBehaviour
                 WriteToLog($"   " + new string('-', 50));
 
                 // Reset to prevent spam
-                specialConditionLogged = false;
+                specialConditionTimerRunning = false;
             }
         }
         else
         {
-            specialConditionLogged = false;
+            specialConditionTimerRunning = false;
         }
     }
 
