@@ -42,17 +42,17 @@ public class EnemySpriteFlipper : MonoBehaviour
 
         // Force sprite direction when re-enabled from the pool
         bool playerIsOnLeft = player.position.x < transform.position.x;
-        // Facing right corresponds to a negative x scale. With defaultFacingRight true, the scale
-        // is negative when the player is on the left.
-        bool shouldFaceRight = defaultFacingRight ? playerIsOnLeft : !playerIsOnLeft;
+        // A flip is a negative x scale. With defaultFacingRight true, the scale is negative when
+        // the player is on the left.
+        bool shouldFlip = defaultFacingRight ? playerIsOnLeft : !playerIsOnLeft;
 
         Vector3 localScale = transform.localScale;
-        float newScaleX = Mathf.Abs(localScale.x) * (shouldFaceRight ? -1 : 1);
+        float newScaleX = Mathf.Abs(localScale.x) * (shouldFlip ? -1 : 1);
         transform.localScale = new Vector3(newScaleX, localScale.y, localScale.z);
 
         if (showDebugLogs)
         {
-            Debug.Log($"🔄 OnEnable: Forced sprite direction to {(shouldFaceRight ? (defaultFacingRight ? "left ⬅️" : "right ➡️") : (defaultFacingRight ? "right ➡️" : "left ⬅️"))}");
+            Debug.Log($"🔄 OnEnable: Forced sprite direction to {(shouldFlip ? (defaultFacingRight ? "left ⬅️" : "right ➡️") : (defaultFacingRight ? "right ➡️" : "left ⬅️"))}");
         }
     }
 
@@ -85,11 +85,11 @@ public class EnemySpriteFlipper : MonoBehaviour
 
         bool playerIsOnLeft = player.position.x < transform.position.x;
 
-        // Determine if we want to face right
-        bool shouldFaceRight = defaultFacingRight ? playerIsOnLeft : !playerIsOnLeft;
+        // Determine if we want to flip
+        bool shouldFlip = defaultFacingRight ? playerIsOnLeft : !playerIsOnLeft;
 
         Vector3 localScale = transform.localScale;
-        float newScaleX = Mathf.Abs(localScale.x) * (shouldFaceRight ? -1 : 1);
+        float newScaleX = Mathf.Abs(localScale.x) * (shouldFlip ? -1 : 1);
 
         // Compared first so that scale writes and logs only happen when the sign actually changes.
         if (localScale.x != newScaleX)
@@ -97,7 +97,7 @@ public class EnemySpriteFlipper : MonoBehaviour
             transform.localScale = new Vector3(newScaleX, localScale.y, localScale.z);
             if (showDebugLogs)
             {
-                Debug.Log($"🔄 Sprite flipped {(shouldFaceRight ? (defaultFacingRight ? "left ⬅️" : "right ➡️") : (defaultFacingRight ? "right ➡️" : "left ⬅️"))}");
+                Debug.Log($"🔄 Sprite flipped {(shouldFlip ? (defaultFacingRight ? "left ⬅️" : "right ➡️") : (defaultFacingRight ? "right ➡️" : "left ⬅️"))}");
             }
         }
     }

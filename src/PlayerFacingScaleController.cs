@@ -78,10 +78,10 @@ public class PlayerFacingScaleController : MonoBehaviour
         bool playerIsOnRight = playerTransform.position.x > transform.position.x;
 
         // Use explicit default facing instead of assuming based on initial scale
-        bool shouldFaceRight = defaultFacingRight ? !playerIsOnRight : playerIsOnRight;
+        bool shouldFlip = defaultFacingRight ? !playerIsOnRight : playerIsOnRight;
 
         // Calculate target scale - keep original scale size but change horizontal sign
-        float targetScaleX = shouldFaceRight ? -Mathf.Abs(originalScale.x) : Mathf.Abs(originalScale.x);
+        float targetScaleX = shouldFlip ? -Mathf.Abs(originalScale.x) : Mathf.Abs(originalScale.x);
         
         // Check if we need to flip at all
         if (Mathf.Approximately(transform.localScale.x, targetScaleX))
@@ -100,7 +100,7 @@ public class PlayerFacingScaleController : MonoBehaviour
         
         if (showDebugLogs)
         {
-            string direction = shouldFaceRight ? 
+            string direction = shouldFlip ? 
                 (defaultFacingRight ? "left ⬅️" : "right ➡️") : 
                 (defaultFacingRight ? "right ➡️" : "left ⬅️");
             
