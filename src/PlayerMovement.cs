@@ -230,14 +230,14 @@ public class PlayerMovement : MonoBehaviour
         // moveSpeed 필드
         float targetMoveSpeed = player.CurrentMoveSpeed;
 
-        float moveDirolength = moveDir.magnitude;
+        float moveDirLength = moveDir.magnitude;
         // Input longer than 1 is clamped while analog magnitude below 1 is kept. For example,
         // (1,1) has length 1.414 and moves at full speed, while a stick at 0.5 moves at half
         // speed.
-        float targetMoveDirlength = Mathf.Min(moveDirolength, 1) * targetMoveSpeed;
+        float scaledMoveSpeed = Mathf.Min(moveDirLength, 1) * targetMoveSpeed;
 
         // velocity로 이동
-        rb.velocity = (moveDir / moveDirolength) * targetMoveDirlength;
+        rb.velocity = (moveDir / moveDirLength) * scaledMoveSpeed;
         isMoving = true;
     }
 
