@@ -97,14 +97,14 @@ public class FaceDirectionChecker : MonoBehaviour
         bool playerIsOnLeft = playerTransform.position.x < transform.position.x;
 
         // Determine which way we should face based on our default facing direction
-        bool shouldFaceLeft = defaultFacingRight ? playerIsOnLeft : !playerIsOnLeft;
+        bool shouldFlip = defaultFacingRight ? playerIsOnLeft : !playerIsOnLeft;
 
         // Update facing direction using the selected method
         if (flipMethod == FlipMethod.SpriteRendererFlipX)
         {
             // flipX true always means "mirrored from the sprite's default", so the actual screen
             // direction depends on defaultFacingRight, as the log text below spells out.
-            bool newFlipX = shouldFaceLeft;
+            bool newFlipX = shouldFlip;
             if (spriteRenderer.flipX != newFlipX)
             {
                 spriteRenderer.flipX = newFlipX;
@@ -119,7 +119,7 @@ public class FaceDirectionChecker : MonoBehaviour
         else // TransformScale method
         {
             // Determine the new X scale: flip if needed
-            float newScaleX = shouldFaceLeft ? -originalScale.x : originalScale.x;
+            float newScaleX = shouldFlip ? -originalScale.x : originalScale.x;
             Vector3 newScale = new Vector3(newScaleX, originalScale.y, originalScale.z);
 
             // Apply the new scale if it changes
@@ -129,7 +129,7 @@ public class FaceDirectionChecker : MonoBehaviour
                 
                 if (showDebugLogs)
                 {
-                    string direction = shouldFaceLeft ? (defaultFacingRight ? "left ⬅️" : "right ➡️") : (defaultFacingRight ? "right ➡️" : "left ⬅️");
+                    string direction = shouldFlip ? (defaultFacingRight ? "left ⬅️" : "right ➡️") : (defaultFacingRight ? "right ➡️" : "left ⬅️");
                     Debug.Log($"FaceDirectionChecker: Updated facing direction to {direction} on {gameObject.name}");
                 }
             }
