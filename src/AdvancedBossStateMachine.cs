@@ -254,7 +254,7 @@ public class AdvancedBossStateMachine : MonoBehaviour
             }
         }
         
-        // Find the HIGHEST threshold phase that is still active (for progression as HP decreases)
+        // Find the LOWEST threshold phase that is still active (for progression as HP decreases)
         int targetPhaseIndex = -1;
         // Among phases whose IsActive returns true, the one with the smallest hpThreshold wins.
         // Because the comparison is strict, a tie keeps the earlier index. For example, if phases
