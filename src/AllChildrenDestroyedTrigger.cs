@@ -46,9 +46,8 @@ public class AllChildrenDestroyedTrigger : MonoBehaviour
         // Check if we should trigger immediately
         if (childTransforms.Count == 0 && triggerIfNoChildren)
         {
-            // Firing here does not set hasTriggered, so with no children the events fire again on
-            // the first check in Update.
             TriggerAllEvents();
+            hasTriggered = true;
         }
     }
 

@@ -160,4 +160,18 @@ public class PhysicsAndRenderingTests
         Assert.True(state.IsName("Idle"));
         Assert.InRange(state.normalizedTime * state.length, 1.5f, 3.1f);
     }
+
+    [Fact]
+    public void AllChildrenDestroyedTrigger_fires_its_events_once_for_no_children_at_start()
+    {
+        var fired = 0;
+        Host.Boot(() =>
+        {
+            var ev = new UnityEngine.Events.UnityEvent();
+            ev.AddListener(() => fired++);
+            Set(Set(Host.Add<AllChildrenDestroyedTrigger>("Door"), "events", new[] { ev }), "triggerIfNoChildren", true);
+        });
+        EngineHost.Step(30);
+        Assert.Equal(1, fired);
+    }
 }
