@@ -78,8 +78,8 @@ public class AllChildrenDestroyedTrigger : MonoBehaviour
         // Remove any null references from our list
         childTransforms.RemoveAll(transform => transform == null);
 
-        // If all children are destroyed, trigger all events
-        if (childTransforms.Count == 0)
+        // If all children are destroyed, trigger all events once, until ResetTrigger
+        if (childTransforms.Count == 0 && !hasTriggered)
         {
             if (showDebugLog)
             {
@@ -87,8 +87,6 @@ public class AllChildrenDestroyedTrigger : MonoBehaviour
             }
 
             TriggerAllEvents();
-            // With triggerOnce false, an empty list refires the events on every check until the
-            // list is refreshed with new children.
             hasTriggered = true;
         }
     }

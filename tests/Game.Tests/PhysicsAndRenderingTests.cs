@@ -174,4 +174,29 @@ public class PhysicsAndRenderingTests
         EngineHost.Step(30);
         Assert.Equal(1, fired);
     }
+
+    [Fact]
+    public void AllChildrenDestroyedTrigger_not_once_fires_once_each_time_its_children_are_all_destroyed()
+    {
+        var fired = 0;
+        AllChildrenDestroyedTrigger trigger = null;
+        Host.Boot(() =>
+        {
+            var ev = new UnityEngine.Events.UnityEvent();
+            ev.AddListener(() => fired++);
+            trigger = Set(Set(Host.Add<AllChildrenDestroyedTrigger>("Wave"), "events", new[] { ev }), "triggerOnce", false);
+            new GameObject("Enemy").transform.SetParent(trigger.transform);
+        });
+        EngineHost.Step(10);
+        Object.Destroy(trigger.transform.GetChild(0).gameObject);
+        EngineHost.Step(30);
+        Assert.Equal(1, fired);
+        // A new wave of children, after ResetTrigger, fires again once they are gone.
+        new GameObject("Enemy 2").transform.SetParent(trigger.transform);
+        trigger.ResetTrigger();
+        EngineHost.Step(10);
+        Object.Destroy(trigger.transform.GetChild(0).gameObject);
+        EngineHost.Step(30);
+        Assert.Equal(2, fired);
+    }
 }
