@@ -13,14 +13,10 @@ public class VFXScaler : MonoBehaviour
     private Vector3 originalScale;
     private bool hasBeenScaled = false;
     
-    /// <summary>
-    /// ScaleVFX scales from the value captured here, so it should be called only after Start has
-    /// run.
-    /// </summary>
     private void Start()
     {
-        // Store the original scale
-        originalScale = transform.localScale;
+        // Store the original scale, unless ScaleVFX already did
+        if (!hasBeenScaled) originalScale = transform.localScale;
         
         if (scaleOnStart)
         {
@@ -40,6 +36,7 @@ public class VFXScaler : MonoBehaviour
             transform.localScale = originalScale;
             ResetParticleSystems();
         }
+        else originalScale = transform.localScale;
         
         // Apply the scaling using transform.localScale
         transform.localScale = originalScale * multiplier;

@@ -199,4 +199,20 @@ public class PhysicsAndRenderingTests
         EngineHost.Step(30);
         Assert.Equal(2, fired);
     }
+
+    [Fact]
+    public void VFXScaler_scales_from_the_objects_own_scale_when_called_before_its_start()
+    {
+        VFXScaler scaler = null;
+        Host.Boot(() =>
+        {
+            scaler = Host.Add<VFXScaler>("Burst");
+            scaler.transform.localScale = new Vector3(2f, 2f, 1f);
+            scaler.ScaleVFX(1.5f);
+        });
+        EngineHost.Step();
+        Assert.Equal(new Vector3(3f, 3f, 1.5f), scaler.transform.localScale);
+        scaler.ScaleVFX(0.5f);
+        Assert.Equal(new Vector3(1f, 1f, 0.5f), scaler.transform.localScale);
+    }
 }
