@@ -256,7 +256,10 @@ public class LevelingStat : MonoBehaviour
         OnLevelUpBatchDisplayChanged?.Invoke();
 
         // Trigger the level up UI AFTER updating cap and batch info (combat stays paused)
-        CombatManager.instance.RogueChoiceAvailable();
+        if (CombatManager.instance != null)
+        {
+            CombatManager.instance.RogueChoiceAvailable();
+        }
 
         // Cleared after the UI is opened, so a level-up triggered from inside the choice UI is
         // refused.

@@ -401,6 +401,26 @@ public class CombatTests
         Assert.True(LevelingStat.Instance.IsLevelCapped);
     }
 
+    [Fact]
+    public void Level_ups_go_on_in_a_scene_without_a_combat_manager()
+    {
+        CombatManager.instance = null; // as in a fresh start, not the destroyed one of an earlier test
+        Host.Boot(() =>
+        {
+            Host.Add<PlayerDataHolder>("PlayerDataHolder");
+            Host.Add<LevelingStat>("Formation");
+            Set(Host.Add<RogueChoiceManager>("RogueChoiceManager"), "skillPoolAsset",
+                Asset<RogueSkillPool>(("skills", new List<RogueSkillPool.SkillEntry> { SkillEntry("S01", 2) })));
+        });
+        EngineHost.Step(10);
+        for (int i = 0; i < 2; i++)
+        {
+            LevelingStat.Instance.IncreaseExperience(10);
+            EngineHost.Step(60);
+        }
+        Assert.Equal(3, LevelingStat.Instance.level);
+    }
+
     static RogueSkillPool.SkillEntry SkillEntry(string id, int levels) => new RogueSkillPool.SkillEntry
     {
         Id = id,
