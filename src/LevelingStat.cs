@@ -371,12 +371,12 @@ public class LevelingStat : MonoBehaviour
     {
         levelsGainedWithCurrentIncrement++;
 
-        // Move to next increment level if threshold is met
+        // Move to next increment level once the current one has been added for all its levels
         if (currentIncrementIndex < levelIncrements.Count - 1 &&
-            levelsGainedWithCurrentIncrement >= levelIncrements[currentIncrementIndex].levelsWithIncrement)
+            levelsGainedWithCurrentIncrement > levelIncrements[currentIncrementIndex].levelsWithIncrement)
         {
             currentIncrementIndex++;
-            levelsGainedWithCurrentIncrement = 0;
+            levelsGainedWithCurrentIncrement = 1;
             Debug.Log($"📈 Moving to next increment level: {currentIncrementIndex}");
         }
     }

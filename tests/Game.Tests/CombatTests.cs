@@ -369,7 +369,9 @@ public class CombatTests
             Battle().formation = Set(Set(Host.Add<LevelingStat>("Formation"), "baseExperienceCap", 10), "levelIncrements",
                 new List<LevelingStat.LevelIncrement> { new LevelingStat.LevelIncrement { incrementAmount = 5, levelsWithIncrement = 99 } });
             text = Host.Add<LevelUpBatchDisplay>("Batch").GetComponent<TextMeshProUGUI>();
+            RogueChoices();
         });
+        EngineHost.Step(10);
         // Caps 10, 15 and 20 take all 45: three level-ups, each waiting for a card's pick.
         LevelingStat.Instance.IncreaseExperience(45);
         var shown = new List<string>();
@@ -383,6 +385,27 @@ public class CombatTests
         Assert.Equal(new[] { "Lv 1 > 4 (3 left)", "Lv 1 > 4 (2 left)", "Lv 1 > 4 (1 left)" }, shown);
         Assert.Equal((4, 0, 25), (LevelingStat.Instance.level, LevelingStat.Instance.GetExperience(), LevelingStat.Instance.GetExperienceCap()));
         Assert.False(text.enabled);
+    }
+
+    [Fact]
+    public void Each_cap_increment_is_added_for_as_many_level_ups_as_it_is_configured()
+    {
+        Host.Boot(() =>
+        {
+            Battle().formation = Set(Set(Host.Add<LevelingStat>("Formation"), "baseExperienceCap", 10), "levelIncrements",
+                new List<LevelingStat.LevelIncrement> { new LevelingStat.LevelIncrement { incrementAmount = 5, levelsWithIncrement = 2 },
+                    new LevelingStat.LevelIncrement { incrementAmount = 100, levelsWithIncrement = 1 } });
+            RogueChoices();
+        });
+        EngineHost.Step(10);
+        // Caps 10, 15 and 20 take all 45, as the batch counts them: +5 twice, then +100.
+        LevelingStat.Instance.IncreaseExperience(45);
+        for (int i = 0; i < 3; i++)
+        {
+            EngineHost.Step(60);
+            CombatManager.instance.ChangeState(CombatManager.GameState.Gameplay);
+        }
+        Assert.Equal((4, 0, 120), (LevelingStat.Instance.level, LevelingStat.Instance.GetExperience(), LevelingStat.Instance.GetExperienceCap()));
     }
 
     [Fact]
@@ -407,10 +430,8 @@ public class CombatTests
         CombatManager.instance = null; // as in a fresh start, not the destroyed one of an earlier test
         Host.Boot(() =>
         {
-            Host.Add<PlayerDataHolder>("PlayerDataHolder");
             Host.Add<LevelingStat>("Formation");
-            Set(Host.Add<RogueChoiceManager>("RogueChoiceManager"), "skillPoolAsset",
-                Asset<RogueSkillPool>(("skills", new List<RogueSkillPool.SkillEntry> { SkillEntry("S01", 2) })));
+            RogueChoices();
         });
         EngineHost.Step(10);
         for (int i = 0; i < 2; i++)
@@ -419,6 +440,14 @@ public class CombatTests
             EngineHost.Step(60);
         }
         Assert.Equal(3, LevelingStat.Instance.level);
+    }
+
+    /// <summary>The run's rogue choices: one skill to offer, so level-ups are not capped.</summary>
+    static void RogueChoices()
+    {
+        Host.Add<PlayerDataHolder>("PlayerDataHolder");
+        Set(Host.Add<RogueChoiceManager>("RogueChoiceManager"), "skillPoolAsset",
+            Asset<RogueSkillPool>(("skills", new List<RogueSkillPool.SkillEntry> { SkillEntry("S01", 2) })));
     }
 
     static RogueSkillPool.SkillEntry SkillEntry(string id, int levels) => new RogueSkillPool.SkillEntry
