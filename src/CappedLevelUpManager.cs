@@ -121,6 +121,9 @@ public class CappedLevelUpManager : MonoBehaviour
             case "CooldownSpeed":
                 BaseStats.instance.CurrentCooldownSpeed += increase;
                 break;
+            case "YieldBonus":
+                BaseStats.instance.CurrentYieldBonus += increase;
+                break;
             case "MoveSpeed":
                 BaseStats.instance.CurrentMoveSpeed += increase;
                 break;

@@ -442,6 +442,21 @@ public class CombatTests
         Assert.Equal(3, LevelingStat.Instance.level);
     }
 
+    [Fact]
+    public void A_capped_level_up_that_rolls_the_yield_bonus_raises_it()
+    {
+        CappedLevelUpManager capped = null;
+        Host.Boot(() =>
+        {
+            Battle();
+            capped = Set(Host.Add<CappedLevelUpManager>("CappedLevelUpManager"), "availableStats", new List<string> { "YieldBonus" });
+        });
+        EngineHost.Step();
+        capped.SetStatRange("YieldBonus", 0.2f, 0.2f);
+        capped.ProcessCappedLevelUp();
+        Assert.Equal(1.2f, BaseStats.instance.CurrentYieldBonus, 3);
+    }
+
     /// <summary>The run's rogue choices: one skill to offer, so level-ups are not capped.</summary>
     static void RogueChoices()
     {
