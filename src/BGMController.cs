@@ -106,6 +106,12 @@ public class BGMController : MonoBehaviour
             // For custom loop, convert from string format
             loopStartSeconds = ConvertTimeStringToSeconds(currentTrack.loopStartTime);
             loopEndSeconds = ConvertTimeStringToSeconds(currentTrack.loopEndTime);
+            // An end of 0, the default "00:00:000", sets no end point: the track plays to the
+            // clip's end, as a normal loop does
+            if (loopEndSeconds == 0f && currentTrack.clip != null)
+            {
+                loopEndSeconds = currentTrack.clip.length;
+            }
         }
     }
 

@@ -407,6 +407,22 @@ public class StoryAndAudioTests
         Assert.InRange(playing.time, 0.9f, 1.2f);
     }
 
+    [Fact]
+    public void BGMController_plays_a_track_added_with_the_default_loop_end_on_past_its_start()
+    {
+        BGMController bgm = null;
+        Host.Boot(() =>
+        {
+            AddSoundManager((AudioEnums.SoundCategory.BGM, AudioHost.CreateGroup("BGM"), 1));
+            bgm = Host.Add<BGMController>("BGM");
+        });
+        bgm.AddBGMTrack("FirstPick", AudioHost.CreateClip("first", 10f));
+        bgm.PlayBGM("FirstPick");
+        EngineHost.Step(60);
+        var playing = Object.FindObjectsOfType<AudioSource>().Single(s => s.isPlaying);
+        Assert.InRange(playing.time, 0.9f, 1.1f);
+    }
+
     /// <summary>A SoundManager with a pool of sources per category, as its inspector sets it.</summary>
     static SoundManager AddSoundManager(params (AudioEnums.SoundCategory category, AudioMixerGroup group, int sources)[] pools)
     {
