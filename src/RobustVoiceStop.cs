@@ -56,13 +56,14 @@ public class RobustVoiceStop : MonoBehaviour
                 // Subscribe to waiting for input events
                 scriptPlayer.OnWaitingForInput += OnWaitingForInputChanged;
                 
+                // This is set before the coroutine starts. MonitorVoiceState loops while it is
+                // true, and StartCoroutine runs its first check at once.
+                isInitialized = true;
+
                 // Start monitoring voice state
                 voiceCheckCoroutine = StartCoroutine(MonitorVoiceState());
                 
                 LogDebug("RobustVoiceStop initialized successfully");
-                // This is set only after the coroutine has started. MonitorVoiceState loops while
-                // it is true, and it yields before the next check.
-                isInitialized = true;
             }
             else
             {

@@ -213,6 +213,22 @@ public class StoryAndAudioTests
     }
 
     [Fact]
+    public void RobustVoiceStop_force_stops_a_voice_that_plays_past_its_longest_length()
+    {
+        Host.Boot(() =>
+        {
+            NaninovelHost.Initialize();
+            Host.Add<RobustVoiceStop>("VoiceStop");
+        });
+        EngineHost.Step();
+        NaninovelHost.PlayVoice("Voice/Long");
+        EngineHost.Step(570);
+        Assert.Equal("Voice/Long", Engine.GetService<IAudioManager>().GetPlayedVoicePath());
+        EngineHost.Step(90);
+        Assert.Null(Engine.GetService<IAudioManager>().GetPlayedVoicePath());
+    }
+
+    [Fact]
     public void Stage_story_commands_start_the_round_resume_the_boss_control_the_puzzle_and_spawn_a_companion()
     {
         GameObject hud = null, banner = null;
