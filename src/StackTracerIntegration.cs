@@ -34,6 +34,8 @@ public static class StackTracerIntegration
         
         // 🚀 Add and setup stack tracer
         var tracer = gameObject.AddComponent<QuickStackTracer>();
+        // The overlay flag has no setter of its own; setup passes this serialized field on
+        SetTracerField(tracer, "showDebugUI", enableUI);
         tracer.SetupStackTracer(); // 🎯 Public method that triggers all the setup
         
         Debug.Log($"✅ Added stack tracing to {gameObject.name}");
@@ -61,10 +63,19 @@ public static class StackTracerIntegration
         var tracer = AddStackTracing(gameObject, enableUI);
         if (tracer != null)
         {
+            // Rotation and scale have no setter; UpdateSettings passes these serialized fields on
+            SetTracerField(tracer, "trackRotation", trackRotation);
+            SetTracerField(tracer, "trackScale", trackScale);
             // 🎯 Update settings using public method
             tracer.UpdateSettings(positionThreshold, maxLogEntries, enableUI);
         }
         return tracer;
+    }
+
+    private static void SetTracerField(QuickStackTracer tracer, string fieldName, bool value)
+    {
+        typeof(QuickStackTracer).GetField(fieldName,
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(tracer, value);
     }
     
     /// <summary>

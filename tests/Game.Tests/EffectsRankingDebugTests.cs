@@ -449,6 +449,25 @@ public class EffectsRankingDebugTests
     }
 
     [Fact]
+    public void StackTracerIntegration_sets_up_tracers_with_the_overlay_and_the_rotation_tracking_asked_for()
+    {
+        GameObject player = null, turret = null;
+        Host.Boot(() =>
+        {
+            player = new GameObject("Player") { tag = "Player" };
+            turret = new GameObject("Turret");
+        });
+        StackTracerIntegration.AddStackTracingToTaggedObjects("Player", true);
+        var turretTracer = StackTracerIntegration.AddStackTracing(turret, trackRotation: true);
+        EngineHost.Step(2);
+        turret.transform.rotation = Quaternion.Euler(0f, 0f, 90f);
+        EngineHost.Step();
+
+        Assert.True(Get<bool>(player.GetComponent<GameObjectStackTracer>(), "showDebugUI"));
+        Assert.Equal(90f, Assert.Single(turretTracer.GetMovementLog()).newRotation.eulerAngles.z, 3);
+    }
+
+    [Fact]
     public void OptimizedObjectSpawnMonitor_reports_a_matching_child_of_a_new_object_once()
     {
         var seen = new List<string>();
