@@ -168,6 +168,8 @@ public class BGMController : MonoBehaviour
                         Debug.LogError("Failed to restart BGM AudioSource!");
                         yield break;
                     }
+                    // A source that stopped at the clip's end loops on from the loop start
+                    bgmSource.time = loopStartSeconds;
                 }
                 else
                 {

@@ -424,7 +424,7 @@ public class StoryAndAudioTests
     }
 
     [Fact]
-    public void BGMController_plays_a_track_added_with_the_default_loop_end_on_past_its_start()
+    public void BGMController_plays_a_track_added_with_the_default_loop_end_to_the_clips_end_and_loops_back_to_its_start()
     {
         BGMController bgm = null;
         Host.Boot(() =>
@@ -432,11 +432,15 @@ public class StoryAndAudioTests
             AddSoundManager((AudioEnums.SoundCategory.BGM, AudioHost.CreateGroup("BGM"), 1));
             bgm = Host.Add<BGMController>("BGM");
         });
-        bgm.AddBGMTrack("FirstPick", AudioHost.CreateClip("first", 10f));
+        bgm.AddBGMTrack("FirstPick", AudioHost.CreateClip("first", 10f), "00:02:000");
         bgm.PlayBGM("FirstPick");
         EngineHost.Step(60);
         var playing = Object.FindObjectsOfType<AudioSource>().Single(s => s.isPlaying);
         Assert.InRange(playing.time, 0.9f, 1.1f);
+
+        EngineHost.Step(600);
+        Assert.True(playing.isPlaying);
+        Assert.InRange(playing.time, 2.9f, 3.1f);
     }
 
     /// <summary>A SoundManager with a pool of sources per category, as its inspector sets it.</summary>
