@@ -155,7 +155,7 @@ public class BossPhaseObjectsActivator : MonoBehaviour
             return;
         }
 
-        ApplyPhase(bossStateMachine.CurrentPhaseIndex, true);
+        ApplyPhase(bossStateMachine.CurrentPhaseIndex, false);
     }
 
     private void ApplyPhase(int newPhaseIndex, bool isInitialSync)

@@ -186,6 +186,25 @@ public class BossAndWorldTests
     }
 
     [Fact]
+    public void BossPhaseObjectsActivator_refreshed_mid_fight_keeps_an_earlier_phase_object_set_to_stay()
+    {
+        var machine = WalkingBoss(out var boss);
+        var one = Thing("PhaseOne", 0f, 0f);
+        var two = Thing("PhaseTwo", 0f, 0f);
+        var activator = Add<BossPhaseObjectsActivator>(Thing("Activator", 0f, 0f), ("bossStateMachine", machine), ("phaseObjects", new[]
+        {
+            new BossPhaseObjectsActivator.PhaseObjectsEntry { phaseIndex = 0, objects = new[] { one }, disableWhenPhaseEnds = false },
+            new BossPhaseObjectsActivator.PhaseObjectsEntry { phaseIndex = 1, objects = new[] { two } },
+        }));
+        EngineHost.Step(2);
+        boss.GetComponent<EnemyStats>().currentHealth = 40f;
+        EngineHost.Step(2);
+        Assert.True(one.activeSelf && two.activeSelf);
+        activator.RefreshFromBoss();
+        Assert.True(one.activeSelf && two.activeSelf);
+    }
+
+    [Fact]
     public void BossFightSetup_called_twice_still_gives_the_player_back_its_colliders_at_the_fight()
     {
         BossFightSetup setup = null;
