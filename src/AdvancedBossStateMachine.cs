@@ -507,7 +507,8 @@ public class AdvancedBossStateMachine : MonoBehaviour
         }
 
         float playerDistance = GetPlayerDistance();
-        bool isInCustomState = currentState == BossState.Custom;
+        // Selection runs in ChoosePattern, so the custom state is the one the boss came from.
+        bool isInCustomState = previousState == BossState.Custom;
 
         // Check if current phase has filler patterns configured (needed for alternation logic)
         bool hasFillerPatterns = CurrentPhase != null && CurrentPhase.fillerPatterns != null && CurrentPhase.fillerPatterns.Length > 0;
@@ -766,7 +767,8 @@ public class AdvancedBossStateMachine : MonoBehaviour
     private AdvancedBossPattern GetForcedTriggerPattern()
     {
         float playerDistance = GetPlayerDistance();
-        bool isInCustomState = currentState == BossState.Custom;
+        // Selection runs in ChoosePattern, so the custom state is the one the boss came from.
+        bool isInCustomState = previousState == BossState.Custom;
 
         Debug.Log($"[ForcedTrigger] Checking forced triggers - patternChoiceCounter: {patternChoiceCounter}, playerDistance: {playerDistance:F2}, isInCustomState: {isInCustomState}");
 

@@ -205,6 +205,33 @@ public class BossAndWorldTests
     }
 
     [Fact]
+    public void A_boss_sent_from_its_custom_state_to_choose_picks_the_pattern_that_needs_the_custom_state()
+    {
+        GameObject boss = null;
+        AdvancedBossStateMachine machine = null;
+        Host.Boot(() =>
+        {
+            Thing("Player", 10f, 0f, "Player");
+            boss = Thing("Boss", 0f, 0f);
+            Boss(boss, 100f);
+            machine = Add<AdvancedBossStateMachine>(boss, ("phases", new[]
+            {
+                new AdvancedBossState { phaseName = "One", hpThreshold = 100f, phaseCooldown = 1f, availablePatterns = new[] { "Walk", "Flee" } },
+            }));
+            Add<ABPSimpleMovement>(boss, ("patternName", "Walk"), ("patternDuration", 1f), ("moveSpeed", 2f),
+                ("movementDirection", MovementDirection.TowardsPlayer), ("chooseCriteria", new PatternChooseCriteria { useCustomStateCriteria = true }));
+            Add<ABPSimpleMovement>(boss, ("patternName", "Flee"), ("patternDuration", 1f), ("moveSpeed", 2f),
+                ("movementDirection", MovementDirection.AwayFromPlayer), ("chooseCriteria", new PatternChooseCriteria { useCustomStateCriteria = true, requireCustomState = true }));
+        });
+        EngineHost.Step();
+        machine.ChangeState(BossState.Custom);
+        machine.ChangeState(BossState.ChoosePattern);
+        // Half a second of choosing, then half a second running away from the player.
+        EngineHost.Step(60);
+        Assert.InRange(boss.transform.position.x, -1.2f, -0.8f);
+    }
+
+    [Fact]
     public void BossFightSetup_called_twice_still_gives_the_player_back_its_colliders_at_the_fight()
     {
         BossFightSetup setup = null;
