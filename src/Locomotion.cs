@@ -17,14 +17,14 @@ public class Locomotion : MonoBehaviour
     }
 
     /// <summary>
-    /// Sends the frame's distance multiplied by deltaTime to "MoveSpeed"; this scales with
-    /// deltaTime squared, not units per second, so animator thresholds must match that scale.
+    /// Sends the frame's distance divided by deltaTime to "MoveSpeed", the speed in units per
+    /// second; a paused frame (deltaTime 0) sends 0.
     /// </summary>
     void Update()
     {
         var position = transform.position;
         var distance = Vector3.Distance(position, positionLastFrame);
-        animator.SetFloat("MoveSpeed", distance * Time.deltaTime);
+        animator.SetFloat("MoveSpeed", Time.deltaTime > 0f ? distance / Time.deltaTime : 0f);
         positionLastFrame = position;
     }
 }

@@ -232,6 +232,19 @@ public class BossAndWorldTests
     }
 
     [Fact]
+    public void Locomotion_on_a_walking_boss_gives_its_animator_the_speed_in_units_a_second()
+    {
+        var machine = WalkingBoss(out var boss);
+        var animator = boss.AddComponent<Animator>();
+        animator.runtimeAnimatorController = EngineHost.AnimatorController("Boss",
+            new[] { new AnimatorControllerParameter { name = "MoveSpeed", type = AnimatorControllerParameterType.Float } });
+        boss.AddComponent<Locomotion>();
+        EngineHost.Step(60 * 2);
+        Assert.Equal(BossState.ExecutePattern, machine.CurrentState);
+        Assert.Equal(2f, animator.GetFloat("MoveSpeed"), 1);
+    }
+
+    [Fact]
     public void BossFightSetup_called_twice_still_gives_the_player_back_its_colliders_at_the_fight()
     {
         BossFightSetup setup = null;
