@@ -254,8 +254,10 @@ public class SpriteBasedParticleSystem : MonoBehaviour
             float currentSize = particle.size * sizeMultiplier;
             particle.transform.localScale = Vector3.one * currentSize;
             
-            // Color
-            if (colorOverLifetime != null && colorOverLifetime.colorKeys.Length > 0)
+            // Color: the inspector always holds a gradient, and its untouched default (opaque white
+            // throughout) leaves the start colour to the fade-out below.
+            if (colorOverLifetime != null && (System.Array.Exists(colorOverLifetime.colorKeys, k => k.color != Color.white)
+                || System.Array.Exists(colorOverLifetime.alphaKeys, k => k.alpha < 1f)))
             {
                 particle.color = colorOverLifetime.Evaluate(lifetimeRatio);
             }

@@ -687,6 +687,18 @@ public class BossAndWorldTests
     }
 
     [Fact]
+    public void SpriteBasedParticleSystem_with_the_inspector_default_gradient_fades_its_particles_in_the_start_colour()
+    {
+        SpriteBasedParticleSystem sparks = null;
+        Host.Boot(() => sparks = Add<SpriteBasedParticleSystem>(new GameObject("Sparks"), ("startColor", Color.red), ("colorOverLifetime", new Gradient())));
+        // Ten a second for half a second, each living one second.
+        EngineHost.Step(30);
+        var shown = sparks.GetComponentsInChildren<SpriteRenderer>();
+        Assert.InRange(shown.Length, 4, 6);
+        Assert.All(shown, r => Assert.True(r.color.r == 1f && r.color.g == 0f && r.color.b == 0f && r.color.a < 1f, r.color.ToString()));
+    }
+
+    [Fact]
     public void WeatherEffect_scrolling_for_long_keeps_only_the_tiles_near_the_camera()
     {
         WeatherEffect rain = null;
