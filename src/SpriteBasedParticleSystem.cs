@@ -220,6 +220,11 @@ public class SpriteBasedParticleSystem : MonoBehaviour
             }
         }
         
+        // The inspector always holds a gradient; its untouched default (opaque white throughout)
+        // leaves the start colour to the fade-out below.
+        bool useColorOverLifetime = colorOverLifetime != null && (System.Array.Exists(colorOverLifetime.colorKeys, k => k.color != Color.white)
+            || System.Array.Exists(colorOverLifetime.alphaKeys, k => k.alpha < 1f));
+
         // Update particles
         for (int i = particles.Count - 1; i >= 0; i--)
         {
@@ -254,10 +259,8 @@ public class SpriteBasedParticleSystem : MonoBehaviour
             float currentSize = particle.size * sizeMultiplier;
             particle.transform.localScale = Vector3.one * currentSize;
             
-            // Color: the inspector always holds a gradient, and its untouched default (opaque white
-            // throughout) leaves the start colour to the fade-out below.
-            if (colorOverLifetime != null && (System.Array.Exists(colorOverLifetime.colorKeys, k => k.color != Color.white)
-                || System.Array.Exists(colorOverLifetime.alphaKeys, k => k.alpha < 1f)))
+            // Color
+            if (useColorOverLifetime)
             {
                 particle.color = colorOverLifetime.Evaluate(lifetimeRatio);
             }
