@@ -51,6 +51,11 @@ public class CursorSwitcher : MonoBehaviour
         /// it again can put the same texture back.
         /// </summary>
         private Texture2D savedCursor;
+        /// <summary>
+        /// True while the forced visibility is the device logic's own, so a level's forced
+        /// visibility is left for the level to release.
+        /// </summary>
+        private bool visibilityForcedByDevice;
         
         // Device detection fields
         private DeviceState currentDevice = DeviceState.Unknown;
@@ -321,16 +326,20 @@ public class CursorSwitcher : MonoBehaviour
         /// </summary>
         void UpdateCursorForDevice()
         {
+            if (forceVisibility && !visibilityForcedByDevice)
+                return;
             // Unknown changes nothing, so the cursor keeps whatever state it had before.
             if (currentDevice == DeviceState.Gamepad)
             {
                 // Hide cursor when using gamepad
                 SetCursorVisibility(false);
+                visibilityForcedByDevice = true;
             }
             else if (currentDevice == DeviceState.Mouse)
             {
                 // Ensure cursor can be shown when using mouse
                 SetCursorVisibility(true);
+                visibilityForcedByDevice = true;
                 
                 // After a short delay, return control to normal cursor behavior
                 StartCoroutine(ReleaseCursorVisibilityAfterDelay(0.1f));
@@ -481,6 +490,7 @@ public class CursorSwitcher : MonoBehaviour
             // ReleaseCursorVisibility is called.
             forceVisibility = true;
             forcedVisible = visible;
+            visibilityForcedByDevice = false;
             
             if (visible)
             {

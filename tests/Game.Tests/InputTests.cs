@@ -72,4 +72,33 @@ public class InputTests
         Assert.False(finder.IsSearching);
         Assert.Same(manager, module.RewiredInputManager);
     }
+
+    [Fact]
+    public void CursorSwitcher_keeps_a_levels_forced_hide_when_the_player_goes_from_gamepad_to_mouse_until_the_level_releases_it()
+    {
+        CursorSwitcher switcher = null;
+        BootWithRewired(() => switcher = Host.Add<CursorSwitcher>("Cursor"));
+        var pad = InputHost.ConnectJoystick("Pad", 20, 4);
+        EngineHost.Step(30);
+        InputHost.SetRewiredAxis("MovementHorizontal", 1f);
+        InputHost.SetJoystickAxis(pad, 0, 1f);
+        EngineHost.Step();
+        InputHost.SetRewiredAxis("MovementHorizontal", 0f);
+        InputHost.SetJoystickAxis(pad, 0, 0f);
+        Assert.True(switcher.IsUsingGamepad);
+
+        switcher.SetCursorVisibility(false);
+        InputHost.SetAxis("Mouse X", 1f);
+        EngineHost.Step();
+        InputHost.SetAxis("Mouse X", 0f);
+        EngineHost.Step(30);
+
+        Assert.True(switcher.IsUsingMouse);
+        Assert.True(switcher.IsForceVisibilityActive);
+        Assert.False(Cursor.visible);
+
+        switcher.ReleaseCursorVisibility();
+        EngineHost.Step();
+        Assert.True(Cursor.visible);
+    }
 }
