@@ -166,6 +166,7 @@ public class TransformPropertyInterceptor : MonoBehaviour
                 
                 // Skip our own interception methods
                 if (className != "TransformPropertyInterceptor" && 
+                    method.DeclaringType?.DeclaringType != GetType() &&
                     className != "EarlyMovementDetector" &&
                     className != "GameObjectStackTracer" &&
                     className != "TransformMovementDetector")
@@ -201,6 +202,7 @@ public class TransformPropertyInterceptor : MonoBehaviour
             MethodBase method = frames[i].GetMethod();
             if (method?.DeclaringType != null && 
                 method.DeclaringType != GetType() &&
+                method.DeclaringType.DeclaringType != GetType() &&
                 method.DeclaringType.Name != "EarlyMovementDetector" &&
                 method.DeclaringType.Name != "GameObjectStackTracer" &&
                 method.DeclaringType.Name != "TransformMovementDetector")
@@ -230,6 +232,7 @@ public class TransformPropertyInterceptor : MonoBehaviour
             MethodBase method = frames[i].GetMethod();
             if (method?.DeclaringType != null && 
                 method.DeclaringType != GetType() &&
+                method.DeclaringType.DeclaringType != GetType() &&
                 method.DeclaringType.Name != "EarlyMovementDetector" &&
                 method.DeclaringType.Name != "GameObjectStackTracer" &&
                 method.DeclaringType.Name != "TransformMovementDetector")

@@ -468,6 +468,21 @@ public class EffectsRankingDebugTests
     }
 
     [Fact]
+    public void TransformPropertyInterceptor_does_not_name_its_own_monitoring_routine_as_the_mover()
+    {
+        TransformPropertyInterceptor interceptor = null;
+        Host.Boot(() => interceptor = Host.Add<TransformPropertyInterceptor>("Watched"));
+        EngineHost.Step(2);
+        interceptor.transform.position = new Vector3(2f, 0f, 0f);
+        EngineHost.Step();
+
+        var entry = Assert.Single(interceptor.GetInterceptionLog());
+        Assert.Equal("position", entry.propertyName);
+        Assert.DoesNotContain("AggressivePropertyMonitoring", entry.callingComponent);
+        Assert.NotEqual("MoveNext", entry.methodName);
+    }
+
+    [Fact]
     public void OptimizedObjectSpawnMonitor_reports_a_matching_child_of_a_new_object_once()
     {
         var seen = new List<string>();
